@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Dynamic;
+using System.Linq;
+using IO.Swagger.Model;
+
+namespace cymetix.talviza.ServiceClient.GridHelpers
+{
+    /// <summary>
+    /// Turns the flat cell list of a RecordsRange into one row object per record.
+    /// </summary>
+    public class Response2DynamicObjects
+    {
+        /// <summary>
+        /// Cells are row-major. Every ColumnNames.Count cells start a new row, and a short trailing
+        /// group still forms a row. Empty input gives an empty list.
+        /// </summary>
+        public static List<DynamicDataRow> Convert(RecordsRange response)
+        {
+            List<DynamicDataRow> result = new List<DynamicDataRow>();
+
+            int countResult = 0;
+            DynamicDataRow expando = null;
+            foreach (var item in response.CellsInRange)
+            {
+                if (countResult == 0)
+                {
+                    expando = new DynamicDataRow();
+                    result.Add(expando);
+                }
+
+                object value = null;
+                if (item.Value == null)
+                {
+                    value = null;
+                }
+                else if (item.TypeName == "string")
+                {
+                    value = item.Value;
+                }
+                else if (item.TypeName == "int")
+                {
+                    // Parse failures give 0 (false for bool) instead of throwing. float uses the
+                    // current culture.
+                    int intValue;
+                    int.TryParse(item.Value, out intValue);
+                    value = intValue;
+                }
+                else if (item.TypeName == "real")
+                {
+                    float realValue;
+                    float.TryParse(item.Value, out realValue);
+                    value = realValue;
+                }
+                else if (item.TypeName == "null")
+                {
+                    // The "null" type becomes DBNull, while a null Value becomes plain null.
+                    value = DBNull.Value;
+                }
+                else if (item.TypeName == "bool")
+                {
+                    bool boolValue;
+                    bool.TryParse(item.Value, out boolValue);
+                    value = boolValue;
+                }
+                else if (item.TypeName == "blob")
+                {
+                    value = item.Value;
+                }
+                else
+                {
+                    // An unknown type name aborts the whole conversion.
+                    throw new Exception("Response2ExpandoObjects.Convert: " + item.TypeName + " is not implemented");
+                }
+
+                expando[response.ColumnNames[countResult]] = value;
+
+                countResult++;
+                if (countResult == response.ColumnNames.Count)
+                {
+                    countResult = 0;
+                }
+            }
+
+            return result;
+        }
+    }
+}

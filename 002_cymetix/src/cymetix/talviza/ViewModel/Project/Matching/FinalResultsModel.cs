@@ -1,0 +1,124 @@
+using PropertyChanged;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using IO.Swagger.Model;
+using System.ComponentModel;
+
+namespace cymetix.talviza.ViewModel.Project.Matching
+{
+    /// <summary>
+    /// Holds one result kind for the radio buttons and a ticked list of import tables, and turns
+    /// both into the settings sent to the matching service.
+    /// </summary>
+    [AddINotifyPropertyChangedInterface]
+    public class FinalResultsModel
+    {
+        public FinalResultsModel()
+        {
+        }
+
+        public FinalResultsModel(MatchFinalResultsSettings matchFinalResultsSettings)
+        {
+            PossibleDataSources.Clear();
+        }
+
+        public ObservableCollection<Element> PossibleDataSources { get; private set; } = new ObservableCollection<Element>();
+
+        /// <summary>
+        /// PropertyChanged.Fody also raises change notifications for the IsKind properties when
+        /// this changes, because their getters read it.
+        /// </summary>
+        public FinalResultsKind.KindEnum FinalResultsKindEnum { get; set; } = FinalResultsKind.KindEnum.None;
+
+        public PropertyChangedEventHandler OnPropertyChanged { get; private set; }
+
+        public bool IsKindNone
+        {
+            get => FinalResultsKindEnum == FinalResultsKind.KindEnum.None;
+            set
+            {
+                // Setting false never changes the kind. A radio option is cleared only when
+                // another option is set true.
+                if (IsKindNone == value) return;
+
+                if (value) FinalResultsKindEnum = FinalResultsKind.KindEnum.None;
+            }
+        }
+
+        public bool IsKindAll
+        {
+            get => FinalResultsKindEnum == FinalResultsKind.KindEnum.All;
+            set
+            {
+                if (IsKindAll == value) return;
+
+                if (value) FinalResultsKindEnum = FinalResultsKind.KindEnum.All;
+            }
+        }
+
+        public bool IsKindUnique
+        {
+            get => FinalResultsKindEnum == FinalResultsKind.KindEnum.Unique;
+            set
+            {
+                if (IsKindUnique == value) return;
+
+                if (value) FinalResultsKindEnum = FinalResultsKind.KindEnum.Unique;
+            }
+        }
+
+        public bool IsKindUniqueandgolden
+        {
+            get => FinalResultsKindEnum == FinalResultsKind.KindEnum.Uniqueandgolden;
+            set
+            {
+                if (IsKindUniqueandgolden == value) return;
+
+                if (value) FinalResultsKindEnum = FinalResultsKind.KindEnum.Uniqueandgolden;
+            }
+        }
+
+        public bool IsKindGolden
+        {
+            get => FinalResultsKindEnum == FinalResultsKind.KindEnum.Golden;
+            set
+            {
+                if (IsKindGolden == value) return;
+
+                if (value) FinalResultsKindEnum = FinalResultsKind.KindEnum.Golden;
+            }
+        }
+
+        public void InitOrRefresh(List<IInputData> inputDataList, PropertyChangedEventHandler onPropertyChanged)
+        {
+            // Cleared first so that repeated refreshes do not duplicate tables. Every table starts
+            // ticked, so earlier unticks are lost.
+            PossibleDataSources.Clear();
+            foreach (IInputData inputData in inputDataList)
+            {
+                PossibleDataSources.Add(new Element()
+                {
+                    Name = inputData.ImportTableName,
+                    ToUse = true
+                });
+            }
+
+            OnPropertyChanged = onPropertyChanged;
+        }
+
+        /// <summary>
+        /// Only ticked tables are included, in list order. The list is empty if none are ticked.
+        /// </summary>
+        public MatchFinalResultsSettings GetSettings()
+        {
+            List<string> datasources = new List<string>();
+            foreach (var dataSource in PossibleDataSources)
+            {
+                if (dataSource.ToUse)
+                    datasources.Add(dataSource.Name);
+            }
+            FinalResultsKind _kind = new FinalResultsKind(FinalResultsKindEnum);
+            return new MatchFinalResultsSettings(datasources, _kind);
+        }
+    }
+}
