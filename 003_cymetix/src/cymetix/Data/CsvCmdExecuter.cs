@@ -12,7 +12,7 @@ namespace cymetix.Data
     {
         CSVFileWriter csvFileWriter;
         
-        public CsvCmdExecuter(DbProviderFactory dbProviderFactory, IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
+        public CsvCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
 

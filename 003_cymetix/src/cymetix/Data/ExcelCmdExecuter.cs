@@ -9,7 +9,7 @@ namespace cymetix.Data
     /// </summary>
     class ExcelCmdExecuter : DbCommonExecuter
     {
-        public ExcelCmdExecuter(DbProviderFactory dbProviderFactory, IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
+        public ExcelCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
 

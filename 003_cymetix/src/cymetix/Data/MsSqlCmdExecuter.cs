@@ -11,7 +11,7 @@ namespace cymetix.Data
     /// </summary>
     class MsSqlCmdExecuter : DbCommonExecuter
     {
-        public MsSqlCmdExecuter(DbProviderFactory dbProviderFactory, IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
+        public MsSqlCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
 
@@ -58,7 +58,7 @@ namespace cymetix.Data
         {
             StringBuilder data_type = new StringBuilder();
 
-            if (metaRow.Origin == IO.Swagger.Model.DbKind.Mssql)
+            if (metaRow.Origin == global::IO.Swagger.Model.DbKind.Mssql)
             {
                 //add the data type
                 if (metaRow.DbTypeName.ToLowerInvariant() == "timestamp")

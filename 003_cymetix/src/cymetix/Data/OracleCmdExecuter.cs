@@ -9,7 +9,7 @@ namespace cymetix.Data
     /// </summary>
     class OracleCmdExecuter : DbCommonExecuter
     {
-        public OracleCmdExecuter(DbProviderFactory dbProviderFactory, IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
+        public OracleCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
 
@@ -47,7 +47,7 @@ namespace cymetix.Data
         {
             StringBuilder data_type = new StringBuilder();
 
-            if (metaRow.Origin == IO.Swagger.Model.DbKind.Mssql)
+            if (metaRow.Origin == global::IO.Swagger.Model.DbKind.Mssql)
             {
                 //add the data type
                 if (metaRow.DbTypeName == "timestamp")

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.IO;
 using System.Linq;
 using System.Text;
 
@@ -40,6 +41,17 @@ namespace cymetix.Data
 		{
 		}
 
+		/// <summary>
+		/// A fresh database gets the two side tables from the schema shipped with the worker.
+		/// </summary>
+		private void createMetaDataTablesIfMissing(DbTransaction dbTransaction)
+		{
+			using (var schema = new StreamReader(typeof(SqliteCmdExecuter).Assembly.GetManifestResourceStream("SqliteMetaDataTables.sql")))
+			{
+				executeCmd(dbTransaction, schema.ReadToEnd());
+			}
+		}
+
 		private void deleteMetadataOfNonexistingTablesIfAny(DbTransaction dbTransaction)
 		{
 			StringBuilder sb = new StringBuilder("delete from ");
@@ -61,6 +73,7 @@ namespace cymetix.Data
 		/// </summary>
 		public void InsertColumnMetaData(DbTransaction dbTransaction, MetaData metaData, string name)
 		{
+			createMetaDataTablesIfMissing(dbTransaction);
 			deleteMetadataOfNonexistingTablesIfAny(dbTransaction);
 
 			// rootpage で table のidを得る

@@ -1,0 +1,117 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Microsoft.Data.Sqlite;
+using Xunit;
+
+namespace cymetix.Tests
+{
+    public class CsvSqliteJobsTest
+    {
+        readonly string dir = Worker.TempDir();
+
+        string csv(string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        static List<object[]> query(string db, string sql)
+        {
+            using (var conn = new SqliteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
+                var rows = new List<object[]>();
+                using (var reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
+                return rows;
+            }
+        }
+
+        string copyCsvToSqlite(string db)
+        {
+            string source = csv("people.csv", "id,name,score\n1,Alice,3.5\n2,Bob,4\n");
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""people"",
+                ""dest_field_names"":[{""name"":""id"",""rename"":""Id""},{""name"":""score"",""rename"":""Points""}]}");
+            Assert.DoesNotContain(lines, l => l.StartsWith("error: ") || l.StartsWith("warning: "));
+            Assert.Equal("finished", lines.Last());
+            return db;
+        }
+
+        [Fact]
+        public void CopyTableFromCsvToSqliteChoosesAndRenamesColumnsAndFillsTheSideTables()
+        {
+            string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
+
+            var rows = query(db, "select * from people order by Id");
+            Assert.Equal(new[] { new object[] { "1", "3.5" }, new object[] { "2", "4.0" } }, rows);
+            var columns = query(db, "select c.column_id, c.column_name, c.data_type, o.origin from sys__db__columns c join sys__db__tables_origin o on c.table_id = o.table_id order by c.column_id");
+            Assert.Equal(new[] { new object[] { 0L, "Id", "String", "7" }, new object[] { 1L, "Points", "String", "7" } }, columns);
+        }
+
+        [Fact]
+        public void CopyTableFromSqliteToCsvWritesTheQueriedRows()
+        {
+            string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
+            string dest = Path.Combine(dir, "out.csv");
+
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from people"",
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
+
+            Assert.Equal("finished", lines.Last());
+            Assert.Equal("Id,Points\n1,3.5\n2,4.0\n", File.ReadAllText(dest));
+        }
+
+        [Fact]
+        public void DetermineFieldsListsTheCsvHeader()
+        {
+            string source = csv("a.csv", "id;name;city\n1;x;y\n");
+
+            var lines = Worker.Run("determine_fields", @"{""db_kind"":""csv"",""connection_string"":""Data Source=" + source + @";Has Headers=true"",""cmd"":""*""}");
+
+            Assert.Equal(@"[""id"",""name"",""city""]", Worker.Json(lines));
+        }
+
+        [Fact]
+        public void CheckFieldsReportsTheExpectedFieldThatIsMissing()
+        {
+            string source = csv("a.csv", "id,Name\n1,x\n");
+
+            var lines = Worker.Run("check_fields", @"{""job_name"":""j"",""db_kind"":""csv"",""connection_string"":""Data Source=" + source + @";Has Headers=true"",""cmd"":""*"",
+                ""expected_fields"":[{""name"":""name""},{""name"":""email""}]}");
+
+            Assert.Contains(@"""missing_fields"":[{""name"":""email""}]", Worker.Json(lines));
+        }
+
+        [Fact]
+        public void DetermineDbObjectsOfACsvFileIsAnEmptyList()
+        {
+            string source = csv("a.csv", "id\n1\n");
+
+            var lines = Worker.Run("determine_db_objects", @"{""db_kind"":""csv"",""connection_string"":""Data Source=" + source + @";Has Headers=true""}");
+
+            Assert.Equal("[]", Worker.Json(lines));
+        }
+
+        [Fact]
+        public void CopyTableFromAMissingFileAnswersError()
+        {
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + Path.Combine(dir, "none.csv") + @""",""source_cmd"":""*"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + Path.Combine(dir, "p.db") + @""",""dest_table_name"":""t""}");
+
+            Assert.Contains(lines, l => l.StartsWith("error: ") && l.Contains("none.csv"));
+            Assert.Equal("finished", lines.Last());
+        }
+    }
+}
