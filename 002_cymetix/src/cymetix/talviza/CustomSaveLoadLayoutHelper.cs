@@ -6,7 +6,6 @@ using Telerik.Windows.Controls.TabControl;
 using Telerik.Windows.Controls.Navigation;
 using Telerik.Windows.Controls.Docking;
 using Telerik.Windows.Controls.GridView;
-using cymetix.talviza.Server.Models;
 using cymetix.talviza.Helpers;
 
 // ReSharper disable once CheckNamespace

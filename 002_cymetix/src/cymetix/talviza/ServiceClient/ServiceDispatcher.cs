@@ -217,6 +217,8 @@ namespace cymetix.talviza.ServiceClient
                     }
                 }
 
+                if (result)
+                    SolutionExplorer.SetOpen(project.ProjectName, true);
                 return result;
             }
             catch (ApiException ex)
@@ -229,6 +231,7 @@ namespace cymetix.talviza.ServiceClient
         public static void RemoveProject(string projectName)
         {
             projectsDict.Remove(projectName);
+            SolutionExplorer.SetOpen(projectName, false);
         }
 
         /// <summary>

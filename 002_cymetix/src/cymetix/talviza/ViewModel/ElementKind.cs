@@ -1,0 +1,9 @@
+namespace cymetix.talviza.ViewModel
+{
+    public enum ElementKind
+    {
+        Error,
+        Warning,
+        Info
+    }
+}

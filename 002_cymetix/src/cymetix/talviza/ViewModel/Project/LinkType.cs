@@ -1,0 +1,7 @@
+namespace cymetix.talviza.ViewModel.Project
+{
+    public enum LinkType
+    {
+        LeftToRight
+    }
+}
