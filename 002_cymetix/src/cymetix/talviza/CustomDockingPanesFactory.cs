@@ -59,7 +59,7 @@ namespace cymetix.talviza
                             targetPaneGroup.Items.Add(pane);
                         }
                         break;
-                    case DockState.Floating:
+                    case DockState.FloatingDockable:
                         // A floating pane still needs a group inside a split container in the
                         // docking control, so a new pair is built just for this pane before it is
                         // made floatable.

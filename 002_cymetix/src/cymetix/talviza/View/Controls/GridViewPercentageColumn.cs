@@ -96,7 +96,7 @@ namespace cymetix.talviza.View.Controls
             element.HorizontalContentAlignment = HorizontalAlignment.Center;
             // A Decimals value of 2 gives the format "N2", so 0.1234 is labelled "0.12".
             element.LabelFormat = "N" + this.Decimals.ToString();
-            element.LabelPosition = LabelPosition.Center;
+            element.LabelPosition = LabelPosition.Left;
             // The bar value follows the column's own data member binding, so the bound value must
             // be numeric.
             element.SetBinding(RadDataBar.ValueProperty, DataMemberBinding);

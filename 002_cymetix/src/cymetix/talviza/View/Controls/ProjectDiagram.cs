@@ -23,7 +23,7 @@ namespace cymetix.talviza.View.Controls
 
         private void ProjectDiagram_ConnectionManipulationStarted(object sender, ManipulationRoutedEventArgs e)
         {
-            if (e.ManipulationStatus == ManipulationStatus.DeltaUpdated)
+            if (e.ManipulationStatus == ManipulationStatus.Moving)
             {
                 // Verhindert den Start eines neuen Connections
                 e.Handled = true;

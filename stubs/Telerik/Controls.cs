@@ -1,0 +1,200 @@
+// Compile-only stand-in for Telerik UI for WPF: the view-model base, the command, theming,
+// localization and the plain controls the GUI uses, each on the WPF control it stands for.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq.Expressions;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace Telerik.Windows
+{
+    public class RadRoutedEventArgs : RoutedEventArgs
+    {
+    }
+}
+
+namespace Telerik.Windows.Controls
+{
+    public abstract class ViewModelBase : INotifyPropertyChanged
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        protected virtual void OnPropertyChanged<T>(Expression<Func<T>> propertyExpression)
+        {
+            OnPropertyChanged(((MemberExpression)propertyExpression.Body).Member.Name);
+        }
+    }
+
+    public class DelegateCommand : ICommand
+    {
+        private readonly Action<object> execute;
+        private readonly Predicate<object> canExecute;
+
+        public DelegateCommand(Action<object> execute) : this(execute, null)
+        {
+        }
+
+        public DelegateCommand(Action<object> execute, Predicate<object> canExecute)
+        {
+            this.execute = execute;
+            this.canExecute = canExecute;
+        }
+
+        public event EventHandler CanExecuteChanged;
+
+        public bool CanExecute(object parameter)
+        {
+            return canExecute == null || canExecute(parameter);
+        }
+
+        public void Execute(object parameter)
+        {
+            execute(parameter);
+        }
+
+        public void InvalidateCanExecute()
+        {
+            CanExecuteChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public abstract class Theme
+    {
+    }
+
+    public class Windows8Theme : Theme
+    {
+    }
+
+    public class Expression_DarkTheme : Theme
+    {
+    }
+
+    /// <summary>Keeps the theme given to a control; the stand-in has no theme resources to apply.</summary>
+    public static class StyleManager
+    {
+        public static readonly DependencyProperty ThemeProperty =
+            DependencyProperty.RegisterAttached("Theme", typeof(Theme), typeof(StyleManager));
+
+        public static Theme GetTheme(DependencyObject element)
+        {
+            return (Theme)element.GetValue(ThemeProperty);
+        }
+
+        public static void SetTheme(DependencyObject element, Theme value)
+        {
+            element.SetValue(ThemeProperty, value);
+        }
+    }
+
+    /// <summary>The stand-in holds no localized strings: a key without an override gives null.</summary>
+    public class LocalizationManager
+    {
+        public static LocalizationManager Manager { get; set; } = new LocalizationManager();
+
+        public virtual string GetStringOverride(string key)
+        {
+            return null;
+        }
+    }
+
+    public static class ChildrenOfTypeExtensions
+    {
+        public static IEnumerable<T> ChildrenOfType<T>(this DependencyObject element) where T : DependencyObject
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
+            {
+                var child = VisualTreeHelper.GetChild(element, i);
+                if (child is T found)
+                {
+                    yield return found;
+                }
+                foreach (var descendant in child.ChildrenOfType<T>())
+                {
+                    yield return descendant;
+                }
+            }
+        }
+    }
+
+    public class RadButton : Button
+    {
+    }
+
+    public class RadHyperlinkButton : Button
+    {
+    }
+
+    public class RadProgressBar : ProgressBar
+    {
+    }
+
+    public class RadComboBox : ComboBox
+    {
+    }
+
+    public class RadTabControl : System.Windows.Controls.TabControl
+    {
+        public Brush HeaderBackground { get; set; }
+    }
+
+    public class RadTabItem : TabItem
+    {
+    }
+
+    /// <summary>Holds a data bar's settings; the stand-in draws no bar.</summary>
+    public class RadDataBar : Control
+    {
+        public static readonly DependencyProperty ValueProperty =
+            DependencyProperty.Register("Value", typeof(double), typeof(RadDataBar));
+
+        public double Value
+        {
+            get { return (double)GetValue(ValueProperty); }
+            set { SetValue(ValueProperty, value); }
+        }
+
+        public Brush ValueBrush { get; set; }
+
+        public Visibility LabelVisibility { get; set; }
+
+        public double Minimum { get; set; }
+
+        public double Maximum { get; set; }
+
+        public string LabelFormat { get; set; }
+
+        public DataBars.LabelPosition LabelPosition { get; set; }
+    }
+}
+
+namespace Telerik.Windows.Controls.DataBars
+{
+    public enum LabelPosition
+    {
+        Left,
+        Right,
+        EndOfBarInside,
+        EndOfBarOutside,
+    }
+}
+
+namespace Telerik.Windows.Controls.TabControl
+{
+    public class TabStripPanel : Panel
+    {
+    }
+}
