@@ -1,4 +1,3 @@
-using System.Windows;
 using System;
 using System.Linq;
 using System.IO;
