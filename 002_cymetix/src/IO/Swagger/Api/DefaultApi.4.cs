@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 using IO.Swagger.Client;
@@ -165,6 +166,60 @@ namespace IO.Swagger.Api
 
             return new ApiResponse<object>(statusCode,
                 response.Headers.ToDictionary(header => header.Name, header => header.Value.ToString()), null);
+        }
+
+        private ApiResponse<T> CreateApiResponse<T>(string operationName, IRestResponse response)
+        {
+            var apiResponse = CreateApiResponse(operationName, response);
+            return new ApiResponse<T>(apiResponse.StatusCode, apiResponse.Headers,
+                (T)Configuration.ApiClient.Deserialize(response, typeof(T)));
+        }
+
+        private ApiResponse<object> Call(string operationName, string path, Method method, object body,
+            params (string Name, object Value)[] queryParams)
+        {
+            return CreateApiResponse(operationName, Send(operationName, path, method, body, queryParams));
+        }
+
+        private ApiResponse<T> Call<T>(string operationName, string path, Method method, object body,
+            params (string Name, object Value)[] queryParams)
+        {
+            return CreateApiResponse<T>(operationName, Send(operationName, path, method, body, queryParams));
+        }
+
+        /// <summary>
+        /// Sends a request whose query parameters are all required; the body, when there is one, goes
+        /// as JSON.
+        /// </summary>
+        private IRestResponse Send(string operationName, string path, Method method, object body,
+            (string Name, object Value)[] queryParams)
+        {
+            string contentType;
+            var headerParams = CreateHeaderParams(out contentType);
+            return (IRestResponse)Configuration.ApiClient.CallApi(path, method, CreateRequiredQueryParams(operationName, queryParams),
+                Configuration.ApiClient.Serialize(body), headerParams, new Dictionary<string, string>(),
+                new Dictionary<string, FileParameter>(), new Dictionary<string, string>(), contentType);
+        }
+
+        private async Task<IRestResponse> SendAsync(string operationName, string path, Method method, object body,
+            params (string Name, object Value)[] queryParams)
+        {
+            string contentType;
+            var headerParams = CreateHeaderParams(out contentType);
+            return (IRestResponse)await Configuration.ApiClient.CallApiAsync(path, method, CreateRequiredQueryParams(operationName, queryParams),
+                Configuration.ApiClient.Serialize(body), headerParams, new Dictionary<string, string>(),
+                new Dictionary<string, FileParameter>(), new Dictionary<string, string>(), contentType);
+        }
+
+        private List<KeyValuePair<string, string>> CreateRequiredQueryParams(string operationName, (string Name, object Value)[] queryParams)
+        {
+            foreach (var parameter in queryParams)
+            {
+                VerifyRequired(parameter.Value, parameter.Name, operationName);
+            }
+
+            return CreateQueryParams(queryParams.Select(parameter => new KeyValuePair<string, string>(parameter.Name,
+                Convert.ToString(parameter.Value, CultureInfo.InvariantCulture))).ToArray());
         }
     }
 }
