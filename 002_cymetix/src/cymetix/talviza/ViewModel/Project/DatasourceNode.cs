@@ -658,7 +658,7 @@ namespace cymetix.talviza.ViewModel.Project
             IO.Swagger.Model.CopyDataParam copyDataProperties = new CopyDataParam(ProjectName, JobCopyTableName
                 , this.DbKind, this.ConnString, selectCmd
                 , destTableName: this.ImportTableName
-                , destDbKind: IO.Swagger.Model.DbKind.SQLite
+                , destDbKind: IO.Swagger.Model.DbKind.Sqlite
                 , destConnString: $"Data Source={Owner.FilePath};password=PROJECT_DB_PASSWORD_PLACEHOLDER"
                 , destSelectCmd: null
                 , destOverwriteTable: null
