@@ -37,6 +37,15 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler<EventArgs> DataLoaded;
 
+        /// <summary>The stand-in's cells are their own editors, so it raises no edit events.</summary>
+        public event EventHandler<GridViewPreparingCellForEditEventArgs> PreparedCellForEdit;
+
+        /// <summary>Cells write through their bindings at once; nothing is left to commit.</summary>
+        public bool CommitEdit()
+        {
+            return true;
+        }
+
         public void Rebind()
         {
             GenerateColumns();
@@ -129,6 +138,13 @@ namespace Telerik.Windows.Controls
         public GridViewColumn Column { get; set; }
     }
 
+    public class GridViewPreparingCellForEditEventArgs : EventArgs
+    {
+        public GridViewColumn Column { get; set; }
+
+        public FrameworkElement EditingElement { get; set; }
+    }
+
     public abstract class GridViewColumn : FrameworkContentElement, INotifyPropertyChanged
     {
         private string uniqueName;
@@ -153,6 +169,8 @@ namespace Telerik.Windows.Controls
         public double MinWidth { get; set; }
 
         public bool IsReadOnly { get; set; }
+
+        public GridViewEditTriggers EditTriggers { get; set; } = GridViewEditTriggers.Default;
 
         public virtual FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
@@ -191,6 +209,8 @@ namespace Telerik.Windows.Controls
 
     public class GridViewCheckBoxColumn : GridViewBoundColumnBase
     {
+        public bool AutoSelectOnEdit { get; set; }
+
         public override FrameworkElement CreateCellElement(GridViewCell cell, object dataItem)
         {
             var element = new CheckBox { IsEnabled = !IsReadOnly };
@@ -230,6 +250,17 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.GridView
 {
+    [Flags]
+    public enum GridViewEditTriggers
+    {
+        None = 0,
+        CellClick = 1,
+        CurrentCellClick = 2,
+        F2 = 4,
+        TextInput = 8,
+        Default = CurrentCellClick | F2 | TextInput
+    }
+
     public class GridViewRow : ListBoxItem
     {
         public object Item { get; set; }

@@ -6,14 +6,11 @@ namespace cymetix.talviza
 {
     /// <summary>
     /// One docked pane: a tool pane showing a new ContentType control, or a project document
-    /// (IsDocument). Header, IsHidden and IsActive follow the pane through two-way bindings.
+    /// (IsDocument). Header, IsHidden and IsActive follow the pane through two-way bindings;
+    /// PropertyChanged.Fody raises their changes.
     /// </summary>
     public class PaneViewModel : ViewModelBase
     {
-        private string header;
-        private bool isHidden;
-        private bool isActive;
-
         /// <summary>
         /// contentType needs a public parameterless constructor; null leaves the pane's content to
         /// its template.
@@ -29,40 +26,10 @@ namespace cymetix.talviza
 
         public bool IsDocument { get; set; }
 
-        public string Header
-        {
-            get => header;
-            set
-            {
-                if (header == value)
-                    return;
-                header = value;
-                RaisePropertyChanged("Header");
-            }
-        }
+        public string Header { get; set; }
 
-        public bool IsHidden
-        {
-            get => isHidden;
-            set
-            {
-                if (isHidden == value)
-                    return;
-                isHidden = value;
-                RaisePropertyChanged("IsHidden");
-            }
-        }
+        public bool IsHidden { get; set; }
 
-        public bool IsActive
-        {
-            get => isActive;
-            set
-            {
-                if (isActive == value)
-                    return;
-                isActive = value;
-                RaisePropertyChanged("IsActive");
-            }
-        }
+        public bool IsActive { get; set; }
     }
 }

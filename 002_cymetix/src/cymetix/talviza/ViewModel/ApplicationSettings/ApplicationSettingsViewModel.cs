@@ -7,60 +7,37 @@ namespace cymetix.talviza.ViewModel.ApplicationSettings
 {
     /// <summary>
     /// The user's settings, kept as JSON in the user's application data folder. Each instance
-    /// reads the file when it is created, and each setter writes it at once.
+    /// reads the file when it is created, and each change (raised by PropertyChanged.Fody) writes
+    /// it at once.
     /// </summary>
+    [JsonObject(MemberSerialization.OptIn)]
     public class ApplicationSettingsViewModel : ViewModelBase
     {
         private static readonly string settingsFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "cymetix", "settings.json");
 
-        private Settings settings;
+        private readonly bool loaded;
 
         public ApplicationSettingsViewModel()
         {
-            settings = File.Exists(settingsFile) ? JsonConvert.DeserializeObject<Settings>(File.ReadAllText(settingsFile)) : new Settings();
+            if (File.Exists(settingsFile))
+                JsonConvert.PopulateObject(File.ReadAllText(settingsFile), this);
+            loaded = true;
         }
 
         /// <summary>
         /// The folder of the project files.
         /// </summary>
-        public string ProjectsPath
-        {
-            get => settings.ProjectsPath;
-            set
-            {
-                if (settings.ProjectsPath == value)
-                    return;
-                settings.ProjectsPath = value;
-                save("ProjectsPath");
-            }
-        }
+        [JsonProperty]
+        public string ProjectsPath { get; set; }
 
         /// <summary>
         /// The data folder of the libpostal address parser.
         /// </summary>
-        public string LibpostalPath
-        {
-            get => settings.LibpostalPath;
-            set
-            {
-                if (settings.LibpostalPath == value)
-                    return;
-                settings.LibpostalPath = value;
-                save("LibpostalPath");
-            }
-        }
+        [JsonProperty]
+        public string LibpostalPath { get; set; }
 
-        public string ThemeName
-        {
-            get => settings.ThemeName;
-            set
-            {
-                if (settings.ThemeName == value)
-                    return;
-                settings.ThemeName = value;
-                save("ThemeName");
-            }
-        }
+        [JsonProperty]
+        public string ThemeName { get; set; }
 
         /// <summary>
         /// True when the projects folder exists, that is, once it has been set up.
@@ -70,18 +47,13 @@ namespace cymetix.talviza.ViewModel.ApplicationSettings
             return Directory.Exists(ProjectsPath);
         }
 
-        void save(string propertyName)
+        protected override void OnPropertyChanged(string propertyName)
         {
+            base.OnPropertyChanged(propertyName);
+            if (!loaded)
+                return;
             Directory.CreateDirectory(Path.GetDirectoryName(settingsFile));
-            File.WriteAllText(settingsFile, JsonConvert.SerializeObject(settings, Formatting.Indented));
-            RaisePropertyChanged(propertyName);
-        }
-
-        private class Settings
-        {
-            public string ProjectsPath { get; set; }
-            public string LibpostalPath { get; set; }
-            public string ThemeName { get; set; }
+            File.WriteAllText(settingsFile, JsonConvert.SerializeObject(this, Formatting.Indented));
         }
     }
 }

@@ -13,8 +13,6 @@ namespace cymetix.talviza.ViewModel.Licencing
     {
         private static LicensingViewModel instance;
 
-        private bool viewingResults;
-
         private LicensingViewModel()
         {
         }
@@ -46,18 +44,9 @@ namespace cymetix.talviza.ViewModel.Licencing
 
         /// <summary>
         /// Set while match results are shown; viewing time is restricted without a valid licence.
+        /// PropertyChanged.Fody raises its change.
         /// </summary>
-        public bool ViewingResults
-        {
-            get => viewingResults;
-            set
-            {
-                if (viewingResults == value)
-                    return;
-                viewingResults = value;
-                RaisePropertyChanged("ViewingResults");
-            }
-        }
+        public bool ViewingResults { get; set; }
 
         /// <summary>
         /// Rereads the licence state after a change of balance. With no licence service the state

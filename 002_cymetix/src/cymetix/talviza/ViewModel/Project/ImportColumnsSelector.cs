@@ -1,63 +1,32 @@
 using System.ComponentModel;
+using PropertyChanged;
 
 namespace cymetix.talviza.ViewModel.Project
 {
     /// <summary>
     /// One source column of a data source: whether it is imported and under which name.
+    /// PropertyChanged.Fody raises PropertyChanged from the setters.
     /// </summary>
+    [AddINotifyPropertyChangedInterface]
     public class ImportColumnsSelector : INotifyPropertyChanged
     {
-        private string name;
-        private bool import;
-        private string rename;
-
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
         /// The column's name in the source.
         /// </summary>
-        public string Name
-        {
-            get => name;
-            set
-            {
-                if (name == value)
-                    return;
-                name = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Name"));
-            }
-        }
+        public string Name { get; set; }
 
         /// <summary>
         /// The source name that a copy selects, which is Name.
         /// </summary>
         public string OriginalName => Name;
 
-        public bool Import
-        {
-            get => import;
-            set
-            {
-                if (import == value)
-                    return;
-                import = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Import"));
-            }
-        }
+        public bool Import { get; set; }
 
         /// <summary>
         /// The name the column gets in the project.
         /// </summary>
-        public string Rename
-        {
-            get => rename;
-            set
-            {
-                if (rename == value)
-                    return;
-                rename = value;
-                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Rename"));
-            }
-        }
+        public string Rename { get; set; }
     }
 }
