@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.Data.Sqlite;
 using Xunit;
 
 namespace cymetix.Tests
@@ -15,27 +13,6 @@ namespace cymetix.Tests
             string path = Path.Combine(dir, name);
             File.WriteAllText(path, text);
             return path;
-        }
-
-        static List<object[]> query(string db, string sql)
-        {
-            using (var conn = new SqliteConnection("Data Source=" + db))
-            {
-                conn.Open();
-                var cmd = conn.CreateCommand();
-                cmd.CommandText = sql;
-                var rows = new List<object[]>();
-                using (var reader = cmd.ExecuteReader())
-                {
-                    while (reader.Read())
-                    {
-                        var row = new object[reader.FieldCount];
-                        reader.GetValues(row);
-                        rows.Add(row);
-                    }
-                }
-                return rows;
-            }
         }
 
         string copyCsvToSqlite(string db)
@@ -54,9 +31,9 @@ namespace cymetix.Tests
         {
             string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
 
-            var rows = query(db, "select * from people order by Id");
+            var rows = Worker.Query(db, "select * from people order by Id");
             Assert.Equal(new[] { new object[] { "1", "3.5" }, new object[] { "2", "4.0" } }, rows);
-            var columns = query(db, "select c.column_id, c.column_name, c.data_type, o.origin from sys__db__columns c join sys__db__tables_origin o on c.table_id = o.table_id order by c.column_id");
+            var columns = Worker.Query(db, "select c.column_id, c.column_name, c.data_type, o.origin from sys__db__columns c join sys__db__tables_origin o on c.table_id = o.table_id order by c.column_id");
             Assert.Equal(new[] { new object[] { 0L, "Id", "String", "7" }, new object[] { 1L, "Points", "String", "7" } }, columns);
         }
 

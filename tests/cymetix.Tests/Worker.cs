@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Microsoft.Data.Sqlite;
 
 namespace cymetix.Tests
 {
@@ -52,6 +53,27 @@ namespace cymetix.Tests
         public static string Json(List<string> lines)
         {
             return lines.Single(l => l.StartsWith("json: ")).Substring("json: ".Length);
+        }
+
+        public static List<object[]> Query(string db, string sql)
+        {
+            using (var conn = new SqliteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
+                var rows = new List<object[]>();
+                using (var reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
+                return rows;
+            }
         }
 
         public static string TempDir()

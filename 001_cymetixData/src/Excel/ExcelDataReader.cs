@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using cymetix.Data.Common;
 using ExcelReaderFactory = ExcelDataReader.ExcelReaderFactory;
 using IExcelDataReader = ExcelDataReader.IExcelDataReader;
@@ -19,6 +20,15 @@ namespace cymetix.Data.Excel
         private readonly string sheetName;
         private readonly IExcelDataReader reader;
         private readonly string[] names;
+
+        /// <summary>
+        /// The package reads through code-page encodings (1252 by default), which .NET serves only
+        /// once their provider is registered.
+        /// </summary>
+        static ExcelDataReader()
+        {
+            Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+        }
 
         public ExcelDataReader(string connectionString)
         {
