@@ -6,6 +6,10 @@ using System.Linq;
 using System.Text;
 using Microsoft.Data.Sqlite;
 
+// One test at a time: while the error-report test runs the service's stand-in, a worker of another
+// test that reports an error would reach it, and its posting thread ends that worker early.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace cymetix.Tests
 {
     /// <summary>
