@@ -155,6 +155,13 @@ namespace cymetix.Data
 							onProgress(recordCount, "Copying data");
 							stIntervalElapsed.Reset();
 							stIntervalElapsed.Start();
+							// A "cancel" line on standard input stops the copy and undoes it.
+							if (stdinReader.Next == CommunicationConstants.CANCEL)
+							{
+								dbTransaction.Rollback();
+								ConsoleBase64.WriteLine(CommunicationConstants.CANCELED);
+								return;
+							}
 						}
 						Dest.Executer.InsertRecord(reader, metaData);
 					}
