@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Npgsql;
+using Xunit;
+
+namespace cymetix.Tests
+{
+    /// <summary>
+    /// Runs against the PostgreSQL database whose connection string tests/run puts in
+    /// CYMETIX_TEST_POSTGRESQL.
+    /// </summary>
+    public class PostgreSqlJobsTest
+    {
+        readonly string dir = Worker.TempDir();
+        readonly string connectionString = Environment.GetEnvironmentVariable("CYMETIX_TEST_POSTGRESQL")
+            ?? throw new InvalidOperationException("CYMETIX_TEST_POSTGRESQL is not set: run the tests with tests/run");
+
+        void copyCsvToPostgreSql()
+        {
+            string source = Path.Combine(dir, "people.csv");
+            File.WriteAllText(source, "id,name,score\n1,Alice,3.5\n2,Bob,4\n");
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
+                ""dest_db_kind"":""postgresql"",""dest_connection_string"":""" + connectionString + @""",""dest_table_name"":""people""}");
+            Assert.DoesNotContain(lines, l => l.StartsWith("error: ") || l.StartsWith("warning: "));
+            Assert.Equal("finished", lines.Last());
+        }
+
+        [Fact]
+        public void CopyTableFromCsvToPostgreSqlCreatesTheTableWithTheProfiledTypes()
+        {
+            copyCsvToPostgreSql();
+
+            using (var conn = new NpgsqlConnection(connectionString))
+            {
+                conn.Open();
+                var rows = new List<object[]>();
+                using (var reader = new NpgsqlCommand("select id, name, score from people order by id", conn).ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        rows.Add(new object[] { reader.GetValue(0), reader.GetValue(1), reader.GetValue(2) });
+                    }
+                }
+                Assert.Equal(new[] { new object[] { 1, "Alice", 3.5f }, new object[] { 2, "Bob", 4f } }, rows);
+            }
+        }
+
+        [Fact]
+        public void CopyTableFromPostgreSqlToSqliteWritesTheQueriedRows()
+        {
+            copyCsvToPostgreSql();
+            string db = Path.Combine(dir, "project.db");
+
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""postgresql"",""source_connection_string"":""" + connectionString + @""",""source_cmd"":""select * from people order by id"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""people""}");
+
+            Assert.Equal("finished", lines.Last());
+            Assert.Equal(new[] { new object[] { 1L, "Alice", 3.5 }, new object[] { 2L, "Bob", 4.0 } }, Worker.Query(db, "select * from people"));
+        }
+    }
+}
