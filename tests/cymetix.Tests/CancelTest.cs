@@ -17,17 +17,12 @@ namespace cymetix.Tests
             using (var process = Worker.Start("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
                 ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""big""}"))
             {
-                while (Worker.ReadLine(process) != "phase: Copying data")
+                for (string line = Worker.ReadLine(process); line != null && line != "phase: Copying data"; line = Worker.ReadLine(process))
                 {
                 }
                 process.StandardInput.WriteLine("cancel");
                 process.StandardInput.Flush();
-                string last = null;
-                for (string line = Worker.ReadLine(process); line != null; line = Worker.ReadLine(process))
-                {
-                    last = line;
-                }
-                Assert.Equal("canceled", last);
+                Assert.Equal("canceled", Worker.ReadToEnd(process).Last());
             }
             Assert.Empty(Worker.Query(db, "select name from sqlite_master where name = 'big'"));
         }

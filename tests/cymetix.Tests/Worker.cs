@@ -44,14 +44,19 @@ namespace cymetix.Tests
         {
             using (var process = Start(cmd, json))
             {
-                var lines = new List<string>();
-                for (string line = ReadLine(process); line != null; line = ReadLine(process))
-                {
-                    lines.Add(line);
-                }
-                process.WaitForExit();
-                return lines;
+                return ReadToEnd(process);
             }
+        }
+
+        public static List<string> ReadToEnd(Process process)
+        {
+            var lines = new List<string>();
+            for (string line = ReadLine(process); line != null; line = ReadLine(process))
+            {
+                lines.Add(line);
+            }
+            process.WaitForExit();
+            return lines;
         }
 
         public static string Json(List<string> lines)
