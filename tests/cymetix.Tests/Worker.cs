@@ -4,6 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Microsoft.Data.Sqlite;
+
+// One test at a time: while the error-report test runs the service's stand-in, a worker of another
+// test that reports an error would reach it, and its posting thread ends that worker early.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace cymetix.Tests
 {
@@ -39,19 +44,45 @@ namespace cymetix.Tests
         {
             using (var process = Start(cmd, json))
             {
-                var lines = new List<string>();
-                for (string line = ReadLine(process); line != null; line = ReadLine(process))
-                {
-                    lines.Add(line);
-                }
-                process.WaitForExit();
-                return lines;
+                return ReadToEnd(process);
             }
+        }
+
+        public static List<string> ReadToEnd(Process process)
+        {
+            var lines = new List<string>();
+            for (string line = ReadLine(process); line != null; line = ReadLine(process))
+            {
+                lines.Add(line);
+            }
+            process.WaitForExit();
+            return lines;
         }
 
         public static string Json(List<string> lines)
         {
             return lines.Single(l => l.StartsWith("json: ")).Substring("json: ".Length);
+        }
+
+        public static List<object[]> Query(string db, string sql)
+        {
+            using (var conn = new SqliteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = sql;
+                var rows = new List<object[]>();
+                using (var reader = cmd.ExecuteReader())
+                {
+                    while (reader.Read())
+                    {
+                        var row = new object[reader.FieldCount];
+                        reader.GetValues(row);
+                        rows.Add(row);
+                    }
+                }
+                return rows;
+            }
         }
 
         public static string TempDir()
