@@ -58,6 +58,9 @@ namespace cymetix.Tests
 
             Assert.Equal("finished", lines.Last());
             Assert.Equal(new[] { new object[] { 1L, "Alice", 3.5 }, new object[] { 2L, "Bob", 4.0 } }, Worker.Query(db, "select * from people"));
+            // The source's own type names reach the side table.
+            Assert.Equal(new[] { new object[] { "integer" }, new object[] { "text" }, new object[] { "real" } },
+                Worker.Query(db, "select db_data_type from sys__db__columns order by column_id"));
         }
     }
 }

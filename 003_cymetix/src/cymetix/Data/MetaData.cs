@@ -81,8 +81,10 @@ namespace cymetix.Data
                     {
                         t = typeof(string);
                     }
-                    // Providers without a DbTypeName column give an empty type name.
-                    string dbTypeName = dt.Columns.Contains("DbTypeName") ? row["DbTypeName"].ToString() : "";
+                    // The provider's type name: DbTypeName in the file providers' schema, DataTypeName
+                    // in SqlClient's and Npgsql's; a provider with neither gives an empty name.
+                    string dbTypeName = dt.Columns.Contains("DbTypeName") ? row["DbTypeName"].ToString()
+                        : dt.Columns.Contains("DataTypeName") ? row["DataTypeName"].ToString() : "";
                     MetaRow metaRow = new MetaRow(row["ColumnName"].ToString(), row["ColumnName"].ToString(), t, dbTypeName, string.Empty, isAllowNull, getFieldValueAsInt(row["ColumnSize"]), getFieldValueAsInt(row["NumericPrecision"]), getFieldValueAsInt(row["NumericScale"]), dbKind);
                     Add(metaRow);
                 }
