@@ -198,6 +198,15 @@ namespace Telerik.Windows.Controls.Diagrams
 
     public class RadDiagramShapeBase : RadDiagramItem, IShape
     {
+        public static readonly DependencyProperty PositionProperty =
+            DependencyProperty.Register("Position", typeof(Point), typeof(RadDiagramShapeBase));
+
+        public Point Position
+        {
+            get { return (Point)GetValue(PositionProperty); }
+            set { SetValue(PositionProperty, value); }
+        }
+
         public ConnectorCollection Connectors { get; } = new ConnectorCollection();
 
         public bool UseDefaultConnectors { get; set; } = true;

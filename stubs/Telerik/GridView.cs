@@ -27,6 +27,8 @@ namespace Telerik.Windows.Controls
     {
         public GridViewColumnCollection Columns { get; } = new GridViewColumnCollection();
 
+        public bool AutoGenerateColumns { get; set; } = true;
+
         public GridViewColumn CurrentColumn { get; set; }
 
         public bool ShowColumnFooters { get; set; }
@@ -147,11 +149,18 @@ namespace Telerik.Windows.Controls
 
     public abstract class GridViewColumn : FrameworkContentElement, INotifyPropertyChanged
     {
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register("Header", typeof(object), typeof(GridViewColumn));
+
         private string uniqueName;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        public object Header { get; set; }
+        public object Header
+        {
+            get { return GetValue(HeaderProperty); }
+            set { SetValue(HeaderProperty, value); }
+        }
 
         public object Footer { get; set; }
 
