@@ -84,6 +84,14 @@ namespace Telerik.Windows.Diagrams.Core
         {
         }
     }
+
+    public static class ExtensionUtilities
+    {
+        public static void RemoveLast<T>(this IList<T> list)
+        {
+            list.RemoveAt(list.Count - 1);
+        }
+    }
 }
 
 namespace Telerik.Windows.Controls

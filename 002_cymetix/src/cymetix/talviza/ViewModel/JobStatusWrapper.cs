@@ -142,7 +142,7 @@ namespace cymetix.talviza.ViewModel
         public virtual string ProgressValue
         {
             get { return progressValue.ToString("#,#"); }
-            private set
+            set
             {
                 if (string.Equals(ProgressValue, value))
                 {

@@ -300,8 +300,9 @@ namespace cymetix.talviza.ViewModel.Connectors
         }
 
         /// <summary>
-        /// Adds the loaded connections once, only after every transformation shape in the diagram
-        /// reports loaded and the shape count matches the item count.
+        /// Adds the loaded connections once, while the project is still loading, only after every
+        /// transformation shape in the diagram reports loaded and the shape count matches the item
+        /// count.
         /// </summary>
         private static void Shape_Loaded(object sender, RoutedEventArgs e)
         {
@@ -309,7 +310,7 @@ namespace cymetix.talviza.ViewModel.Connectors
             
             if (diagram.DataContext is ProjectViewModel pvm)
             {
-                if (pvm.State == ProjectViewModel.ProjectViewModelState.Ready)
+                if (pvm.State == ProjectViewModel.StatesKind.Loading)
                 {
                     bool areAllLoaded = true;
 

@@ -228,8 +228,8 @@ namespace cymetix.talviza.ViewModel.Project
                 ImportExportCommand.InvalidateCanExecute(); // if direction datasource is refeshed
 
                 // Excel nodes skip this automatic refresh when the table changes, and so does a
-                // new project.
-                if (Owner.State != ProjectNodeState.NewProject)
+                // project being loaded.
+                if (Owner.State != ProjectViewModel.StatesKind.Loading)
                     if((this as ExcelNode) == null)
                         RefreshInputColumns();
             }
@@ -805,9 +805,9 @@ namespace cymetix.talviza.ViewModel.Project
                         LastUsedConnectionString = ConnString;
                         var connString = ConnString;
                         LastError = "";
-                        // A new project sends no request, but the last used values are still
+                        // A project being loaded sends no request, but the last used values are still
                         // recorded. The same source will therefore not be asked for again later.
-                        if (Owner.State != ProjectNodeState.NewProject)
+                        if (Owner.State != ProjectViewModel.StatesKind.Loading)
                         {
                             ActiveJobsCount++;
                             GetFieldsParam getFieldsProps = new GetFieldsParam(JobDetermineFieldsName, DbKind, ConnString, "*");
@@ -840,12 +840,12 @@ namespace cymetix.talviza.ViewModel.Project
         }
 
         /// <summary>
-        /// Settings are stored only for import nodes of a saved project. The stored flag records
-        /// whether any rows were imported.
+        /// Settings are stored only for import nodes, and not while the project loads. The stored
+        /// flag records whether any rows were imported.
         /// </summary>
         public override void SaveSettings()
         {
-            if (Owner.State == ProjectNodeState.NewProject)
+            if (Owner.State == ProjectViewModel.StatesKind.Loading)
                 return;
             if (Direction == DataDirection.Export)
                 return;

@@ -69,6 +69,16 @@ namespace cymetix.talviza.ViewModel.Project
                 };
                 return connStringBuilder.ConnectionString;
             }
+            set
+            {
+                // Order matters: FileName set before SheetName starts the sheet lookup, and the sheet
+                // then loads its columns.
+                var builder = new cymetix.Data.Excel.ExcelConnectionStringBuilder(value);
+
+                HasHeaders = builder.HasHeaders;
+                FileName = builder.FileName;
+                SheetName = builder.SheetName;
+            }
         }
 
         protected override BO.DbKind DbKind { get { return BO.DbKind.Excel; } }
@@ -95,20 +105,7 @@ namespace cymetix.talviza.ViewModel.Project
                         var temp = Path.GetFileNameWithoutExtension(fileName);
                         ImportTableName = temp;
                         TableObjectName = temp;
-
-                        try
-                        {
-                            // Counted as an active job before the request; if the post throws, the
-                            // error is logged and the count is not decremented here.
-                            ActiveJobsCount++;
-                            var param = new GetDbObjectsParam(JobDetermineDbObjectsName, DbKind.Excel, ConnString);
-                            ServiceDispatcher.DefaultApi.DataStartDetermineDbObjectsPost(ProjectName, param);
-                            ImportCancelProgressControlVisibility = Visibility.Visible;
-                        }
-                        catch (Exception e)
-                        {
-                            ErrorsLog.AddError(ProjectName, e);
-                        }
+                        RefreshTableObjects();
                     }
                     else
                     {
@@ -153,17 +150,29 @@ namespace cymetix.talviza.ViewModel.Project
             }
         }
 
-      
+        /// <summary>
+        /// Starts the backend job listing the sheets of the file; its result fills AvailableSheets.
+        /// </summary>
+        public override void RefreshTableObjects()
+        {
+            try
+            {
+                // Counted as an active job before the request; if the post throws, the
+                // error is logged and the count is not decremented here.
+                ActiveJobsCount++;
+                var param = new GetDbObjectsParam(JobDetermineDbObjectsName, DbKind.Excel, ConnString);
+                ServiceDispatcher.DefaultApi.DataStartDetermineDbObjectsPost(ProjectName, param);
+                ImportCancelProgressControlVisibility = Visibility.Visible;
+            }
+            catch (Exception e)
+            {
+                ErrorsLog.AddError(ProjectName, e);
+            }
+        }
+
         public override void SpecificLoad(DatasourceSettings datasourceSettings)
         {
-            // Order matters: FileName set before SheetName starts the sheet lookup, and the sheet
-            // then loads its columns.
-            var builder = new cymetix.Data.Excel.ExcelConnectionStringBuilder(datasourceSettings.ConnectionString);
-            
-            HasHeaders = builder.HasHeaders;
-            FileName = builder.FileName;
-            SheetName = builder.SheetName;
-
+            ConnString = datasourceSettings.ConnectionString;
             CommonLoad(datasourceSettings);
         }
 

@@ -345,7 +345,7 @@ namespace cymetix.talviza.ViewModel.Project
         /// </summary>
         private void makeNodeNameUnique(NodeViewModelBase node)
         {
-            if (ProjectViewModel.State == ProjectViewModel.ProjectState.LoadingProject)
+            if (ProjectViewModel.State == ProjectViewModel.StatesKind.Loading)
                 return;
             if (node is EntryNode)
                 return;
@@ -762,7 +762,7 @@ namespace cymetix.talviza.ViewModel.Project
             if (link.Source is IInputData)
             {
                 var ds = link.Source as IInputData;
-                if (ProjectViewModel.State == ProjectViewModel.ProjectState.LoadingProject)
+                if (ProjectViewModel.State == ProjectViewModel.StatesKind.Loading)
                     while (!(ds.IsMetaDataReady))
                     {
                         ServiceDispatcher.TimerTick();
@@ -843,7 +843,7 @@ namespace cymetix.talviza.ViewModel.Project
                 if (link.Source is TransformationItem && link.Target is TransformationItem)
                 {
                     var item = link.Source as TransformationItem;
-                    if (ProjectViewModel.State == ProjectViewModel.ProjectState.LoadingProject)
+                    if (ProjectViewModel.State == ProjectViewModel.StatesKind.Loading)
                         item.Container.AddItem(link);
                     else
                         item.IncludeOutput(link.SourceConnectorPosition);
@@ -871,7 +871,7 @@ namespace cymetix.talviza.ViewModel.Project
         /// </summary>
         private void saveConnections()
         {
-            if (ProjectViewModel.State == ProjectViewModel.ProjectState.LoadingProject)
+            if (ProjectViewModel.State == ProjectViewModel.StatesKind.Loading)
                 return;
 
             var connections = new List<Connection>();

@@ -413,6 +413,14 @@ namespace cymetix.talviza.ViewModel.Project
 		}
 
 		/// <summary>
+		/// The node runs no job of its own.
+		/// </summary>
+		/// <param name="jobStatus">The finished job.</param>
+		public override void OnJobFinished(JobStatus jobStatus)
+		{
+		}
+
+		/// <summary>
 		/// Event that indicates columns changed.
 		/// </summary>
 		public event NotifyCollectionChangedEventHandler OnNotifyCollectionChangedEventHandler;

@@ -70,7 +70,8 @@ namespace cymetix.talviza.ViewModel.Project
 
         /// <summary>
         /// Rebuilt on every read. When ServerName is null no DataSource is set, so the result
-        /// carries only user and password.
+        /// carries only user and password. Set, the descriptor and login are parsed back into
+        /// their properties.
         /// </summary>
         public override string ConnString
         {
@@ -107,6 +108,30 @@ namespace cymetix.talviza.ViewModel.Project
                 oracleConnectionStringBuilder.UserID = UserName;
                 oracleConnectionStringBuilder.Password = Password;
                 return oracleConnectionStringBuilder.ToString();
+            }
+            set
+            {
+                var oracleConnectionStringBuilder = new OracleConnectionStringBuilder(value);
+                var dataSource = oracleConnectionStringBuilder.DataSource ?? "";
+                var host = extractValue(dataSource, "HOST");
+                // The saved server is kept as the only entry, so the selection stays valid before
+                // any search runs.
+                if (!string.IsNullOrEmpty(host))
+                {
+                    AvailableServers.Clear();
+                    AvailableServers.Add(host);
+                }
+                ServerName = host;
+                if (int.TryParse(extractValue(dataSource, "PORT"), out var savedPort))
+                {
+                    Port = savedPort;
+                }
+                // The descriptor names the database by SID or else by SERVICE_NAME.
+                var sid = extractValue(dataSource, "SID");
+                DbIdentification = sid != null ? DbIdentificationKind.Sid : DbIdentificationKind.ServiceName;
+                DatabaseName = sid ?? extractValue(dataSource, "SERVICE_NAME");
+                UserName = oracleConnectionStringBuilder.UserID;
+                Password = oracleConnectionStringBuilder.Password;
             }
         }
 
@@ -169,12 +194,12 @@ namespace cymetix.talviza.ViewModel.Project
         #region Handlers
 
         /// <summary>
-        /// Returns the first run of word characters after "key =", or null when the key is absent;
-        /// a value containing dots or dashes is cut at the first such character.
+        /// Returns the value after "key =" up to the next space or closing parenthesis of the
+        /// descriptor, or null when the key is absent.
         /// </summary>
         private static string extractValue(string input, string key)
         {
-            var pattern = key + @"\s*=\s*(\w+)";
+            var pattern = key + @"\s*=\s*([^\s)]+)";
             var match = Regex.Match(input, pattern);
             if (match.Success)
             {
@@ -323,15 +348,6 @@ namespace cymetix.talviza.ViewModel.Project
 
         public override void SpecificLoad(IO.Swagger.Model.DatasourceSettings datasourceSettings)
         {
-            // Only the descriptor is offered as a server entry; host, port and service are not
-            // parsed back into their properties here.
-            var oracleConnectionStringBuilder = new OracleConnectionStringBuilder(datasourceSettings.ConnectionString);
-            if (!string.IsNullOrEmpty(oracleConnectionStringBuilder.DataSource))
-            {
-                AvailableServers.Clear();
-                AvailableServers.Add(oracleConnectionStringBuilder.DataSource);
-            }                
-
             ConnString = datasourceSettings.ConnectionString;
             CommonLoad(datasourceSettings);
         }

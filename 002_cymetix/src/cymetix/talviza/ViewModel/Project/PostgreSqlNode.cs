@@ -37,8 +37,8 @@ namespace cymetix.talviza.ViewModel.Project
         protected override string rightQuote { get { return "\""; } }
 
         /// <summary>
-        /// Rebuilt on every read. Port is never put into the builder, so the library default port
-        /// is used whatever Port holds.
+        /// Rebuilt on every read; set, it is parsed back into the server, port, database and login
+        /// settings.
         /// </summary>
         public override string ConnString
         {
@@ -49,6 +49,7 @@ namespace cymetix.talviza.ViewModel.Project
                 {
                     npgsqlConnectionStringBuilder.Host = ServerName;
                 }
+                npgsqlConnectionStringBuilder.Port = Port;
                 if (DatabaseName != null)
                 {
                     npgsqlConnectionStringBuilder.Database = DatabaseName;
@@ -75,6 +76,31 @@ namespace cymetix.talviza.ViewModel.Project
                     npgsqlConnectionStringBuilder.SslMode = SslMode.Disable;
                 }
                 return npgsqlConnectionStringBuilder.ToString();
+            }
+            set
+            {
+                var npgsqlConnectionStringBuilder = new NpgsqlConnectionStringBuilder(value);
+                if (!string.IsNullOrEmpty(npgsqlConnectionStringBuilder.Host))
+                {
+                    AvailableServers.Clear();
+                    AvailableServers.Add(npgsqlConnectionStringBuilder.Host);
+                }
+                // Host and Database are copied even when empty, so a stored string without them blanks
+                // the fields.
+                ServerName = npgsqlConnectionStringBuilder.Host;
+                Port = npgsqlConnectionStringBuilder.Port;
+                DatabaseName = npgsqlConnectionStringBuilder.Database;
+
+                // With integrated security the stored user name and password are left untouched.
+                if (npgsqlConnectionStringBuilder.IntegratedSecurity)
+                {
+                    Authentication = AuthenticationKind.Windows;
+                }
+                else
+                {
+                    UserName = npgsqlConnectionStringBuilder.Username;
+                    Password = npgsqlConnectionStringBuilder.Password;
+                }
             }
         }
 
@@ -128,7 +154,6 @@ namespace cymetix.talviza.ViewModel.Project
                     return;
 
                 port = value;
-                // Only Port is announced because ConnString does not depend on it.
                 OnPropertyChanged(nameof(Port));
             }
         }
@@ -287,27 +312,7 @@ namespace cymetix.talviza.ViewModel.Project
 
         public override void SpecificLoad(DatasourceSettings datasourceSettings)
         {
-            var npgsqlConnectionStringBuilder = new NpgsqlConnectionStringBuilder(datasourceSettings.ConnectionString);
-            if (!string.IsNullOrEmpty(npgsqlConnectionStringBuilder.Host))
-            {
-                AvailableServers.Clear();
-                AvailableServers.Add(npgsqlConnectionStringBuilder.Host);
-            }
-            // Host and Database are copied even when empty, so a stored string without them blanks
-            // the fields.
-            ServerName = npgsqlConnectionStringBuilder.Host;
-            DatabaseName = npgsqlConnectionStringBuilder.Database;
-
-            // With integrated security the stored user name and password are left untouched.
-            if (npgsqlConnectionStringBuilder.IntegratedSecurity)
-            {
-                Authentication = AuthenticationKind.Windows;
-            }
-            else
-            {
-                UserName = npgsqlConnectionStringBuilder.Username;
-                Password = npgsqlConnectionStringBuilder.Password;
-            }
+            ConnString = datasourceSettings.ConnectionString;
             CommonLoad(datasourceSettings);
         }
 

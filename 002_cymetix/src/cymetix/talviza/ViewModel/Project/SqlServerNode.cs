@@ -102,7 +102,8 @@ namespace cymetix.talviza.ViewModel.Project
 		}
 
 		/// <summary>
-		/// Gets the connection string that would be used if either import or export is done.
+		/// Gets the connection string that would be used if either import or export is done; set, it
+		/// is parsed back into the server, database and login settings.
 		/// </summary>
 		public override string ConnString
 		{
@@ -142,6 +143,41 @@ namespace cymetix.talviza.ViewModel.Project
 				string toReturn = newValue.ToString();
 
 				return toReturn;
+			}
+
+			set
+			{
+				// The saved settings are restored by parsing the connection string instead of reading
+				// separate fields.
+				SqlConnectionStringBuilder newValues = new SqlConnectionStringBuilder(value);
+
+				// The saved server is kept as the only entry, so the selection stays valid before any
+				// network search runs.
+				if (!string.IsNullOrEmpty(newValues.DataSource))
+				{
+					this.AvailableServers.Clear();
+					this.AvailableServers.Add(newValues.DataSource);
+				}
+
+				this.ServerName = newValues.DataSource;
+				this.DatabaseName = newValues.InitialCatalog;
+				if (!string.IsNullOrEmpty(this.DatabaseName))
+				{
+					this.DatabaseList.Clear();
+					this.DatabaseList.Add(this.DatabaseName);
+				}
+
+				// The authentication kind is only set for Windows logins; otherwise it keeps its
+				// current value.
+				if (newValues.IntegratedSecurity)
+				{
+					this.Authentication = AuthenticationKind.Windows;
+				}
+				else
+				{
+					this.UserName = newValues.UserID;
+					this.Password = newValues.Password;
+				}
 			}
 		}
 
@@ -229,38 +265,7 @@ namespace cymetix.talviza.ViewModel.Project
 		/// <param name="datasourceSettings">Structure holding all datasource settings.</param>
 		public override void SpecificLoad(DatasourceSettings datasourceSettings)
 		{
-			// The saved settings are restored by parsing the connection string instead of reading
-			// separate fields.
-			SqlConnectionStringBuilder newValues = new SqlConnectionStringBuilder(datasourceSettings.ConnectionString);
-
-			// The saved server is kept as the only entry, so the selection stays valid before any
-			// network search runs.
-			if (!string.IsNullOrEmpty(newValues.DataSource))
-			{
-				this.AvailableServers.Clear();
-				this.AvailableServers.Add(newValues.DataSource);
-			}
-
-			this.ServerName = newValues.DataSource;
-			this.DatabaseName = newValues.InitialCatalog;
-			if (!string.IsNullOrEmpty(this.DatabaseName))
-			{
-				this.DatabaseList.Clear();
-				this.DatabaseList.Add(this.DatabaseName);
-			}
-
-			// The authentication kind is only set for Windows logins; otherwise it keeps its
-			// current value.
-			if (newValues.IntegratedSecurity)
-			{
-				this.Authentication = AuthenticationKind.Windows;
-			}
-			else
-			{
-				this.UserName = newValues.UserID;
-				this.Password = newValues.Password;
-			}
-
+			this.ConnString = datasourceSettings.ConnectionString;
 			// Common settings load last, after the server and database values they may rely on are
 			// in place.
 			this.CommonLoad(datasourceSettings);
@@ -321,9 +326,9 @@ namespace cymetix.talviza.ViewModel.Project
 		{
 			try
 			{
-				// While the project runs, no query is made; the container holds only the selected
+				// While the project loads, no query is made; the container holds only the selected
 				// name, with an empty schema.
-				if ((this.Owner.State == ProjectState.Running) && !string.IsNullOrEmpty(this.TableObjectName))
+				if ((this.Owner.State == ProjectViewModel.StatesKind.Loading) && !string.IsNullOrEmpty(this.TableObjectName))
 				{
 					this.DataObjectInfoContainer.Clear();
 					this.DataObjectInfoContainer.Add(string.Empty, this.TableObjectName, "table");

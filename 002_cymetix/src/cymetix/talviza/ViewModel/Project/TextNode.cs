@@ -250,9 +250,9 @@ namespace cymetix.talviza.ViewModel.Project
 				this.OnPropertyChanged("ConnString");
 				this.OnPropertyChanged("EncodingName");
 
-				// A change of encoding reloads the columns at design time, because decoding
-				// affects the header names.
-				if ((this.Owner.State != ProjectState.Running) && !string.IsNullOrEmpty(this.TableObjectName))
+				// A change of encoding reloads the columns, except while the project loads, because
+				// decoding affects the header names.
+				if ((this.Owner.State != ProjectViewModel.StatesKind.Loading) && !string.IsNullOrEmpty(this.TableObjectName))
 				{
 					this.RefreshInputColumns();
 				}
@@ -260,7 +260,8 @@ namespace cymetix.talviza.ViewModel.Project
 		}
 
 		/// <summary>
-		/// Gets the connection string that would be used if either import or export is done.
+		/// Gets the connection string that would be used if either import or export is done; set,
+		/// its header flag and file name are taken back.
 		/// </summary>
 		public override string ConnString
 		{
@@ -284,6 +285,25 @@ namespace cymetix.talviza.ViewModel.Project
 
 				return newValue.ConnectionString;
 			}
+
+			set
+			{
+				CsvConnectionStringBuilder newValue = new CsvConnectionStringBuilder(value);
+
+				this.HasHeaders = newValue.HasHeaders;
+
+				// The backing field is set directly, so this bypasses the FileName setter and does not
+				// derive table names or reset fields.
+				this.fileName = newValue.FileName;
+			}
+		}
+
+		/// <summary>
+		/// A csv file holds one table, named after the file when FileName is set; there is nothing
+		/// to list.
+		/// </summary>
+		public override void RefreshTableObjects()
+		{
 		}
 
 		/// <summary>
@@ -294,14 +314,7 @@ namespace cymetix.talviza.ViewModel.Project
 		/// </param>
 		public override void SpecificLoad(DatasourceSettings datasourceSettings)
 		{
-			CsvConnectionStringBuilder newValue = new CsvConnectionStringBuilder(datasourceSettings.ConnectionString);
-
-			this.HasHeaders = newValue.HasHeaders;
-
-			// The backing field is set directly, so this bypasses the FileName setter and does not
-			// derive table names or reset fields.
-			this.fileName = newValue.FileName;
-
+			this.ConnString = datasourceSettings.ConnectionString;
 			this.CommonLoad(datasourceSettings);
 		}
 	}

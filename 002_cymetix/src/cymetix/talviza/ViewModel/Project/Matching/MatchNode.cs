@@ -1,6 +1,5 @@
 using cymetix.talviza.ServiceClient;
 using cymetix.talviza.ServiceClient.GridHelpers;
-using cymetix.talviza.ViewModel.Project.Placeholders;
 using cymetix.talviza.ViewModel.Project.Transformations;
 using IO.Swagger.Model;
 using System;
@@ -549,13 +548,13 @@ namespace cymetix.talviza.ViewModel.Project.Matching
         }
 
         /// <summary>
-        /// Nothing is posted while the project is in LoadSaveControlProcesses. This keeps nodes
+        /// Nothing is posted while the project is loading. This keeps nodes
         /// that are loaded but not yet restored from writing back partial settings. Only
         /// ApiException is caught; any other exception reaches the caller.
         /// </summary>
         public override void SaveSettings()
         {
-            if (Owner.State == ProjectViewModel.StatesKind.LoadSaveControlProcesses)
+            if (Owner.State == ProjectViewModel.StatesKind.Loading)
             {
                 return;
             }

@@ -6,8 +6,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
-using cymetix.talviza.Windows;
-using cymetix.talviza.ViewModel.Utils;
 
 namespace cymetix.talviza.ViewModel.Project.Matching
 {

@@ -1,4 +1,3 @@
-using cymetix.talviza.ViewModel.Utils;
 using IO.Swagger.Model;
 using cymetix.talviza.ServiceClient.GridHelpers;
 using System.Collections.Generic;

@@ -1,7 +1,4 @@
-using cymetix.talviza.Data;
 using cymetix.talviza.Helpers;
-using cymetix.talviza.Helpers.AllPriceServicesData;
-using cymetix.talviza.Helpers.IOHelpers;
 using cymetix.talviza.ServiceClient;
 using cymetix.talviza.ServiceClient.GridHelpers;
 using cymetix.talviza.View;
@@ -13,7 +10,6 @@ using System.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
-using ErrorLogger;
 using cymetix.talviza.Localization;
 
 namespace cymetix.talviza.ViewModel.Project.Matching

@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows;
-using cymetix.talviza.Handlers;
 using cymetix.talviza.Helpers;
 using cymetix.talviza.ServiceClient;
 using cymetix.talviza.ServiceClient.GridHelpers;
-using cymetix.talviza.ViewModel.Project.Import;
 using Telerik.Windows.Controls;
 using IO.Swagger.Model;
 using System.Windows.Threading;
-using cymetix.talviza.Properties;
 
 namespace cymetix.talviza.ViewModel.Project.Profiler
 {

@@ -42,22 +42,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 				{
 					this.inputCount = value;
 					this.OnPropertyChanged("InputCount");
-
-					// Adds the missing inputs, named from one upward, for example a count of 3
-					// gives "in1", "in2" and "in3".
-					for (int i = this.Inputs.Count; i < this.inputCount; i++)
-					{
-						this.Inputs.Add(new Input("in" + (i + 1).ToString()));
-					}
-
-					// Removes surplus inputs from the end, so the inputs that remain keep their
-					// names.
-					for (int i = this.Inputs.Count; i > this.inputCount; i--)
-					{
-						this.Inputs.RemoveAt(this.inputCount);
-					}
-
-					this.RaiseSizeChanged();
+					this.syncInputs(this.inputCount);
 				}
 			}
 		}

@@ -6,7 +6,6 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
     using cymetix.talviza.Localization;
     using cymetix.talviza.ServiceClient;
     using cymetix.talviza.ServiceClient.GridHelpers;
-    using cymetix.talviza.Settings;
     using cymetix.talviza.ViewModel.Project.Matching;
     using IO.Swagger.Model;
     using System;
@@ -79,7 +78,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 
             Width = 450d;
             Height = 300d;
-            Color color = ((SolidColorBrush)ThemesViewModel.GetImageBrush()).Color;
+            System.Windows.Media.Color color = ((SolidColorBrush)ThemesViewModel.GetImageBrush()).Color;
             Image = SvgHelpers.GetDrawingImage(SvgImageKind.Transformation, color);
             PreviewImage = SvgHelpers.GetDrawingImage(SvgImageKind.Preview, color);
             LockImage = SvgHelpers.GetDrawingImage(SvgImageKind.Lock, color);
@@ -630,7 +629,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         }
 
         /// <summary>
-        /// Metadata is ready only when no address node is still in the Initialized state.
+        /// Metadata is ready only when no address node is still loading its parser.
         /// </summary>
         public bool GetMetaDataReady()
         {
@@ -639,7 +638,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             {
                 if (node is AddressNode)
                 {
-                    if (((AddressNode)node).StatusType == IO.Swagger.Model.InfoMessage.StatusTypeEnum.Initialized)
+                    if (((AddressNode)node).StatusType == AddressNode.StatusTypes.Loading)
                     {
                         familiarHeadersLoaded = false;
                         break;
@@ -908,7 +907,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 
 
         /// <summary>
-        /// Debounced save target. It returns early while loading, when disconnected, or when Name
+        /// Debounced save target. It returns early while loading, or when Name
         /// does not end in a digit (see isNameSet). This keeps nodes that are not yet fully named
         /// from being posted.
         /// </summary>
@@ -923,11 +922,6 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 return;
             }
             if (Owner == null)
-            {
-                return;
-            }
-
-            if (Owner.State == ProjectViewModel.StatesKind.Disconnected)
             {
                 return;
             }

@@ -134,6 +134,54 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             return name.Replace(" ", "_");
         }
 
+        /// <summary>
+        /// Keeps inputCount inputs, named from one upward.
+        /// </summary>
+        protected void syncInputs(int inputCount)
+        {
+            // Adds the missing inputs, named from one upward, for example a count of 3
+            // gives "in1", "in2" and "in3".
+            for (int i = this.Inputs.Count; i < inputCount; i++)
+            {
+                this.Inputs.Add(new Input("in" + (i + 1).ToString()));
+            }
+
+            // Removes surplus inputs from the end, so the inputs that remain keep their
+            // names.
+            for (int i = this.Inputs.Count; i > inputCount; i--)
+            {
+                this.Inputs.RemoveAt(inputCount);
+            }
+
+            this.RaiseSizeChanged();
+        }
+
+        /// <summary>
+        /// Keeps one output per identifier: outputs whose identifier is gone are removed, the
+        /// others keep their column name, include flag and case step, and a new identifier gets
+        /// an output whose column is named as the identifier.
+        /// </summary>
+        protected void syncOutputs(List<string> outputIds)
+        {
+            for (int i = Outputs.Count - 1; i >= 0; i--)
+            {
+                if (!outputIds.Contains(Outputs[i].Name))
+                {
+                    Outputs.RemoveAt(i);
+                }
+            }
+
+            foreach (string outputId in outputIds)
+            {
+                if (GetOutput(GetConnectorValidName(outputId)) == null)
+                {
+                    Outputs.Add(new Output(outputId, OnColumnNameChanged, Container, outputId));
+                }
+            }
+
+            RaiseSizeChanged();
+        }
+
         protected void syncOutputsBasic1to1Settings()
         {
             outputsBasic1to1Settings.Clear();
