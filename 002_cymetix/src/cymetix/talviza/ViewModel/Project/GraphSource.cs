@@ -170,6 +170,9 @@ namespace cymetix.talviza.ViewModel.Project
 
         public void SyncInternalConnectors()
         {
+            foreach (var n in InternalItems)
+                if (n is TransformationContainerItem transformItem)
+                    transformItem.SyncInternalConnectors();
         }
 
         /// <summary>
@@ -385,6 +388,13 @@ namespace cymetix.talviza.ViewModel.Project
                         var pds = new ProjectDataset(node);
                         transItem.OnDataChanged = pds.OnDataChanged;
 
+                        // The column selector and the entry are the container's first parts,
+                        // placed inside it.
+                        transItem.TransformationsFieldSelectorNode.Position = new Point(transItem.Position.X + 10, transItem.Position.Y + 50);
+                        transItem.EntryNode.Position = new Point(transItem.Position.X + 170, transItem.Position.Y + 50);
+                        transItem.AddItem(transItem.TransformationsFieldSelectorNode);
+                        transItem.AddItem(transItem.EntryNode);
+
                         Datasets.Add(pds);
                         ActiveDataIndex = Datasets.Count - 1;
 
@@ -489,8 +499,8 @@ namespace cymetix.talviza.ViewModel.Project
             }
 
             // This checks the count while the address node is still in the graph, before the base
-            // removal below.
-            if(node is AddressNode && ProjectViewModel.DiagramSource.AddressNodeCount == 0)
+            // removal below, so the parser is unloaded with the last address node.
+            if(node is AddressNode && ProjectViewModel.DiagramSource.AddressNodeCount == 1)
                 ServiceDispatcher.DefaultApi.TransformationUnloadAddressParserPost(ProjectViewModel.ProjectName);
 
             // Removing a container also removes its transformation items and any column
@@ -528,6 +538,10 @@ namespace cymetix.talviza.ViewModel.Project
                 Datasets.RemoveAt(index);
 
             RemoveUnallowedConnectionsAndCheckLockOnProfilers();
+
+            // A part leaves its container too, so the container no longer sends it.
+            if (node is TransformationItem)
+                (node as TransformationItem).Container.RemoveItem(node);
 
             return base.RemoveItem(node);
         }
@@ -624,6 +638,13 @@ namespace cymetix.talviza.ViewModel.Project
                 }
             }
             var result = base.RemoveLink(link);
+            // A link between two parts is also an item of their container, which sends it.
+            if (link.Source is TransformationItem && link.Target is TransformationItem)
+            {
+                var container = (link.Source as TransformationItem).Container;
+                container.RemoveItem(link);
+                container.SaveWithDelay();
+            }
             if (removeLinksAndData)
             {
                 if (link.Target is MatchNode)
@@ -843,12 +864,9 @@ namespace cymetix.talviza.ViewModel.Project
                 if (link.Source is TransformationItem && link.Target is TransformationItem)
                 {
                     var item = link.Source as TransformationItem;
-                    if (ProjectViewModel.State == ProjectViewModel.StatesKind.Loading)
-                        item.Container.AddItem(link);
-                    else
-                        item.IncludeOutput(link.SourceConnectorPosition);
+                    item.Container.AddItem(link);
                     // Transformation-to-transformation links skip saveConnections here; the
-                    // container handles its own saving through AddItem or IncludeOutput.
+                    // container sends them with its settings, which AddItem saves.
                     callAddOutputAfter = true;
                 }
                 else

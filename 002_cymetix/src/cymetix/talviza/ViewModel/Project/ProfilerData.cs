@@ -38,8 +38,6 @@ namespace cymetix.talviza.ViewModel.Project
         private DelegateCommand clearSuppressionsCommand;
         private DelegateCommand exportCommand;
         private DelegateCommand exportProfilerDetailsCommand;
-        public string DetailsFieldName;
-        public string StatsName;
 
         #endregion Data
 
@@ -246,9 +244,8 @@ namespace cymetix.talviza.ViewModel.Project
 
         private void startExportingProfilingData(string projectId, string nodeId, ExportDataParam exportDataProperties)
         {
-            // DetailsFieldName and StatsName are public fields, not the private names set by
-            // InitStatsDetails, so they must be filled separately.
-            ServiceDispatcher.DefaultApi.DataStartExportingProfilerDetailsPost(projectId, nodeId, DetailsFieldName, StatsName, exportDataProperties);
+            // The details shown are those of the statistic and field InitStatsDetails chose.
+            ServiceDispatcher.DefaultApi.DataStartExportingProfilerDetailsPost(projectId, nodeId, fieldName, statName, exportDataProperties);
         }
 
         #endregion Commands

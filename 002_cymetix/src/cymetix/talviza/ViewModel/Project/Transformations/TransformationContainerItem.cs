@@ -787,7 +787,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// <summary>
         /// Only transformation items, the column selector and links are accepted. Other objects are
         /// rejected and return false. Transformation items and their case nodes are wired to the
-        /// rename callback so output names stay unique.
+        /// rename callback so output names stay unique. An item that is a node is also a shape of
+        /// the project's diagram, which gets it once.
         /// </summary>
         public override bool AddItem(object item)
         {
@@ -823,6 +824,10 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     ((ProgressNode)item).Enabled = this.Enabled;
                 }
                 this.InternalItems.Add(item);
+                if (item is NodeViewModelBase node && !Owner.DiagramSource.InternalItems.Contains(node))
+                {
+                    Owner.DiagramSource.AddNode(node);
+                }
                 AutoSize();
                 SaveWithDelay();
                 status = true;
@@ -1050,10 +1055,10 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     else if (node is AddressBaseNode)
                     {
                         AddressBaseNode addressNode = node as AddressBaseNode;
-                        // AddressNode maps to ExtAddress and any other AddressBaseNode to Address.
-                        // The is-check order matters because AddressNode is tested inside the
-                        // AddressBaseNode branch.
-                        AddressNodeSettings.AddressTypeEnum type = addressNode is AddressNode ? AddressNodeSettings.AddressTypeEnum.ExtAddress : AddressNodeSettings.AddressTypeEnum.Address;
+                        // AddressNode maps to ExtAddress and the other AddressBaseNode, UsAddressNode,
+                        // to Us, as the project load reads them back. The is-check order matters
+                        // because AddressNode is tested inside the AddressBaseNode branch.
+                        AddressNodeSettings.AddressTypeEnum type = addressNode is AddressNode ? AddressNodeSettings.AddressTypeEnum.ExtAddress : AddressNodeSettings.AddressTypeEnum.Us;
 
                         AddressNodeSettings nodeSettings = new AddressNodeSettings(addressNode.Name, (decimal)addressNode.Position.X, (decimal)addressNode.Position.Y, type, addressNode.InputCount, addressNode.GetOutputs());
                         AddressNodeSettingsList.Add(nodeSettings);
