@@ -5,6 +5,7 @@ using cymetix.talviza.ViewModel.Project.Transformations;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Input;
 using Telerik.Windows.Controls.Diagrams.Extensions.ViewModels;
 
 namespace cymetix.talviza.View.Controls
@@ -49,14 +50,38 @@ namespace cymetix.talviza.View.Controls
         {
             popup.IsOpen = false;
             FrameworkElement editor = createEditor(node);
-            popup.Child = editor == null ? null : new Border
+            if (editor == null)
+            {
+                popup.Child = null;
+                return;
+            }
+
+            popup.Child = new Border
             {
                 Child = editor,
                 Background = ThemesViewModel.GetBackgroundThemeBrush(),
                 BorderBrush = ThemesViewModel.GetBorderThemeBrush(),
                 BorderThickness = new Thickness(1)
             };
-            popup.IsOpen = editor != null;
+
+            // The popup closes on a click outside it, so it would close at once on the release of
+            // the click that selected the node: while the button is down it opens on the release.
+            Window window = Window.GetWindow(this);
+            if (window != null && Mouse.LeftButton == MouseButtonState.Pressed)
+            {
+                window.PreviewMouseLeftButtonUp -= openOnRelease;
+                window.PreviewMouseLeftButtonUp += openOnRelease;
+            }
+            else
+            {
+                popup.IsOpen = true;
+            }
+        }
+
+        private void openOnRelease(object sender, MouseButtonEventArgs e)
+        {
+            ((Window)sender).PreviewMouseLeftButtonUp -= openOnRelease;
+            popup.IsOpen = popup.Child != null;
         }
 
         /// <summary>
