@@ -146,6 +146,10 @@ namespace Telerik.Windows.Controls
     {
     }
 
+    public class RadComboBoxItem : ComboBoxItem
+    {
+    }
+
     public class RadTabControl : System.Windows.Controls.TabControl
     {
         public Brush HeaderBackground { get; set; }

@@ -37,6 +37,9 @@ namespace Telerik.Windows.Controls
 
         public event EventHandler<EventArgs> DataLoaded;
 
+        /// <summary>The stand-in keeps no current cell, so it raises no change of it.</summary>
+        public event EventHandler<GridViewCurrentCellChangedEventArgs> CurrentCellChanged;
+
         /// <summary>The stand-in's cells are their own editors, so it raises no edit events.</summary>
         public event EventHandler<GridViewPreparingCellForEditEventArgs> PreparedCellForEdit;
 
@@ -136,6 +139,11 @@ namespace Telerik.Windows.Controls
     public class GridViewAutoGeneratingColumnEventArgs : CancelEventArgs
     {
         public GridViewColumn Column { get; set; }
+    }
+
+    public class GridViewCurrentCellChangedEventArgs : EventArgs
+    {
+        public GridViewCell NewCell { get; set; }
     }
 
     public class GridViewPreparingCellForEditEventArgs : EventArgs

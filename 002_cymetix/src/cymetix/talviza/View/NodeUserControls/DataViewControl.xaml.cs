@@ -1,4 +1,3 @@
-using cymetix.talviza.View.BasicWindows;
 using cymetix.talviza.View.Controls;
 using cymetix.talviza.ViewModel.Project;
 using System.Windows;

@@ -5,7 +5,6 @@ using cymetix.talviza.Helpers;
 using cymetix.talviza.Localization;
 using cymetix.talviza.ViewModel.Project;
 using Telerik.Windows.Controls;
-using EntryStructureViewModel = cymetix.talviza.ViewModel.Project.EntryStructureViewModel;
 
 namespace cymetix.talviza.View.NodeUserControls
 {

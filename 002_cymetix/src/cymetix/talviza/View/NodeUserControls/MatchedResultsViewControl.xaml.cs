@@ -12,6 +12,7 @@ using System.Windows.Data;
 using System.Windows.Media;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
+using Color = System.Windows.Media.Color;
 
 namespace cymetix.talviza.View.NodeUserControls
 {

@@ -1,7 +1,4 @@
-using cymetix.talviza.Dialogs;
 using cymetix.talviza.Helpers;
-using cymetix.talviza.View.Project.Matching;
-using cymetix.talviza.ViewModel.GeneralUtilites;
 using cymetix.talviza.ViewModel.Project.Matching;
 using System.Windows;
 using System.Windows.Controls;
@@ -25,15 +22,17 @@ namespace cymetix.talviza.View.NodeUserControls
             addRulesSetImage.Source = SvgHelpers.GetDrawingImageInThemesColor(SvgImageKind.Add);
             removeRulesSetImage.Source = SvgHelpers.GetDrawingImageInThemesColor(SvgImageKind.Remove);
 
-            // The Loaded handler for the tab control is attached here even though its body is
-            // currently empty.
             dataTabControl.Loaded += DataTabControl_Loaded;
         }
 
         public MatchNode MatchNode { get; set; }
 
+        /// <summary>
+        /// Hands the rules grid to the match node, whose remove-rule command reads its selected row.
+        /// </summary>
         private void DataTabControl_Loaded(object sender, RoutedEventArgs e)
         {
+            MatchNode.MatchingRulesGridView = matchingRulesGridView;
         }
     }
 }
