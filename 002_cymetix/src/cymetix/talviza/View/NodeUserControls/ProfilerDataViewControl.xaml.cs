@@ -58,10 +58,7 @@ namespace cymetix.talviza.View.NodeUserControls
             if (profilerData == null || row == null || statName == null || statName == "field name" || statName.StartsWith(ProfilerNode.SUPPRESS_COL_MARK))
                 return;
 
-            // The details export reads these two names.
-            profilerData.DetailsFieldName = row["field name"].ToString();
-            profilerData.StatsName = statName;
-            profilerData.InitStatsDetails(statName, profilerData.DetailsFieldName);
+            profilerData.InitStatsDetails(statName, row["field name"].ToString());
         }
     }
 }
