@@ -224,9 +224,26 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions
 {
     public class GalleryItem : ViewModelBase
     {
+        public GalleryItem(string header, object shape, string itemType)
+        {
+            Header = header;
+            Shape = shape;
+            ItemType = itemType;
+        }
+
         public string Header { get; set; }
 
+        public object Shape { get; set; }
+
         public string ItemType { get; set; }
+    }
+
+    /// <summary>A named group of toolbox items.</summary>
+    public class Gallery : ViewModelBase
+    {
+        public string Header { get; set; }
+
+        public ObservableCollection<GalleryItem> Items { get; } = new ObservableCollection<GalleryItem>();
     }
 
     /// <summary>Holds a toolbox item per gallery item.</summary>

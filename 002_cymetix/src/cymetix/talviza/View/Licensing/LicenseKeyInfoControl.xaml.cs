@@ -1,4 +1,3 @@
-using cymetix.talviza.Licensing;
 using IO.Swagger.Model;
 using System.Windows;
 using System.Windows.Controls;
