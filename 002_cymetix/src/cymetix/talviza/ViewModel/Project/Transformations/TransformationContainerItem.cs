@@ -6,7 +6,6 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
     using cymetix.talviza.Localization;
     using cymetix.talviza.ServiceClient;
     using cymetix.talviza.ServiceClient.GridHelpers;
-    using cymetix.talviza.Settings;
     using cymetix.talviza.ViewModel.Project.Matching;
     using IO.Swagger.Model;
     using System;
@@ -79,7 +78,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 
             Width = 450d;
             Height = 300d;
-            Color color = ((SolidColorBrush)ThemesViewModel.GetImageBrush()).Color;
+            System.Windows.Media.Color color = ((SolidColorBrush)ThemesViewModel.GetImageBrush()).Color;
             Image = SvgHelpers.GetDrawingImage(SvgImageKind.Transformation, color);
             PreviewImage = SvgHelpers.GetDrawingImage(SvgImageKind.Preview, color);
             LockImage = SvgHelpers.GetDrawingImage(SvgImageKind.Lock, color);
@@ -630,7 +629,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         }
 
         /// <summary>
-        /// Metadata is ready only when no address node is still in the Initialized state.
+        /// Metadata is ready only when no address node is still loading its parser.
         /// </summary>
         public bool GetMetaDataReady()
         {
@@ -639,7 +638,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             {
                 if (node is AddressNode)
                 {
-                    if (((AddressNode)node).StatusType == IO.Swagger.Model.InfoMessage.StatusTypeEnum.Initialized)
+                    if (((AddressNode)node).StatusType == AddressNode.StatusTypes.Loading)
                     {
                         familiarHeadersLoaded = false;
                         break;
@@ -788,7 +787,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// <summary>
         /// Only transformation items, the column selector and links are accepted. Other objects are
         /// rejected and return false. Transformation items and their case nodes are wired to the
-        /// rename callback so output names stay unique.
+        /// rename callback so output names stay unique. An item that is a node is also a shape of
+        /// the project's diagram, which gets it once.
         /// </summary>
         public override bool AddItem(object item)
         {
@@ -824,6 +824,10 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     ((ProgressNode)item).Enabled = this.Enabled;
                 }
                 this.InternalItems.Add(item);
+                if (item is NodeViewModelBase node && !Owner.DiagramSource.InternalItems.Contains(node))
+                {
+                    Owner.DiagramSource.AddNode(node);
+                }
                 AutoSize();
                 SaveWithDelay();
                 status = true;
@@ -908,7 +912,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 
 
         /// <summary>
-        /// Debounced save target. It returns early while loading, when disconnected, or when Name
+        /// Debounced save target. It returns early while loading, or when Name
         /// does not end in a digit (see isNameSet). This keeps nodes that are not yet fully named
         /// from being posted.
         /// </summary>
@@ -923,11 +927,6 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 return;
             }
             if (Owner == null)
-            {
-                return;
-            }
-
-            if (Owner.State == ProjectViewModel.StatesKind.Disconnected)
             {
                 return;
             }
@@ -1056,10 +1055,10 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     else if (node is AddressBaseNode)
                     {
                         AddressBaseNode addressNode = node as AddressBaseNode;
-                        // AddressNode maps to ExtAddress and any other AddressBaseNode to Address.
-                        // The is-check order matters because AddressNode is tested inside the
-                        // AddressBaseNode branch.
-                        AddressNodeSettings.AddressTypeEnum type = addressNode is AddressNode ? AddressNodeSettings.AddressTypeEnum.ExtAddress : AddressNodeSettings.AddressTypeEnum.Address;
+                        // AddressNode maps to ExtAddress and the other AddressBaseNode, UsAddressNode,
+                        // to Us, as the project load reads them back. The is-check order matters
+                        // because AddressNode is tested inside the AddressBaseNode branch.
+                        AddressNodeSettings.AddressTypeEnum type = addressNode is AddressNode ? AddressNodeSettings.AddressTypeEnum.ExtAddress : AddressNodeSettings.AddressTypeEnum.Us;
 
                         AddressNodeSettings nodeSettings = new AddressNodeSettings(addressNode.Name, (decimal)addressNode.Position.X, (decimal)addressNode.Position.Y, type, addressNode.InputCount, addressNode.GetOutputs());
                         AddressNodeSettingsList.Add(nodeSettings);
