@@ -1,7 +1,7 @@
 using System;
-using System.Text;
 using System.Threading;
 using System.Windows;
+using cymetix.Data.Common;
 using cymetix.talviza.Localization;
 using cymetix.talviza.ServiceClient;
 using cymetix.talviza.ViewModel;
@@ -42,26 +42,12 @@ namespace cymetix.talviza
             base.OnStartup(e);
         }
 
-        static string getErrAsText(Exception ex)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.AppendLine("message");
-            sb.AppendLine(ex.Message);
-            sb.AppendLine("stack trace");
-            sb.AppendLine(ex.StackTrace);
-            if (ex.InnerException != null)
-            {
-                sb.AppendLine(getErrAsText(ex.InnerException));
-            }
-            return sb.ToString();
-        }
-
         /// <summary>
         /// Posts the error to the service on a separate thread.
         /// </summary>
         static void sendError(Exception ex)
         {
-            string description = getErrAsText(ex);
+            string description = ExceptionText.GetErrAsText(ex);
             if (ex is ApiException)
             {
                 description = "code: " + ((ex as ApiException).ErrorCode).ToString() + "\r\n" + description;

@@ -234,26 +234,13 @@ namespace cymetix.Data.CopyTableUsingFactory
 			ConsoleBase64.WriteLine("phase: " + phase);
 			ConsoleBase64.WriteLine("progress: " + rowIndex.ToString());
 		}
-		static string getErrAsText(Exception ex)
-		{
-			StringBuilder sb = new StringBuilder();
-			sb.AppendLine("message");
-			sb.AppendLine(ex.Message);
-			sb.AppendLine("stack trace");
-			sb.AppendLine(ex.StackTrace);
-			if (ex.InnerException != null)
-			{
-				sb.AppendLine(getErrAsText(ex.InnerException));
-			}
-			return sb.ToString();
-		}
 		/// <summary>
 		/// Posts the error on a separate thread; that thread ends the process once the post
 		/// returns.
 		/// </summary>
 		public static void SendError(Exception ex)
 		{
-			string description = getErrAsText(ex);
+			string description = ExceptionText.GetErrAsText(ex);
 			if (ex is global::IO.Swagger.Client.ApiException)
 			{
 				description = "code: " + ((ex as global::IO.Swagger.Client.ApiException).ErrorCode).ToString() + "\r\n" + description;
