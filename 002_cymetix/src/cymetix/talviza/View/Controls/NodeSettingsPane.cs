@@ -1,6 +1,7 @@
 using cymetix.talviza.View.NodeUserControls;
 using cymetix.talviza.ViewModel.Project;
 using cymetix.talviza.ViewModel.Project.Matching;
+using cymetix.talviza.ViewModel.Project.Profiler;
 using cymetix.talviza.ViewModel.Project.Transformations;
 using System.Windows;
 using System.Windows.Controls;
@@ -95,10 +96,17 @@ namespace cymetix.talviza.View.Controls
                 TextNode textNode => new TextNodeEditorControl(textNode),
                 ExcelNode excelNode => new ExcelNodeEditorControl(excelNode),
                 SqlServerNode sqlServerNode => new SqlServerNodeEditorControl(sqlServerNode),
+                PostgreSqlNode postgreSqlNode => new DbServerNodeEditorControl(postgreSqlNode),
+                OracleNode oracleNode => new DbServerNodeEditorControl(oracleNode),
+                ProfilerNode profilerNode => new ProfilerNodeEditorControl(profilerNode),
                 MatchNode matchNode => new MatchNodeEditorControl(matchNode),
                 MergeNode mergeNode => new MergeNodeEditorControl(mergeNode),
                 RegexNode regexNode => new RegexNodeEditorControl(regexNode),
                 EntryNode entryNode => new EntryNodeEditorControl(entryNode),
+                CaseNode caseNode => new CaseNodeEditorControl(caseNode),
+                AddressBaseNode addressBaseNode => new AddressBaseNodeEditorControl(addressBaseNode),
+                NomenclatorNode nomenclatorNode => new NomenclatorNodeEditorControl(nomenclatorNode),
+                TransformationContainerItem transformationContainerItem => new TransformationContainerItemEditorControl(transformationContainerItem),
                 _ => null,
             };
         }
