@@ -1,8 +1,11 @@
-// Compile-only stand-in for Telerik UI for WPF: the view-model base, the command, theming,
-// localization and the plain controls the GUI uses, each on the WPF control it stands for.
+// Compile-only stand-in for Telerik UI for WPF: the view-model base, the command, the theme and
+// localization types and the plain controls the GUI uses, each on the WPF control it stands for.
+// The view-model base and the command work as the GUI's view models need; the rest holds only
+// declarations and plain storage.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
@@ -83,27 +86,18 @@ namespace Telerik.Windows.Controls
     {
     }
 
-    /// <summary>Keeps the theme given to a control; the stand-in has no theme resources to apply.</summary>
+    /// <summary>The stand-in has no themes: setting one does nothing.</summary>
     public static class StyleManager
     {
-        public static readonly DependencyProperty ThemeProperty =
-            DependencyProperty.RegisterAttached("Theme", typeof(Theme), typeof(StyleManager));
-
-        public static Theme GetTheme(DependencyObject element)
-        {
-            return (Theme)element.GetValue(ThemeProperty);
-        }
-
         public static void SetTheme(DependencyObject element, Theme value)
         {
-            element.SetValue(ThemeProperty, value);
         }
     }
 
     /// <summary>The stand-in holds no localized strings: a key without an override gives null.</summary>
     public class LocalizationManager
     {
-        public static LocalizationManager Manager { get; set; } = new LocalizationManager();
+        public static LocalizationManager Manager { get; set; }
 
         public virtual string GetStringOverride(string key)
         {
@@ -111,22 +105,12 @@ namespace Telerik.Windows.Controls
         }
     }
 
+    /// <summary>The stand-in searches no visual tree: it finds no children.</summary>
     public static class ChildrenOfTypeExtensions
     {
         public static IEnumerable<T> ChildrenOfType<T>(this DependencyObject element) where T : DependencyObject
         {
-            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
-            {
-                var child = VisualTreeHelper.GetChild(element, i);
-                if (child is T found)
-                {
-                    yield return found;
-                }
-                foreach (var descendant in child.ChildrenOfType<T>())
-                {
-                    yield return descendant;
-                }
-            }
+            return Enumerable.Empty<T>();
         }
     }
 
@@ -165,12 +149,6 @@ namespace Telerik.Windows.Controls
         public static readonly DependencyProperty ValueProperty =
             DependencyProperty.Register("Value", typeof(double), typeof(RadDataBar));
 
-        public double Value
-        {
-            get { return (double)GetValue(ValueProperty); }
-            set { SetValue(ValueProperty, value); }
-        }
-
         public Brush ValueBrush { get; set; }
 
         public Visibility LabelVisibility { get; set; }
@@ -190,9 +168,6 @@ namespace Telerik.Windows.Controls.DataBars
     public enum LabelPosition
     {
         Left,
-        Right,
-        EndOfBarInside,
-        EndOfBarOutside,
     }
 }
 

@@ -1,6 +1,7 @@
-// Compile-only stand-in for Telerik UI for WPF: RadDiagram as a selector of one shape per item of
-// its graph source (links are not drawn), the shapes and connectors, the toolbox and the diagram
-// view-model bases that keep the nodes and links.
+// Compile-only stand-in for Telerik UI for WPF: RadDiagram, its shapes and connectors and the
+// toolbox, as declarations and plain storage (the stand-in makes no shapes and handles no
+// input), and the diagram view-model bases, which keep the nodes and links as the GUI's view
+// models need.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,7 +10,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using System.Windows.Input;
 using Telerik.Windows.Controls.Diagrams;
 using Telerik.Windows.Diagrams.Core;
 
@@ -24,8 +24,6 @@ namespace Telerik.Windows.Diagrams.Core
     {
         IShape Source { get; }
 
-        IShape Target { get; }
-
         int ZIndex { get; set; }
     }
 
@@ -38,31 +36,18 @@ namespace Telerik.Windows.Diagrams.Core
 
     public interface ILink
     {
-        object Source { get; set; }
+        object Source { get; }
 
-        object Target { get; set; }
-    }
-
-    public interface ILink<T> : ILink
-    {
-        new T Source { get; set; }
-
-        new T Target { get; set; }
+        object Target { get; }
     }
 
     public interface IGraphSource
     {
-        IEnumerable Items { get; }
-
-        IEnumerable<ILink> Links { get; }
     }
 
     public enum ManipulationStatus
     {
-        Attaching,
-        Detaching,
         Moving,
-        Moved,
     }
 
     public class ConnectorCollection : ObservableCollection<IConnector>
@@ -78,11 +63,8 @@ namespace Telerik.Windows.Diagrams.Core
         }
     }
 
-    public class ShapeCollection : ReadOnlyCollection<IShape>
+    public class ShapeCollection : Collection<IShape>
     {
-        public ShapeCollection(IList<IShape> shapes) : base(shapes)
-        {
-        }
     }
 
     public static class ExtensionUtilities
@@ -96,17 +78,10 @@ namespace Telerik.Windows.Diagrams.Core
 
 namespace Telerik.Windows.Controls
 {
-    /// <summary>
-    /// Shows a shape for each item of GraphSource and selects the item of a clicked shape. It does
-    /// not draw links, drag connections, zoom or pan, so the manipulation events are never raised.
-    /// </summary>
     public class RadDiagram : Selector
     {
         public static readonly DependencyProperty GraphSourceProperty =
-            DependencyProperty.Register("GraphSource", typeof(IGraphSource), typeof(RadDiagram),
-                new PropertyMetadata(null, (d, e) => ((RadDiagram)d).ItemsSource = ((IGraphSource)e.NewValue)?.Items));
-
-        private object itemForContainer;
+            DependencyProperty.Register("GraphSource", typeof(IGraphSource), typeof(RadDiagram));
 
         public IGraphSource GraphSource
         {
@@ -114,73 +89,42 @@ namespace Telerik.Windows.Controls
             set { SetValue(GraphSourceProperty, value); }
         }
 
-        public bool IsEditable { get; set; } = true;
+        public bool IsEditable { get; set; }
 
-        public bool IsSnapToGridEnabled { get; set; } = true;
+        public bool IsSnapToGridEnabled { get; set; }
 
-        public bool IsSnapToItemsEnabled { get; set; } = true;
+        public bool IsSnapToItemsEnabled { get; set; }
 
-        public StyleSelector ShapeStyleSelector
-        {
-            get { return ItemContainerStyleSelector; }
-            set { ItemContainerStyleSelector = value; }
-        }
+        public StyleSelector ShapeStyleSelector { get; set; }
 
-        public ShapeCollection Shapes
-        {
-            get { return new ShapeCollection(Items.Cast<object>().Select(ItemContainerGenerator.ContainerFromItem).OfType<IShape>().ToList()); }
-        }
+        public ShapeCollection Shapes { get; } = new ShapeCollection();
 
-        public event EventHandler<ManipulationRoutedEventArgs> ConnectionManipulationStarted
-        {
-            add { }
-            remove { }
-        }
+        public event EventHandler<ManipulationRoutedEventArgs> ConnectionManipulationStarted;
 
-        public event EventHandler<ManipulationRoutedEventArgs> ConnectionManipulationCompleted
-        {
-            add { }
-            remove { }
-        }
+        public event EventHandler<ManipulationRoutedEventArgs> ConnectionManipulationCompleted;
 
-        /// <summary>Without zoom there is nothing to fit.</summary>
         public void AutoFit(Thickness padding, bool useAnimation)
         {
         }
 
-        /// <summary>Without zoom or pan a point of the control is a point of the diagram.</summary>
         public Point GetTransformedPoint(Point point)
         {
             return point;
         }
 
-        /// <summary>The items and links, one a line.</summary>
         public string Save()
         {
-            var links = GraphSource?.Links ?? Enumerable.Empty<ILink>();
-            return string.Join(Environment.NewLine, Items.Cast<object>()
-                .Concat(links.Select(link => link.Source + " -> " + link.Target)));
+            return string.Empty;
         }
 
         protected virtual IShape GetShapeContainerForItemOverride(object item)
         {
-            return new RadDiagramShape();
+            return null;
         }
 
         protected virtual bool IsItemItsOwnShapeContainerOverride(object item)
         {
-            return item is IShape;
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            itemForContainer = item;
-            return IsItemItsOwnShapeContainerOverride(item);
-        }
-
-        protected override DependencyObject GetContainerForItemOverride()
-        {
-            return (DependencyObject)GetShapeContainerForItemOverride(itemForContainer);
+            return false;
         }
     }
 
@@ -191,20 +135,7 @@ namespace Telerik.Windows.Controls
 
 namespace Telerik.Windows.Controls.Diagrams
 {
-    /// <summary>A click selects the item of this container in its diagram.</summary>
-    public class RadDiagramItem : ContentControl
-    {
-        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
-        {
-            base.OnMouseLeftButtonDown(e);
-            if (ItemsControl.ItemsControlFromItemContainer(this) is RadDiagram diagram)
-            {
-                diagram.SelectedItem = diagram.ItemContainerGenerator.ItemFromContainer(this);
-            }
-        }
-    }
-
-    public class RadDiagramShapeBase : RadDiagramItem, IShape
+    public class RadDiagramShapeBase : ContentControl, IShape
     {
         public static readonly DependencyProperty PositionProperty =
             DependencyProperty.Register("Position", typeof(Point), typeof(RadDiagramShapeBase));
@@ -217,7 +148,7 @@ namespace Telerik.Windows.Controls.Diagrams
 
         public ConnectorCollection Connectors { get; } = new ConnectorCollection();
 
-        public bool UseDefaultConnectors { get; set; } = true;
+        public bool UseDefaultConnectors { get; set; }
     }
 
     public class RadDiagramConnector : Control, IConnector
@@ -255,7 +186,6 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions
         public string ItemType { get; set; }
     }
 
-    /// <summary>A named group of toolbox items.</summary>
     public class Gallery : ViewModelBase
     {
         public string Header { get; set; }
@@ -263,31 +193,12 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions
         public ObservableCollection<GalleryItem> Items { get; } = new ObservableCollection<GalleryItem>();
     }
 
-    /// <summary>Holds a toolbox item per gallery item.</summary>
     public class RadDiagramToolbox : ItemsControl
     {
-        protected override DependencyObject GetContainerForItemOverride()
-        {
-            return new RadDiagramToolboxItem();
-        }
-
-        protected override bool IsItemItsOwnContainerOverride(object item)
-        {
-            return item is RadDiagramToolboxItem;
-        }
     }
 
-    /// <summary>Dragged with the left button, it puts itself in the drag data under its type.</summary>
     public class RadDiagramToolboxItem : ContentControl
     {
-        protected override void OnMouseMove(MouseEventArgs e)
-        {
-            base.OnMouseMove(e);
-            if (e.LeftButton == MouseButtonState.Pressed)
-            {
-                DragDrop.DoDragDrop(this, new DataObject(typeof(RadDiagramToolboxItem), this), DragDropEffects.Copy);
-            }
-        }
     }
 
     public class RadDiagramNavigationPane : Control
@@ -301,7 +212,6 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
     public class ItemViewModelBase : ViewModelBase
     {
         private Point position;
-        private object content;
 
         public Point Position
         {
@@ -313,88 +223,40 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions.ViewModels
             }
         }
 
-        public object Content
-        {
-            get { return content; }
-            set
-            {
-                content = value;
-                OnPropertyChanged("Content");
-            }
-        }
+        public object Content { get; set; }
     }
 
     public class NodeViewModelBase : ItemViewModelBase
     {
-        private double width;
-        private double height;
+        public double Width { get; set; }
 
-        public double Width
-        {
-            get { return width; }
-            set
-            {
-                width = value;
-                OnPropertyChanged("Width");
-            }
-        }
-
-        public double Height
-        {
-            get { return height; }
-            set
-            {
-                height = value;
-                OnPropertyChanged("Height");
-            }
-        }
+        public double Height { get; set; }
     }
 
-    public class LinkViewModelBase<T> : ItemViewModelBase, ILink<T> where T : NodeViewModelBase
+    public class LinkViewModelBase<T> : ItemViewModelBase, ILink where T : NodeViewModelBase
     {
-        private T source;
-        private T target;
-
         public LinkViewModelBase()
         {
         }
 
         public LinkViewModelBase(T source, T target)
         {
-            this.source = source;
-            this.target = target;
+            Source = source;
+            Target = target;
         }
 
-        public T Source
-        {
-            get { return source; }
-            set
-            {
-                source = value;
-                OnPropertyChanged("Source");
-            }
-        }
+        public T Source { get; set; }
 
-        public T Target
-        {
-            get { return target; }
-            set
-            {
-                target = value;
-                OnPropertyChanged("Target");
-            }
-        }
+        public T Target { get; set; }
 
         object ILink.Source
         {
             get { return Source; }
-            set { Source = (T)value; }
         }
 
         object ILink.Target
         {
             get { return Target; }
-            set { Target = (T)value; }
         }
     }
 

@@ -1,9 +1,8 @@
 // Compile-only stand-in for Telerik UI for WPF: RadDocking with its split containers, pane
-// groups (tab controls) and panes (tab items), and the factory that places the panes made for
-// the items of PanesSource.
+// groups (tab controls) and panes (tab items), the panes factory and the layout helper, as
+// declarations and plain storage; the stand-in lays out no panes.
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -17,20 +16,7 @@ namespace Telerik.Windows.Controls
             DependencyProperty.RegisterAttached("SerializationTag", typeof(string), typeof(RadDocking));
 
         public static readonly DependencyProperty PanesSourceProperty =
-            DependencyProperty.Register("PanesSource", typeof(IEnumerable), typeof(RadDocking), new PropertyMetadata(null, OnPanesSourceChanged));
-
-        private object documentHost;
-
-        static RadDocking()
-        {
-            ItemsPanelProperty.OverrideMetadata(typeof(RadDocking),
-                new FrameworkPropertyMetadata(new ItemsPanelTemplate(new FrameworkElementFactory(typeof(DockingPanel)))));
-        }
-
-        public static string GetSerializationTag(DependencyObject element)
-        {
-            return (string)element.GetValue(SerializationTagProperty);
-        }
+            DependencyProperty.Register("PanesSource", typeof(IEnumerable), typeof(RadDocking));
 
         public static void SetSerializationTag(DependencyObject element, string value)
         {
@@ -43,84 +29,18 @@ namespace Telerik.Windows.Controls
             set { SetValue(PanesSourceProperty, value); }
         }
 
-        public DockingPanesFactory DockingPanesFactory { get; set; } = new DockingPanesFactory();
+        public DockingPanesFactory DockingPanesFactory { get; set; }
 
         public DefaultSaveLoadLayoutHelper CurrentSaveLoadLayoutHelper { get; set; }
 
-        public IGeneratedItemsFactory GeneratedItemsFactory { get; set; } = new DefaultGeneratedItemsFactory();
+        public IGeneratedItemsFactory GeneratedItemsFactory { get; set; }
 
-        /// <summary>The split container of the documents; it is shown as one of the items.</summary>
-        public object DocumentHost
-        {
-            get { return documentHost; }
-            set
-            {
-                if (documentHost != null)
-                {
-                    Items.Remove(documentHost);
-                }
-                documentHost = value;
-                if (value != null)
-                {
-                    Items.Add(value);
-                }
-            }
-        }
+        public object DocumentHost { get; set; }
 
-        /// <summary>The split containers and pane groups at any depth.</summary>
+        /// <summary>The split containers and pane groups among the items.</summary>
         public IEnumerable<ISplitItem> SplitItems
         {
-            get { return GetSplitItems(Items); }
-        }
-
-        internal static IEnumerable<ISplitItem> GetSplitItems(IEnumerable items)
-        {
-            foreach (var item in items.OfType<ISplitItem>())
-            {
-                yield return item;
-                if (item is RadSplitContainer container)
-                {
-                    foreach (var inner in GetSplitItems(container.Items))
-                    {
-                        yield return inner;
-                    }
-                }
-            }
-        }
-
-        private static void OnPanesSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            var docking = (RadDocking)d;
-            if (e.OldValue is INotifyCollectionChanged oldItems)
-            {
-                oldItems.CollectionChanged -= docking.OnPanesSourceCollectionChanged;
-            }
-            if (e.NewValue is INotifyCollectionChanged newItems)
-            {
-                newItems.CollectionChanged += docking.OnPanesSourceCollectionChanged;
-            }
-            docking.AddPanes(e.NewValue as IEnumerable);
-        }
-
-        private void OnPanesSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            if (e.OldItems != null)
-            {
-                var panes = SplitItems.OfType<RadPaneGroup>().SelectMany(group => group.Items.OfType<RadPane>()).ToList();
-                foreach (var pane in panes.Where(pane => e.OldItems.Contains(pane.DataContext)))
-                {
-                    DockingPanesFactory.RemovePane(pane);
-                }
-            }
-            AddPanes(e.NewItems);
-        }
-
-        private void AddPanes(IEnumerable items)
-        {
-            foreach (var item in items ?? new object[0])
-            {
-                DockingPanesFactory.AddPane(this, DockingPanesFactory.CreatePaneForItem(item));
-            }
+            get { return Items.OfType<ISplitItem>(); }
         }
     }
 
@@ -148,17 +68,13 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>A tab of its pane group; it is active while selected and collapsed while hidden.</summary>
     public class RadPane : RadTabItem
     {
         public static readonly DependencyProperty IsHiddenProperty =
-            DependencyProperty.Register("IsHidden", typeof(bool), typeof(RadPane),
-                new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault,
-                    (d, e) => ((RadPane)d).Visibility = (bool)e.NewValue ? Visibility.Collapsed : Visibility.Visible));
+            DependencyProperty.Register("IsHidden", typeof(bool), typeof(RadPane));
 
         public static readonly DependencyProperty IsActiveProperty =
-            DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane),
-                new FrameworkPropertyMetadata(false, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+            DependencyProperty.Register("IsActive", typeof(bool), typeof(RadPane));
 
         public bool IsHidden
         {
@@ -172,33 +88,18 @@ namespace Telerik.Windows.Controls
             set { SetValue(IsActiveProperty, value); }
         }
 
-        public bool CanUserClose { get; set; } = true;
+        public bool CanUserClose { get; set; }
 
-        /// <summary>The stand-in has no floating windows: the pane stays docked.</summary>
         public void MakeFloatingDockable()
         {
         }
 
-        /// <summary>The stand-in has no floating windows: the pane stays docked.</summary>
         public void MakeFloatingOnly()
         {
         }
 
         public void RemoveFromParent()
         {
-            (Parent as ItemsControl)?.Items.Remove(this);
-        }
-
-        protected override void OnSelected(RoutedEventArgs e)
-        {
-            base.OnSelected(e);
-            IsActive = true;
-        }
-
-        protected override void OnUnselected(RoutedEventArgs e)
-        {
-            base.OnUnselected(e);
-            IsActive = false;
         }
     }
 
@@ -231,52 +132,22 @@ namespace Telerik.Windows.Controls.Docking
         RadPaneGroup CreatePaneGroup();
     }
 
-    public class DefaultGeneratedItemsFactory : IGeneratedItemsFactory
-    {
-        public virtual RadSplitContainer CreateSplitContainer()
-        {
-            return new RadSplitContainer();
-        }
-
-        public virtual RadPaneGroup CreatePaneGroup()
-        {
-            return new RadPaneGroup();
-        }
-    }
-
     public class DockingPanesFactory
     {
-        /// <summary>
-        /// A document pane goes to the first pane group of the document host; any other pane, or a
-        /// document pane without a host group, to a new group in a new split container.
-        /// </summary>
-        protected internal virtual void AddPane(RadDocking radDocking, RadPane pane)
+        protected virtual void AddPane(RadDocking radDocking, RadPane pane)
         {
-            var group = pane is RadDocumentPane
-                ? RadDocking.GetSplitItems(new[] { radDocking.DocumentHost }).OfType<RadPaneGroup>().FirstOrDefault()
-                : null;
-            if (group == null)
-            {
-                var container = radDocking.GeneratedItemsFactory.CreateSplitContainer();
-                group = radDocking.GeneratedItemsFactory.CreatePaneGroup();
-                container.Items.Add(group);
-                radDocking.Items.Add(container);
-            }
-            group.Items.Add(pane);
         }
 
-        protected internal virtual RadPane CreatePaneForItem(object item)
+        protected virtual RadPane CreatePaneForItem(object item)
         {
-            return item as RadPane ?? new RadPane { DataContext = item };
+            return null;
         }
 
-        protected internal virtual void RemovePane(RadPane pane)
+        protected virtual void RemovePane(RadPane pane)
         {
-            pane.RemoveFromParent();
         }
     }
 
-    /// <summary>The stand-in saves and loads no layouts, so ElementLoadedOverride is never reached.</summary>
     public class DefaultSaveLoadLayoutHelper
     {
         protected virtual void ElementLoadedOverride(string serializationTag, DependencyObject element)
