@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using IO.Swagger.Client;
 using IO.Swagger.Model;
@@ -72,15 +71,7 @@ namespace IO.Swagger.Api
         public ApiResponse<Object> ShareErrorPostWithHttpInfo(ErrorInfo error)
         {
             VerifyRequired(error, "error", "ShareErrorPost");
-
-            string contentType;
-            var headerParams = CreateHeaderParams(out contentType);
-
-            var response = (IRestResponse)Configuration.ApiClient.CallApi(ShareErrorPath, Method.POST, new List<KeyValuePair<string, string>>(),
-                Configuration.ApiClient.Serialize(error), headerParams, new Dictionary<string, string>(),
-                new Dictionary<string, FileParameter>(), new Dictionary<string, string>(), contentType);
-
-            return CreateApiResponse("ShareErrorPost", response);
+            return Call("ShareErrorPost", ShareErrorPath, Method.POST, error);
         }
 
         /// <summary>
@@ -103,15 +94,7 @@ namespace IO.Swagger.Api
         public async Task<ApiResponse<Object>> ShareErrorPostAsyncWithHttpInfo(ErrorInfo error)
         {
             VerifyRequired(error, "error", "ShareErrorPost");
-
-            string contentType;
-            var headerParams = CreateHeaderParams(out contentType);
-
-            var response = (IRestResponse)await Configuration.ApiClient.CallApiAsync(ShareErrorPath, Method.POST, new List<KeyValuePair<string, string>>(),
-                Configuration.ApiClient.Serialize(error), headerParams, new Dictionary<string, string>(),
-                new Dictionary<string, FileParameter>(), new Dictionary<string, string>(), contentType);
-
-            return CreateApiResponse("ShareErrorPost", response);
+            return CreateApiResponse("ShareErrorPost", await SendAsync("ShareErrorPost", ShareErrorPath, Method.POST, error));
         }
     }
 }
