@@ -90,5 +90,30 @@ namespace cymetix.Tests
             Assert.Contains(lines, l => l.StartsWith("error: ") && l.Contains("none.csv"));
             Assert.Equal("finished", lines.Last());
         }
+
+        [Fact]
+        public void ARowThatCannotBeCopiedIsSkippedAndReportedByItsNumber()
+        {
+            string source = csv("short.csv", "id,name\n1,a\n2\n3,c\n");
+            string db = Path.Combine(dir, "p.db");
+
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""t""}");
+
+            Assert.Contains("phase: warning: 1 rows skiped! (2)", lines);
+            Assert.Equal(new[] { new object[] { 1L, "a" }, new object[] { 3L, "c" } }, Worker.Query(db, "select * from t"));
+        }
+
+        [Fact]
+        public void CopyTableFromCsvToCsvQuotesTheFieldsThatNeedIt()
+        {
+            string source = csv("in.csv", "id,note\n1,\"a, \"\"b\"\"\"\n2,plain\n");
+            string dest = Path.Combine(dir, "out.csv");
+
+            Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
+
+            Assert.Equal("id,note\n1,\"a, \"\"b\"\"\"\n2,plain\n", File.ReadAllText(dest));
+        }
     }
 }
