@@ -137,6 +137,8 @@ namespace Telerik.Windows.Controls
     public class RadTabControl : System.Windows.Controls.TabControl
     {
         public Brush HeaderBackground { get; set; }
+
+        public bool IsContentPreserved { get; set; }
     }
 
     public class RadTabItem : TabItem

@@ -60,8 +60,6 @@ namespace Telerik.Windows.Controls
 
     public class RadPaneGroup : RadTabControl, ISplitItem
     {
-        public bool IsContentPreserved { get; set; }
-
         Control ISplitItem.Control
         {
             get { return this; }
