@@ -24,8 +24,8 @@ namespace cymetix.talviza.View
         }
 
         /// <summary>
-        /// Text and SQL Server targets have editors of their own; the others take the template in
-        /// the resources.
+        /// Text, SQL Server, PostgreSQL and Oracle targets have editors of their own; the others
+        /// take the template in the resources.
         /// </summary>
         private void ExportControl_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
@@ -33,6 +33,8 @@ namespace cymetix.talviza.View
                 targetSettings.Content = new TextNodeExportEditorControl(textNode);
             else if (e.NewValue is SqlServerNode sqlServerNode)
                 targetSettings.Content = new SqlServerNodeEditorControl(sqlServerNode);
+            else if (e.NewValue is DbServerNode dbServerNode)
+                targetSettings.Content = new DbServerNodeEditorControl(dbServerNode);
             else
                 targetSettings.Content = e.NewValue;
         }
