@@ -515,8 +515,9 @@ namespace cymetix.talviza.View
         }
 
         /// <summary>
-        /// Finds the preview grid whose dataset shows this block's transformed table, matched by
-        /// reference; returns null when none does.
+        /// Finds the preview grid of this block's dataset (before the first preview the block has no
+        /// transformed table, and every dataset without data would match a null table); returns null
+        /// when none does.
         /// </summary>
         private RadGridView findGrid(TransformationContainerItem transformationContainerItem, List<RadGridView> grids)
         {
@@ -526,7 +527,7 @@ namespace cymetix.talviza.View
                 ProjectDataset dataset = radGrid.DataContext as ProjectDataset;
                 if (dataset != null)
                 {
-                    if (dataset.VirtualData == transformationContainerItem.TransformedTable)
+                    if (dataset.Node == transformationContainerItem)
                     {
                         found = radGrid;
                         break;
