@@ -154,17 +154,9 @@ namespace cymetix.talviza.ServiceClient
             }
         }
 
-        static int hackCounter = 0;
-
         public static bool AddProject(ProjectViewModel project)
         {
             bool result = false;
-
-            // The first call returns false without contacting the service. Later calls proceed
-            // normally.
-            hackCounter++;
-
-            if (hackCounter == 1) return result;
 
             try
             {
