@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 namespace cymetix.Tests
@@ -17,11 +18,13 @@ namespace cymetix.Tests
 
         string copyCsvToSqlite(string db)
         {
-            string source = csv("people.csv", "id,name,score\n1,Alice,3.5\n2,Bob,4\n");
+            // Decimal commas, and the chosen fields in another order than the source's columns.
+            string source = csv("people.csv", "id;name;score\n1;Alice;3,5\n2;Bob;4\n");
             var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
                 ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""people"",
-                ""dest_field_names"":[{""name"":""id"",""rename"":""Id""},{""name"":""score"",""rename"":""Points""}]}");
+                ""dest_field_names"":[{""name"":""score"",""rename"":""Points""},{""name"":""id"",""rename"":""Id""}]}");
             Assert.DoesNotContain(lines, l => l.StartsWith("error: ") || l.StartsWith("warning: "));
+            Assert.Equal("progress: 2", lines.Last(l => l.StartsWith("progress: ")));
             Assert.Equal("finished", lines.Last());
             return db;
         }
@@ -43,11 +46,11 @@ namespace cymetix.Tests
             string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
             string dest = Path.Combine(dir, "out.csv");
 
-            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from people"",
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from people order by Points desc"",
                 ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
 
             Assert.Equal("finished", lines.Last());
-            Assert.Equal("Id,Points\n1,3.5\n2,4.0\n", File.ReadAllText(dest));
+            Assert.Equal("Id,Points\n2,4.0\n1,3.5\n", File.ReadAllText(dest));
         }
 
         [Fact]
@@ -105,15 +108,17 @@ namespace cymetix.Tests
         }
 
         [Fact]
-        public void CopyTableFromCsvToCsvQuotesTheFieldsThatNeedIt()
+        public void CopyTableFromCsvToCsvWritesTheChosenFieldsInTheChosenEncodingQuotingTheFieldsThatNeedIt()
         {
-            string source = csv("in.csv", "id,note\n1,\"a, \"\"b\"\"\"\n2,plain\n");
+            string source = csv("in.csv", "id,city,note\n1,Oslo,\"a, \"\"b\"\"\"\n2,Rome,plain\n");
             string dest = Path.Combine(dir, "out.csv");
 
             Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
-                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true;Encoding=Unicode"",""dest_table_name"":""out"",
+                ""dest_field_names"":[{""name"":""id"",""rename"":""id""},{""name"":""note"",""rename"":""note""}]}");
 
-            Assert.Equal("id,note\n1,\"a, \"\"b\"\"\"\n2,plain\n", File.ReadAllText(dest));
+            var expected = Encoding.Unicode.GetPreamble().Concat(Encoding.Unicode.GetBytes("id,note\n1,\"a, \"\"b\"\"\"\n2,plain\n"));
+            Assert.Equal(expected, File.ReadAllBytes(dest));
         }
     }
 }

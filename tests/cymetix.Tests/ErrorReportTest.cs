@@ -24,6 +24,7 @@ namespace cymetix.Tests
                     service.Kill();
                 }
                 string report = service.StandardOutput.ReadToEnd();
+                Assert.Contains(@"""app"":""dataworker""", report);
                 Assert.Contains(@"""description"":""message\nDbf not yet supported", report);
                 Assert.Contains("at cymetix.Data.CopyTableUsingFactory.Program.Main", report);
             }

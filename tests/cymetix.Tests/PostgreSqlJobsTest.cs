@@ -17,33 +17,33 @@ namespace cymetix.Tests
         readonly string connectionString = Environment.GetEnvironmentVariable("CYMETIX_TEST_POSTGRESQL")
             ?? throw new InvalidOperationException("CYMETIX_TEST_POSTGRESQL is not set: run the tests with tests/run");
 
-        void copyCsvToPostgreSql()
+        void copyCsvToPostgreSql(string destFieldNames = "")
         {
             string source = Path.Combine(dir, "people.csv");
             File.WriteAllText(source, "id,name,score\n1,Alice,3.5\n2,Bob,4\n");
             var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
-                ""dest_db_kind"":""postgresql"",""dest_connection_string"":""" + connectionString + @""",""dest_table_name"":""people""}");
+                ""dest_db_kind"":""postgresql"",""dest_connection_string"":""" + connectionString + @""",""dest_table_name"":""people""" + destFieldNames + "}");
             Assert.DoesNotContain(lines, l => l.StartsWith("error: ") || l.StartsWith("warning: "));
             Assert.Equal("finished", lines.Last());
         }
 
         [Fact]
-        public void CopyTableFromCsvToPostgreSqlCreatesTheTableWithTheProfiledTypes()
+        public void CopyTableFromCsvToPostgreSqlCreatesTheTableOfTheChosenFieldsWithTheProfiledTypes()
         {
-            copyCsvToPostgreSql();
+            copyCsvToPostgreSql(@",""dest_field_names"":[{""name"":""score"",""rename"":""Score""},{""name"":""id"",""rename"":""id""}]");
 
             using (var conn = new NpgsqlConnection(connectionString))
             {
                 conn.Open();
                 var rows = new List<object[]>();
-                using (var reader = new NpgsqlCommand("select id, name, score from people order by id", conn).ExecuteReader())
+                using (var reader = new NpgsqlCommand("select * from people order by id", conn).ExecuteReader())
                 {
                     while (reader.Read())
                     {
-                        rows.Add(new object[] { reader.GetValue(0), reader.GetValue(1), reader.GetValue(2) });
+                        rows.Add(new object[] { reader.GetName(0), reader.GetValue(0), reader.GetName(1), reader.GetValue(1) });
                     }
                 }
-                Assert.Equal(new[] { new object[] { 1, "Alice", 3.5f }, new object[] { 2, "Bob", 4f } }, rows);
+                Assert.Equal(new[] { new object[] { "id", 1, "Score", 3.5f }, new object[] { "id", 2, "Score", 4f } }, rows);
             }
         }
 

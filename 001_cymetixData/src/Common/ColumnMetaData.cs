@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace cymetix.Data.Common
 {
@@ -154,14 +155,14 @@ namespace cymetix.Data.Common
         {
             bool result = false;
             double val;
-            if (double.TryParse(s, out val))
+            if (double.TryParse(s, NumberStyles.Float, null, out val))
             {
                 result = true;
             }
             else
             {
                 // Retries with commas turned into points, so a value the current culture rejects
-                // gets a second chance as a point-decimal number.
+                // without thousands separators gets a second chance as a point-decimal number.
                 if (double.TryParse(s.Replace(',', '.'), out val))
                 {
                     result = true;

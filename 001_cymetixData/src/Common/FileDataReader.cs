@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace cymetix.Data.Common
 {
@@ -49,9 +50,9 @@ namespace cymetix.Data.Common
                 return DBNull.Value;
             }
             Type type = GetFieldType(ordinal);
-            // Like TypesExcluder, a number the current culture rejects is read with its commas
-            // taken as decimal points.
-            if (type == typeof(double) && value is string && !double.TryParse((string)value, out _))
+            // Like TypesExcluder, a number the current culture rejects without thousands
+            // separators is read with its commas taken as decimal points.
+            if (type == typeof(double) && value is string && !double.TryParse((string)value, NumberStyles.Float, null, out _))
             {
                 value = ((string)value).Replace(',', '.');
             }

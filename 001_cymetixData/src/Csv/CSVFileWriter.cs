@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text;
 
 namespace cymetix.Data.Csv
 {
@@ -52,6 +53,11 @@ namespace cymetix.Data.Csv
         public CSVFileWriter(string path)
         {
             _writer = new StreamWriter(path);
+        }
+
+        public CSVFileWriter(string path, Encoding encoding)
+        {
+            _writer = new StreamWriter(path, false, encoding);
         }
         #endregion
         #region Methods

@@ -47,7 +47,7 @@ namespace cymetix.Data
             try
             {
                 CsvConnectionStringBuilder csvConnectionStringBuilder = new CsvConnectionStringBuilder(Conn.ConnectionString);
-                CSVFileWriter csvFileWriter = new CSVFileWriter(csvConnectionStringBuilder.FileName);
+                CSVFileWriter csvFileWriter = new CSVFileWriter(csvConnectionStringBuilder.FileName, csvConnectionStringBuilder.Encoding);
                 csvFileWriter.Delimiter = csvConnectionStringBuilder.Delimiter;
                 csvFileWriter.Quote = csvConnectionStringBuilder.Quote;
                 ((CsvTransaction)dbTransaction).GetCsvConnection().CSVFileWriter = csvFileWriter;
@@ -77,15 +77,15 @@ namespace cymetix.Data
         }
 
         /// <summary>
-        /// Values are written positionally; DBNull becomes an empty field, so null and empty string
-        /// look the same in the file.
+        /// Each value is taken by its column's original name; DBNull becomes an empty field, so null
+        /// and empty string look the same in the file.
         /// </summary>
         public override void InsertRecord(DbDataReader reader, MetaData metaData)
         {
-            string[] values = new string[reader.FieldCount];
-            for (int j = 0; j < reader.FieldCount; j++)
+            string[] values = new string[metaData.Count];
+            for (int j = 0; j < metaData.Count; j++)
             {
-                object val = reader[j];
+                object val = reader[metaData[j].OriginalColumnName];
                 if (val != DBNull.Value)
                 {
                     values[j] = (val.ToString());

@@ -28,14 +28,14 @@ namespace cymetix.Data
         ProgressDelegate onProgress { get; set; }
 
         /// <summary>
-        /// Parameters are filled by position, so reader fields, metadata rows and insert parameters
-        /// must share one order.
+        /// Each value is taken by its column's original name, in the order of the metadata rows and
+        /// the insert parameters.
         /// </summary>
         public override void InsertRecord(DbDataReader reader, MetaData metaData)
         {
-            for (int i = 0; i < reader.FieldCount; i++)
+            for (int i = 0; i < metaData.Count; i++)
             {
-                object val = reader[i];
+                object val = reader[metaData[i].OriginalColumnName];
                 // Columns whose type name contains "date" are sent as text through
                 // DateTimeToString instead of as DateTime values.
                 if (metaData[i].DbTypeName.Contains("date") && val != DBNull.Value)
@@ -168,6 +168,11 @@ namespace cymetix.Data
                 bulkCopy.BulkCopyTimeout = 0;
                 // Brackets are added here, so the name passed in must be unquoted.
                 bulkCopy.DestinationTableName = @"[" + destinationTableName + "]";
+                // The chosen columns are mapped from their source names to their destination names.
+                for (int i = 0; i < metaData.Count; i++)
+                {
+                    bulkCopy.ColumnMappings.Add(metaData[i].OriginalColumnName, metaData[i].ColumnName);
+                }
                 try
                 {
                     bulkCopy.WriteToServer(reader);

@@ -29,9 +29,9 @@ namespace cymetix.Data
         /// </summary>
         public override void InsertRecord(DbDataReader reader, MetaData metaData)
         {
-            for (int i = 0; i < reader.FieldCount; i++)
+            for (int i = 0; i < metaData.Count; i++)
             {
-                object val = reader[i];
+                object val = reader[metaData[i].OriginalColumnName];
                 if (metaData[i].Type == typeof(string) && val != DBNull.Value)
                 {
                     val = val.ToString();

@@ -24,14 +24,14 @@ namespace cymetix.Data
         }
 
         /// <summary>
-        /// Parameters are filled by position; string columns get ToString values so mixed source
-        /// types bind as text.
+        /// Each value is taken by its column's original name; string columns get ToString values so
+        /// mixed source types bind as text.
         /// </summary>
         public override void InsertRecord(DbDataReader reader, MetaData metaData)
         {
-            for (int i = 0; i < reader.FieldCount; i++)
+            for (int i = 0; i < metaData.Count; i++)
             {
-                object val = reader[i];
+                object val = reader[metaData[i].OriginalColumnName];
                 if (metaData[i].Type == typeof(string) && val != DBNull.Value)
                 {
                     val = val.ToString();

@@ -248,11 +248,11 @@ namespace cymetix.Data
 						metaRow.DbTypeName = "real";
 					}
 				}
-				else if (opcode == "Column")
+				// A Column opcode on a cursor that no table was opened on (a sorter's or pseudo
+				// cursor of ORDER BY or GROUP BY) is passed over.
+				else if (opcode == "Column" && cursorTables.TryGetValue(p1, out long tableId))
 				{
 					columnCount++;
-					// Throws if a Column opcode reads a cursor that no Open opcode registered.
-					long tableId = cursorTables[p1];
 					List<long> columnIds;
 					if (!tableColumns.TryGetValue(tableId, out columnIds))
 					{

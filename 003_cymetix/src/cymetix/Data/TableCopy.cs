@@ -58,9 +58,8 @@ namespace cymetix.Data
 			{
 				var metaRow = metaData[i];
 
-				// Renaming is positional: after removal, the i-th remaining column takes the i-th
-				// entry of DestFieldNames.
-				metaRow.ColumnName = DestFieldNames[i].Rename;
+				// Each column takes the Rename of the entry with its own name (case-sensitive).
+				metaRow.ColumnName = DestFieldNames.Find(field => field.Name == metaRow.ColumnName)?.Rename ?? metaRow.ColumnName;
 				if (Source.Executer is ExcelCmdExecuter || Dest.Executer is SqliteCmdExecuter)
 				{
 					metaRow.Type = typeof(string);
@@ -196,7 +195,7 @@ namespace cymetix.Data
 
 				dbTransaction.Commit();
 
-				onProgress(recordCount, "Copying data");
+				onProgress(recordCount - 1, "Copying data");
 			}
 			catch (Exception ex)
 			{

@@ -274,8 +274,6 @@ namespace cymetix.Data.CopyTableUsingFactory
 				asmVer.Build.ToString() + "." +
 				asmVer.Revision.ToString();
 			var errorInfo = new global::IO.Swagger.Model.ErrorInfo(global::IO.Swagger.Model.ErrorInfo.AppEnum.Dataworker, appVer, errorDescription);
-			// The App value set in the constructor is replaced before posting.
-			errorInfo.App = global::IO.Swagger.Model.ErrorInfo.AppEnum.Gui;
 			Program.DefaultApi.ShareErrorPost(errorInfo);
 			System.Environment.Exit(0);
 		}
