@@ -494,6 +494,10 @@ namespace cymetix.talviza.ViewModel.Project
 
             ImportTableName = datasourceSettings.DestTableName;
             ConvertImportColumnsFromApi(datasourceSettings.ImportColumnsSelectorList);
+            // Saved columns count as determined fields, so a source never imported is ready for
+            // its links and its import button.
+            if (ImportColumns.Count > 0)
+                AreFieldsDetermined = true;
             if (datasourceSettings.IsDataImported.Value)
             {
                 HandleImportedTable();

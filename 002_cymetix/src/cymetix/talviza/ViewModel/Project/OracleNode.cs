@@ -157,6 +157,12 @@ namespace cymetix.talviza.ViewModel.Project
             {
                 return base.TableObjectName;
             }
+            set
+            {
+                // The name part of the chosen table is the name the import is stored under.
+                ImportTableName = value == null ? null : DataObjectInfoContainer.GetDataObjectInfo(value).Name;
+                base.TableObjectName = value;
+            }
         }
 
         private List<string> authenticationList = Enum.GetNames(typeof(AuthenticationKind)).ToList();

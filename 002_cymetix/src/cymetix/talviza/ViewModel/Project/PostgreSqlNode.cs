@@ -37,8 +37,8 @@ namespace cymetix.talviza.ViewModel.Project
         protected override string rightQuote { get { return "\""; } }
 
         /// <summary>
-        /// Rebuilt on every read; set, it is parsed back into the server, port, database and login
-        /// settings.
+        /// Rebuilt on every read; set, it is parsed back into the server, port, database, login and
+        /// SSL settings.
         /// </summary>
         public override string ConnString
         {
@@ -101,6 +101,7 @@ namespace cymetix.talviza.ViewModel.Project
                     UserName = npgsqlConnectionStringBuilder.Username;
                     Password = npgsqlConnectionStringBuilder.Password;
                 }
+                Ssl = npgsqlConnectionStringBuilder.SslMode == SslMode.Require;
             }
         }
 
@@ -125,6 +126,12 @@ namespace cymetix.talviza.ViewModel.Project
             get
             {
                 return base.TableObjectName;
+            }
+            set
+            {
+                // The name part of the chosen table is the name the import is stored under.
+                ImportTableName = value == null ? null : DataObjectInfoContainer.GetDataObjectInfo(value).Name;
+                base.TableObjectName = value;
             }
         }
 
@@ -280,9 +287,7 @@ namespace cymetix.talviza.ViewModel.Project
                 if (DataObjectsVisibility == Visibility.Visible)
                 {
                     LastError = "";
-                    // A missing password skips the query, including under Windows authentication
-                    // where no password is used.
-                    if (!string.IsNullOrEmpty(ServerName) && !string.IsNullOrEmpty(Password))
+                    if (!string.IsNullOrEmpty(ServerName))
                     {
                         using (var connection = new NpgsqlConnection(ConnString))
                         {

@@ -167,14 +167,15 @@ namespace cymetix.talviza.ViewModel.Project
 					this.DatabaseList.Add(this.DatabaseName);
 				}
 
-				// The authentication kind is only set for Windows logins; otherwise it keeps its
-				// current value.
+				// Integrated security means a Windows login; otherwise a SQL login with its user name
+				// and password.
 				if (newValues.IntegratedSecurity)
 				{
 					this.Authentication = AuthenticationKind.Windows;
 				}
 				else
 				{
+					this.Authentication = AuthenticationKind.Server;
 					this.UserName = newValues.UserID;
 					this.Password = newValues.Password;
 				}
@@ -244,13 +245,20 @@ namespace cymetix.talviza.ViewModel.Project
 		}
 
 		/// <summary>
-		/// Gets the selected table for import.
+		/// Gets or sets the selected table for import; set, the name part of it becomes the import
+		/// table name.
 		/// </summary>
 		public override string TableObjectName
 		{
 			get
 			{
 				return base.TableObjectName;
+			}
+
+			set
+			{
+				this.ImportTableName = value == null ? null : this.DataObjectInfoContainer.GetDataObjectInfo(value).Name;
+				base.TableObjectName = value;
 			}
 		}
 

@@ -261,7 +261,7 @@ namespace cymetix.talviza.ViewModel.Project
 
 		/// <summary>
 		/// Gets the connection string that would be used if either import or export is done; set,
-		/// its header flag and file name are taken back.
+		/// its header flag, file name and encoding are taken back.
 		/// </summary>
 		public override string ConnString
 		{
@@ -295,6 +295,7 @@ namespace cymetix.talviza.ViewModel.Project
 				// The backing field is set directly, so this bypasses the FileName setter and does not
 				// derive table names or reset fields.
 				this.fileName = newValue.FileName;
+				this.EncodingName = newValue.Encoding.EncodingName;
 			}
 		}
 
@@ -315,6 +316,9 @@ namespace cymetix.talviza.ViewModel.Project
 		public override void SpecificLoad(DatasourceSettings datasourceSettings)
 		{
 			this.ConnString = datasourceSettings.ConnectionString;
+			// The file name was set without its setter, so the import control is shown here as
+			// that setter would show it.
+			this.ImportCancelProgressControlVisibility = File.Exists(this.FileName) ? Visibility.Visible : Visibility.Collapsed;
 			this.CommonLoad(datasourceSettings);
 		}
 	}
