@@ -148,6 +148,7 @@ namespace cymetix.talviza.ServiceClient
 					{
 						// A failure is logged against this project only, and the remaining
 						// projects are still polled.
+						lastCallAnswered = true;
 						ErrorsLog.AddSwaggerError(projectViewModel.ProjectName, ex);
 					}
                 }
@@ -196,10 +197,9 @@ namespace cymetix.talviza.ServiceClient
                 }
                 else
                 {
-                    // Success here returns true without adding the project to projectsDict, so it
-                    // is not polled.
                     if(isCreated(project, out response))
                     {
+                        projectsDict.Add(project.ProjectName, project);
                         result = true;
                     }
                     else
