@@ -581,7 +581,7 @@ namespace cymetix.talviza.ViewModel.Project
                     jobName,
                     "cancel");
                 // Local state only changes after the server accepted "cancel"; if the call fails,
-                // the phase, button and count are left as they were.
+                // the phase, button, count and project state are left as they were.
                 this.JobStatusWrapper.Phase = "canceled";
                 CancelVisibility = Visibility.Hidden;
                 this.JobStatusWrapper.ProgressValue = "0";
@@ -589,6 +589,12 @@ namespace cymetix.talviza.ViewModel.Project
                 if (ActiveJobsCount < 0)
                 {
                     ActiveJobsCount = 0;
+                }
+                // Polling stops with no active job, so no "canceled" phase will end the
+                // transaction; it ends here, as a canceled phase ends it for a block.
+                if (ActiveJobsCount == 0)
+                {
+                    Owner.State = ProjectViewModel.StatesKind.Normal;
                 }
             }
             catch (IO.Swagger.Client.ApiException cex)
