@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
 using Telerik.Windows.Controls;
 
 namespace cymetix.talviza.ViewModel.ApplicationSettings
@@ -8,7 +9,7 @@ namespace cymetix.talviza.ViewModel.ApplicationSettings
     /// <summary>
     /// The user's settings, kept as JSON in the user's application data folder. Each instance
     /// reads the file when it is created, and each change (raised by PropertyChanged.Fody) writes
-    /// it at once.
+    /// that one setting over what the file holds at once, so other instances' changes are kept.
     /// </summary>
     [JsonObject(MemberSerialization.OptIn)]
     public class ApplicationSettingsViewModel : ViewModelBase
@@ -53,7 +54,9 @@ namespace cymetix.talviza.ViewModel.ApplicationSettings
             if (!loaded)
                 return;
             Directory.CreateDirectory(Path.GetDirectoryName(settingsFile));
-            File.WriteAllText(settingsFile, JsonConvert.SerializeObject(this, Formatting.Indented));
+            JObject settings = File.Exists(settingsFile) ? JObject.Parse(File.ReadAllText(settingsFile)) : new JObject();
+            settings[propertyName] = JObject.FromObject(this)[propertyName];
+            File.WriteAllText(settingsFile, settings.ToString(Formatting.Indented));
         }
     }
 }
