@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Dynamic;
+using System.Globalization;
 using System.Linq;
 using IO.Swagger.Model;
 
@@ -40,16 +41,16 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
                 }
                 else if (item.TypeName == "int")
                 {
-                    // Parse failures give 0 (false for bool) instead of throwing. float uses the
-                    // current culture.
-                    int intValue;
-                    int.TryParse(item.Value, out intValue);
+                    // Parse failures give 0 (false for bool) instead of throwing. Integers are
+                    // 64-bit, and reals are read in the invariant culture, as the service writes them.
+                    long intValue;
+                    long.TryParse(item.Value, out intValue);
                     value = intValue;
                 }
                 else if (item.TypeName == "real")
                 {
-                    float realValue;
-                    float.TryParse(item.Value, out realValue);
+                    double realValue;
+                    double.TryParse(item.Value, NumberStyles.Float, CultureInfo.InvariantCulture, out realValue);
                     value = realValue;
                 }
                 else if (item.TypeName == "null")

@@ -440,12 +440,12 @@ namespace cymetix.talviza.View.NodeUserControls
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            // Only float values are converted. Any other value, including null or a double, is
+            // Only double values, as reals arrive, are shown. Any other value, including null, is
             // shown as 0.
             double dblValue = 0;
-            if (value is float)
+            if (value is double)
             {
-                dblValue = (float)value;
+                dblValue = (double)value;
             }
             return dblValue;
         }
