@@ -55,8 +55,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 		/// <returns>True if setting are default, false if not.</returns>
 		public bool AreAllSettingsDefault()
 		{
-			// Only some settings are compared with their defaults; the other flags passed to the
-			// constructor are not checked here.
+			// Every flag is compared with its default; the replacement texts for punctuations and
+			// non-printable characters passed to the constructor are not checked here.
 			if (this.Settings.CaseType != UNCHANGED)
 			{
 				return false;
@@ -69,6 +69,11 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 			}
 
 			if (this.Settings.TrimLeft)
+			{
+				return false;
+			}
+
+			if (this.Settings.TrimRight)
 			{
 				return false;
 			}
