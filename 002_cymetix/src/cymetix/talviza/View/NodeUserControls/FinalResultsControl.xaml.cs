@@ -32,14 +32,14 @@ namespace cymetix.talviza.View.NodeUserControls
 
         private void FinalResultsGridView_AutoGeneratingColumn(object sender, GridViewAutoGeneratingColumnEventArgs e)
         {
-            // Columns get custom headers only once groups exist; before that the grid keeps its
-            // default columns.
-            if (MatchedData.Groups != null)
+            // Columns get custom headers only once final results exist; before that the grid keeps
+            // its default columns.
+            if (MatchedData.FinalResults != null)
             {
                 // The count comes from the view, so it reflects the rows after filtering rather
                 // than the source collection.
                 string odataCount = $"Count: {((QueryableCollectionView)MatchedData.FinalResults.View).Count.ToString("N0")}";
-                MatchedResultsViewControl.AutogenerateColumns(sender, e, MatchedData.GroupsMatchingResultColumnList, odataCount);
+                MatchedResultsViewControl.AutogenerateColumns(sender, e, MatchedData.FinalResultsColumnList, odataCount);
             }
         }
 

@@ -59,7 +59,7 @@ namespace cymetix.talviza.View.NodeUserControls
             // which counts as no.
             if (e.DialogResult == true)
             {
-                MatchNode.Cancel(MatchNode.JobMatchName);
+                MatchNode.Cancel(MatchNode.RunningJobName);
                 // Called after Cancel so that the run state is recalculated once the job has been
                 // asked to stop.
                 MatchNode.InvalidateCanRun(true);

@@ -307,10 +307,11 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 return;
             foreach (IInputData inputData in inputDataList)
             {
-                int inputIndex = 0;
                 foreach (MatchColumnLinkModel matchColumnLinkModel in inputData.MatchColumnLinks)
                 {
-                    matchColumnLinkModel.Include = (bool) MappedColumns[inputIndex][INCLUDE_FIELD_NAME];
+                    // Each link takes the tick of its own row; a link outside the rows is left as it is.
+                    if (matchColumnLinkModel.OutputIndex >= 0 && matchColumnLinkModel.OutputIndex < MappedColumns.Count)
+                        matchColumnLinkModel.Include = (bool) MappedColumns[matchColumnLinkModel.OutputIndex][INCLUDE_FIELD_NAME];
                 }
             }
         }

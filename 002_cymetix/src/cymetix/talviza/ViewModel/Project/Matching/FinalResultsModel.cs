@@ -13,13 +13,31 @@ namespace cymetix.talviza.ViewModel.Project.Matching
     [AddINotifyPropertyChangedInterface]
     public class FinalResultsModel
     {
+        /// <summary>
+        /// Whether a source that is not yet listed starts ticked on the next refresh.
+        /// </summary>
+        private bool newDataSourcesTicked = true;
+
         public FinalResultsModel()
         {
         }
 
+        /// <summary>
+        /// Restores saved settings: the kind, and the saved sources, which were the ticked ones. Once
+        /// any source was saved, the next refresh adds the node's other sources unticked.
+        /// </summary>
         public FinalResultsModel(MatchFinalResultsSettings matchFinalResultsSettings)
         {
-            PossibleDataSources.Clear();
+            FinalResultsKindEnum = matchFinalResultsSettings.Kind?.Kind ?? FinalResultsKind.KindEnum.None;
+            foreach (string dataSource in matchFinalResultsSettings.Datasources ?? new List<string>())
+            {
+                PossibleDataSources.Add(new Element()
+                {
+                    Name = dataSource,
+                    ToUse = true
+                });
+            }
+            newDataSourcesTicked = PossibleDataSources.Count == 0;
         }
 
         public ObservableCollection<Element> PossibleDataSources { get; private set; } = new ObservableCollection<Element>();
@@ -91,17 +109,19 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
         public void InitOrRefresh(List<IInputData> inputDataList, PropertyChangedEventHandler onPropertyChanged)
         {
-            // Cleared first so that repeated refreshes do not duplicate tables. Every table starts
-            // ticked, so earlier unticks are lost.
+            // Cleared first so that repeated refreshes do not duplicate tables. Each table keeps its
+            // tick across a refresh; a new one starts ticked.
+            List<Element> previousDataSources = new List<Element>(PossibleDataSources);
             PossibleDataSources.Clear();
             foreach (IInputData inputData in inputDataList)
             {
-                PossibleDataSources.Add(new Element()
+                PossibleDataSources.Add(previousDataSources.Find(e => e.Name == inputData.ImportTableName) ?? new Element()
                 {
                     Name = inputData.ImportTableName,
-                    ToUse = true
+                    ToUse = newDataSourcesTicked
                 });
             }
+            newDataSourcesTicked = true;
 
             OnPropertyChanged = onPropertyChanged;
         }

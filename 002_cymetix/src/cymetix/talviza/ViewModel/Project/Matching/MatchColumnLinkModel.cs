@@ -8,14 +8,10 @@ namespace cymetix.talviza.ViewModel.Project.Matching
     {
         private List<string> columnNames = new List<string>();
 
-        /// <summary>
-        /// The first argument is stored as InputIndex and the second as OutputIndex, whatever their
-        /// parameter names say; callers pass the output index first.
-        /// </summary>
         public MatchColumnLinkModel(int outputIndex, int inputIndex, IInputData inputData, bool include, MatchNode matchNode)
         {
-            InputIndex = outputIndex;
-            OutputIndex = inputIndex;
+            InputIndex = inputIndex;
+            OutputIndex = outputIndex;
             InputData = inputData;
             this.MatchNode = matchNode;
             this.Include = include;

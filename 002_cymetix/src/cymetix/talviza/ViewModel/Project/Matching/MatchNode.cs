@@ -74,6 +74,11 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
         }
 
+        /// <summary>
+        /// Name of the job this node started last, the one the editor's Cancel stops.
+        /// </summary>
+        public string RunningJobName { get; private set; }
+
         public MatchNode()
         {
             this.Height = 40;
@@ -437,7 +442,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
         /// <summary>
         /// Only inputs whose table name equals colName exactly (case-sensitive) are handled. The
-        /// row key is always read under the first input's table name.
+        /// output index is the row's own position in MappedColumns.
         /// </summary>
         public void ColumnOrdinalChanged(string colName, DynamicDataRow dynamicDataRow, int selectedIndex)
         {
@@ -446,7 +451,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 if (inputData.ImportTableName == colName)
                 {
                     bool remapNeeded;
-                    this.DatasourceMatchLinksModel.ColumnOrdinalChanged(inputData, (int)dynamicDataRow[this.InputDataList[0].ImportTableName], selectedIndex, out remapNeeded);
+                    this.DatasourceMatchLinksModel.ColumnOrdinalChanged(inputData, this.DatasourceMatchLinksModel.MappedColumns.IndexOf(dynamicDataRow), selectedIndex, out remapNeeded);
                     if (remapNeeded)
                         this.DatasourceMatchLinksModel.RemapColumnsForGui(this.InputDataList, this.Node_PropertyChanged);
                 }
@@ -614,6 +619,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
             this.MatchingRuleSetList.SetMatchingRulesList(this.LoadedMatchNodeSettings.MatchingParameters.Rules);
 
+            // Restored before the refreshes below, which add the node's other sources to it.
+            this.FinalResultsModel = new FinalResultsModel(this.LoadedMatchNodeSettings.MatchingParameters.FinalResultsSettings);
 
             // The determine-record model has to be built from the restored column links before
             // SetDetermineRecordRuleList can fill it.
@@ -873,6 +880,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             try
             {
                 this.Owner.State = ProjectViewModel.StatesKind.InTransaction;
+                this.RunningJobName = this.JobMatchName;
                 ServiceDispatcher.DefaultApi.MatchingStartMatchPost(this.ProjectName, this.Name, this.JobMatchName);
             } catch (ApiException e)
             {
@@ -1005,6 +1013,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             this.ActiveJobsCount++;
             try
             {
+                this.RunningJobName = this.JobDetermineGoldenRecordsName;
                 ServiceDispatcher.DefaultApi.MatchingStartDeterminingGoldenRecordsPost(this.ProjectName, this.Name, this.JobDetermineGoldenRecordsName);
             } catch (ApiException e)
             {
@@ -1047,6 +1056,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             this.ActiveJobsCount++;
             try
             {
+                this.RunningJobName = this.JobMatchName;
                 ServiceDispatcher.DefaultApi.MatchingStartBuildingFinalResultsPost(this.ProjectName, this.Name, this.JobMatchName);
             } catch(ApiException e)
             {

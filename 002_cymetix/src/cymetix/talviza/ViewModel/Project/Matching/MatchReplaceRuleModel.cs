@@ -351,8 +351,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
         }
         /// <summary>
-        /// The fifth entry is removed on every call, not only when the list is built, so each later
-        /// call drops another entry while five or more remain.
+        /// The fifth entry is removed once, when the list is built.
         /// </summary>
         public static List<ValueChooserLookup> GetDetermineRecordLookupList()
         {
@@ -366,10 +365,10 @@ namespace cymetix.talviza.ViewModel.Project.Matching
    
                     determineRecordLookupList.Add(lookupListElem);
                 }
-            }
-            if (determineRecordLookupList.Count >= 5)
-            {
-                determineRecordLookupList.RemoveAt(4);
+                if (determineRecordLookupList.Count >= 5)
+                {
+                    determineRecordLookupList.RemoveAt(4);
+                }
             }
             return determineRecordLookupList;
         }

@@ -94,10 +94,10 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 return;
             }
 
+            int removedIndex = this.ActiveRuleSetIndex;
             this.MatchingRuleSetModels.RemoveAt(this.ActiveRuleSetIndex);
-            // After removing the first set (index 0) the index drops to -1, which the other
-            // methods read as "no active set".
-            this.ActiveRuleSetIndex--;
+            // The previous set becomes active; after removing the first set the new first one does.
+            this.ActiveRuleSetIndex = Math.Max(removedIndex - 1, 0);
         }
 
         public void RemoveEmptyRuleSets()
@@ -174,6 +174,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                     // are built here to match it one to one.
                     ruleSetModel.AddGuiRule(columnRule);
                 }
+                ruleSetModel.RestoreLevels(m);
                 cnt++;
                 this.MatchingRuleSetModels.Add(ruleSetModel);
             }

@@ -75,19 +75,26 @@ namespace cymetix.talviza.ViewModel.Project.Matching
         {
             this.MatchNode = matchNode;
 
-            // EmptyScoreWeight and MaxEmptyColCount are not read from matchingRules here, so they
-            // keep their field defaults.
             this.BlockingLevel = (decimal)(matchingRules.BlockingLevel);
             this.FinalLevel = (decimal)(matchingRules.FinalLevel);
-            // Set before any column rules are added, so the range check against an empty rule list
-            // rejects every value and MaxZeroScores stays at its previous value.
-            this.MaxZeroScores = (int)(matchingRules.MaxZeroScores);
 
             foreach (ColumnMatchingRule r in matchingRules.ColumnRules)
             {
                 ColumnMatchingRuleModel m = new ColumnMatchingRuleModel(r, this.MatchNode);
                 this.ColumnMatchingRulesModelList.Add(m);
             }
+        }
+
+        /// <summary>
+        /// Restores the saved levels once the rules are in, both in the model and in the grid: the
+        /// range checks need the rules, and adding a grid row resets the levels to defaults. An
+        /// absent MaxEmptyColCount means 0, an absent EmptyScoreWeight means zero.
+        /// </summary>
+        public void RestoreLevels(MatchingRules matchingRules)
+        {
+            this.MaxZeroScores = (int)(matchingRules.MaxZeroScores);
+            this.MaxEmptyColCount = matchingRules.MaxEmptyColCount ?? 0;
+            this.EmptyScoreWeight = matchingRules.EmptyScoreWeight ?? MatchingRules.EmptyScoreWeightEnum.Zero;
         }
 
         public static List<CustomItem> AvailableAlgorithms
