@@ -1,7 +1,7 @@
 // Compile-only stand-in for Telerik UI for WPF: the view-model base, the command, the theme and
-// localization types and the plain controls the GUI uses, each on the WPF control it stands for.
-// The view-model base and the command work as the GUI's view models need; the rest holds only
-// declarations and plain storage.
+// localization types, the plain controls the GUI uses, each on the WPF control it stands for, and
+// the drag-and-drop manager's drag-initialize hook. The view-model base and the command work as
+// the GUI's view models need; the rest holds only declarations and plain storage.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -16,6 +16,24 @@ namespace Telerik.Windows
 {
     public class RadRoutedEventArgs : RoutedEventArgs
     {
+    }
+}
+
+namespace Telerik.Windows.DragDrop
+{
+    public delegate void DragInitializeEventHandler(object sender, DragInitializeEventArgs e);
+
+    public sealed class DragInitializeEventArgs : RadRoutedEventArgs
+    {
+        public object Data { get; set; }
+    }
+
+    /// <summary>The stand-in starts no drag: adding a handler does nothing.</summary>
+    public static class DragDropManager
+    {
+        public static void AddDragInitializeHandler(DependencyObject element, DragInitializeEventHandler handler, bool handledEventsToo)
+        {
+        }
     }
 }
 

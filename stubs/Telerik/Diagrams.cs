@@ -97,6 +97,10 @@ namespace Telerik.Windows.Controls
 
         public StyleSelector ShapeStyleSelector { get; set; }
 
+        public Style ContainerShapeStyle { get; set; }
+
+        public Style ConnectionStyle { get; set; }
+
         public ShapeCollection Shapes { get; } = new ShapeCollection();
 
         public event EventHandler<ManipulationRoutedEventArgs> ConnectionManipulationStarted;
@@ -131,11 +135,36 @@ namespace Telerik.Windows.Controls
     public class RadDiagramShape : RadDiagramShapeBase
     {
     }
+
+    public class RadDiagramContainerShape : RadDiagramShapeBase
+    {
+    }
+
+    public class RadDiagramConnection : ContentControl
+    {
+        public static readonly DependencyProperty SourceConnectorPositionProperty =
+            DependencyProperty.Register("SourceConnectorPosition", typeof(string), typeof(RadDiagramConnection));
+
+        public static readonly DependencyProperty TargetConnectorPositionProperty =
+            DependencyProperty.Register("TargetConnectorPosition", typeof(string), typeof(RadDiagramConnection));
+
+        public string SourceConnectorPosition
+        {
+            get { return (string)GetValue(SourceConnectorPositionProperty); }
+            set { SetValue(SourceConnectorPositionProperty, value); }
+        }
+
+        public string TargetConnectorPosition
+        {
+            get { return (string)GetValue(TargetConnectorPositionProperty); }
+            set { SetValue(TargetConnectorPositionProperty, value); }
+        }
+    }
 }
 
 namespace Telerik.Windows.Controls.Diagrams
 {
-    public class RadDiagramShapeBase : ContentControl, IShape
+    public abstract class RadDiagramShapeBase : ContentControl, IShape
     {
         public static readonly DependencyProperty PositionProperty =
             DependencyProperty.Register("Position", typeof(Point), typeof(RadDiagramShapeBase));
@@ -172,16 +201,16 @@ namespace Telerik.Windows.Controls.Diagrams.Extensions
 {
     public class GalleryItem : ViewModelBase
     {
-        public GalleryItem(string header, object shape, string itemType)
+        public GalleryItem(string header, RadDiagramShapeBase shape, string type)
         {
             Header = header;
             Shape = shape;
-            ItemType = itemType;
+            ItemType = type;
         }
 
         public string Header { get; set; }
 
-        public object Shape { get; set; }
+        public RadDiagramShapeBase Shape { get; set; }
 
         public string ItemType { get; set; }
     }

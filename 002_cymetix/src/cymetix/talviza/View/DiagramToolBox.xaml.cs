@@ -1,7 +1,10 @@
+using System.Windows;
 using System.Windows.Controls;
 using cymetix.talviza.Helpers;
 using cymetix.talviza.Localization;
+using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Diagrams.Extensions;
+using Telerik.Windows.DragDrop;
 
 namespace cymetix.talviza.View
 {
@@ -14,12 +17,20 @@ namespace cymetix.talviza.View
         {
             InitializeComponent();
             fillGalleries();
+            // A drag carries the toolbox item itself, which View.Project reads on drop; the
+            // toolbox's own drag data is replaced, so its handled drags are taken too.
+            DragDropManager.AddDragInitializeHandler(toolbox, toolbox_DragInitialize, true);
             // A language switch raises every text; the galleries are rebuilt once, on this one.
             Translations.StaticPropertyChanged += (sender, e) =>
             {
                 if (e.PropertyName == nameof(Translations.DataSource))
                     fillGalleries();
             };
+        }
+
+        private void toolbox_DragInitialize(object sender, DragInitializeEventArgs e)
+        {
+            e.Data = WpfHelper.FindAncestorOrSelf<RadDiagramToolboxItem>(e.OriginalSource as DependencyObject);
         }
 
         private void fillGalleries()
@@ -49,14 +60,14 @@ namespace cymetix.talviza.View
         }
 
         /// <summary>
-        /// Each item's header is the name View.Project compares on drop; its shape is the text
-        /// shown, through the toolbox's "Glyph" template.
+        /// Each item's header is the name View.Project compares on drop; its shape's content is the
+        /// text shown, through the toolbox's "Glyph" template.
         /// </summary>
         private static Gallery gallery(string header, params (SvgImageKind kind, string text)[] items)
         {
             var gallery = new Gallery { Header = header };
             foreach (var item in items)
-                gallery.Items.Add(new GalleryItem(SvgHelpers.GetSvgName(item.kind), item.text, "Glyph"));
+                gallery.Items.Add(new GalleryItem(SvgHelpers.GetSvgName(item.kind), new RadDiagramShape { Content = item.text }, "Glyph"));
             return gallery;
         }
     }

@@ -246,6 +246,11 @@ namespace cymetix.talviza.View
                     this.settingsPane.SettingsPaneViewHeight = 600;
                     this.settingsPane.SettingsPaneViewWidth = 400;
                 }
+                else if (viewModel.SelectedNode is OracleNode)
+                {
+                    this.settingsPane.SettingsPaneViewHeight = 600;
+                    this.settingsPane.SettingsPaneViewWidth = 400;
+                }
                 else if (viewModel.SelectedNode is TextNode)
                 {
                     this.settingsPane.SettingsPaneViewHeight = 500;

@@ -95,7 +95,7 @@ namespace cymetix.talviza.ViewModel.Project
         }
 
         /// <summary>
-        /// Returns the index of the dataset belonging to the node, matched by data reference (by
+        /// Returns the index of the dataset belonging to the node, matched by the dataset's node (by
         /// owning node for match results), or -1 when none is found or the node type has no
         /// dataset.
         /// </summary>
@@ -103,32 +103,11 @@ namespace cymetix.talviza.ViewModel.Project
         {
             var index = -1;
 
-            if (node is DatasourceNode)
+            if (node is DatasourceNode || node is ProfilerNode || node is TransformationContainerItem)
             {
-                var data = (node as DatasourceNode).ImportedTable;
                 for (var i = 0; i < Datasets.Count; i++)
                 {
-                    if (Datasets[i].VirtualData != data) continue;
-                    index = i;
-                    break;
-                }
-            }
-            else if (node is ProfilerNode)
-            {
-                var data = (node as ProfilerNode).ProfilerData.VirtualData;
-                for (var i = 0; i < Datasets.Count; i++)
-                {
-                    if (Datasets[i].VirtualData != data) continue;
-                    index = i;
-                    break;
-                }
-            }
-            else if (node is TransformationContainerItem)
-            {
-                var data = (node as TransformationContainerItem).TransformedTable;
-                for (var i = 0; i < Datasets.Count; i++)
-                {
-                    if (Datasets[i].VirtualData != data) continue;
+                    if (Datasets[i].Node != node) continue;
                     index = i;
                     break;
                 }
@@ -530,7 +509,7 @@ namespace cymetix.talviza.ViewModel.Project
             }
 
             // The server-side delete and the dataset removal happen before the node leaves the
-            // graph; FindDataIndex still needs the node's data to find its dataset.
+            // graph.
             removeFromDb(node);
 
             var index = FindDataIndex(node);

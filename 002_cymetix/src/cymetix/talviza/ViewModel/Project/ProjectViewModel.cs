@@ -303,9 +303,9 @@ namespace cymetix.talviza.ViewModel.Project
                     restoreMatchSettings();
                 }
 
-                // If neither condition holds, State stays Loading until
-                // TryToAddLoadedConnectionIfConnectorsExist sets it to Normal.
-                if (connectionsCount == 0 || transformationEntriesCount == 0)
+                // With transformation entries, State stays Loading until
+                // TryToAddLoadedConnectionIfConnectorsExist has added their links and sets it to Normal.
+                if (transformationEntriesCount == 0)
                 {
                     State = StatesKind.Normal;
                 }

@@ -780,8 +780,28 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         }
 
 
+        /// <summary>
+        /// Sizes the block so that every part lies inside it, never smaller than the 450 x 300 it
+        /// starts with. E.g. a part 150 wide at 400 right of the block's left edge makes it 550 wide.
+        /// </summary>
         public void AutoSize()
         {
+            double width = 450d;
+            double height = 300d;
+            foreach (object node in InternalItems)
+            {
+                if (node is NodeViewModelBase item)
+                {
+                    double right = item.Position.X + item.Width - Position.X;
+                    double bottom = item.Position.Y + item.Height - Position.Y;
+                    if (right > width)
+                        width = right;
+                    if (bottom > height)
+                        height = bottom;
+                }
+            }
+            Width = width;
+            Height = height;
         }
 
         /// <summary>
