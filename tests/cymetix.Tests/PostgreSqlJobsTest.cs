@@ -62,5 +62,29 @@ namespace cymetix.Tests
             Assert.Equal(new[] { new object[] { "integer" }, new object[] { "text" }, new object[] { "real" } },
                 Worker.Query(db, "select db_data_type from sys__db__columns order by column_id"));
         }
+
+        [Fact]
+        public void CopyTableFromPostgreSqlToPostgreSqlKeepsTheValuesOfEachType()
+        {
+            using (var conn = new NpgsqlConnection(connectionString))
+            {
+                conn.Open();
+                new NpgsqlCommand(@"drop table if exists typed; create table typed (d timestamp, t interval, n numeric(12,4), b bytea, u uuid, f boolean, z timetz);
+                    insert into typed values ('2024-05-06 07:08:09', '1 day 02:03:04', 12345678.1234, '\x0102', 'a0eebc99-9c0b-4ef8-bb6d-6bb9bd380a11', true, '10:00+02')", conn).ExecuteNonQuery();
+
+                var lines = Worker.Run("copy_table", @"{""source_db_kind"":""postgresql"",""source_connection_string"":""" + connectionString + @""",""source_cmd"":""select * from typed"",
+                    ""dest_db_kind"":""postgresql"",""dest_connection_string"":""" + connectionString + @""",""dest_table_name"":""typed_copy""}");
+
+                Assert.DoesNotContain(lines, l => l.StartsWith("error: ") || l.StartsWith("warning: "));
+                var row = new object[7];
+                using (var reader = new NpgsqlCommand("select * from typed_copy", conn).ExecuteReader())
+                {
+                    Assert.True(reader.Read());
+                    reader.GetValues(row);
+                }
+                Assert.Equal(new object[] { new DateTime(2024, 5, 6, 7, 8, 9), new TimeSpan(1, 2, 3, 4), 12345678.1234m, new byte[] { 1, 2 },
+                    new Guid("a0eebc99-9c0b-4ef8-bb6d-6bb9bd380a11"), 1, new DateTime(1, 1, 2, 8, 0, 0) }, row);
+            }
+        }
     }
 }

@@ -38,15 +38,22 @@ namespace cymetix.Tests
         public void PostgreSqlAndOracleMapTheDotNetTypeOfOtherOrigins()
         {
             var rows = byType(typeof(string), typeof(bool), typeof(long), typeof(DateTime), typeof(object), typeof(Guid));
-            var expected = new[] { "text", "int", "bigint", "real", "text", "null" };
-            Assert.Equal(expected, map(DbKind.Postgresql, rows));
-            Assert.Equal(expected, map(DbKind.Oracle, rows));
+            Assert.Equal(new[] { "text", "int", "bigint", "timestamp", "text", "uuid" }, map(DbKind.Postgresql, rows));
+            Assert.Equal(new[] { "nclob", "int", "number(19)", "timestamp", "blob", "raw(16)" }, map(DbKind.Oracle, rows));
+        }
+
+        [Fact]
+        public void PostgreSqlAndOracleKeepDurationsDecimalsAndBytesInTheirOwnTypes()
+        {
+            var rows = byType(typeof(TimeSpan), typeof(DateTimeOffset), typeof(decimal), typeof(double), typeof(byte[]));
+            Assert.Equal(new[] { "interval", "timestamptz", "numeric", "real", "bytea" }, map(DbKind.Postgresql, rows));
+            Assert.Equal(new[] { "interval day to second", "timestamp with time zone", "number", "real", "blob" }, map(DbKind.Oracle, rows));
         }
 
         [Fact]
         public void SqlServerMapsTheDotNetTypeOfOtherOriginsAndKeepsDatesAndFractionsAsText()
         {
-            Assert.Equal(new[] { "nvarchar(MAX)", "int", "bigint", "nvarchar(MAX)", "blob", "null" },
+            Assert.Equal(new[] { "nvarchar(MAX)", "int", "bigint", "nvarchar(MAX)", "varbinary(MAX)", "uniqueidentifier" },
                 map(DbKind.Mssql, byType(typeof(string), typeof(short), typeof(long), typeof(double), typeof(byte[]), typeof(Guid))));
         }
 
@@ -63,9 +70,42 @@ namespace cymetix.Tests
                 row(null, "text", origin: DbKind.Mssql),
             };
             Assert.Equal(new[] { "nvarchar(50)", "varbinary(max)", "datetime2(7)", "decimal(18,4)", "varbinary(8)", "nvarchar(MAX)" }, map(DbKind.Mssql, rows));
-            var kept = new[] { "nvarchar(50)", "varbinary(max)", "datetime2(7)", "decimal(18,4)", "varbinary(8)", "text" };
-            Assert.Equal(kept, map(DbKind.Postgresql, rows));
-            Assert.Equal(kept, map(DbKind.Oracle, rows));
+            Assert.Equal(new[] { "varchar(50)", "bytea", "timestamp(7)", "decimal(18,4)", "bytea", "text" }, map(DbKind.Postgresql, rows));
+            Assert.Equal(new[] { "nvarchar2(50)", "blob", "timestamp(7)", "decimal(18,4)", "raw(8)", "clob" }, map(DbKind.Oracle, rows));
+        }
+
+        [Fact]
+        public void SqlServerOriginsTakeThePostgreSqlOrOracleTypeOfTheirType()
+        {
+            var rows = new[]
+            {
+                row(null, "nvarchar", size: int.MaxValue, origin: DbKind.Mssql),
+                row(null, "varchar", size: 4000, origin: DbKind.Mssql),
+                row(null, "datetime", origin: DbKind.Mssql),
+                row(null, "datetimeoffset", scale: 7, origin: DbKind.Mssql),
+                row(null, "bit", origin: DbKind.Mssql),
+                row(null, "uniqueidentifier", origin: DbKind.Mssql),
+            };
+            Assert.Equal(new[] { "varchar", "varchar(4000)", "timestamp", "timestamptz(7)", "boolean", "uuid" }, map(DbKind.Postgresql, rows));
+            Assert.Equal(new[] { "nclob", "clob", "timestamp", "timestamp with time zone", "number(1)", "raw(16)" }, map(DbKind.Oracle, rows));
+        }
+
+        [Fact]
+        public void SqlServerSendsADateTimeOffsetAsItIs()
+        {
+            var table = new System.Data.DataTable();
+            table.Columns.Add("c", typeof(DateTimeOffset));
+            var value = new DateTimeOffset(2024, 5, 6, 7, 8, 9, TimeSpan.FromHours(2));
+            table.Rows.Add(value);
+            var reader = table.CreateDataReader();
+            var metaData = new MetaData(reader, DbKind.Mssql);
+            metaData[0].DbTypeName = "datetimeoffset";
+            var executer = (DbCommonExecuter)DbProviderHelper.GetCmdExecuter(DbKind.Mssql, DbKind.Mssql);
+            var insert = executer.PrepareInsert(metaData, null, "t");
+            reader.Read();
+            // With no connection the insert stops only when it is run, after the value is bound.
+            Assert.Throws<InvalidOperationException>(() => executer.InsertRecord(reader, metaData));
+            Assert.Equal(value, insert.Parameters[0].Value);
         }
 
         [Fact]

@@ -37,8 +37,9 @@ namespace cymetix.Data
             {
                 object val = reader[metaData[i].OriginalColumnName];
                 // Columns whose type name contains "date" are sent as text through
-                // DateTimeToString instead of as DateTime values.
-                if (metaData[i].DbTypeName.Contains("date") && val != DBNull.Value)
+                // DateTimeToString instead of as DateTime values; DateTimeOffset values, whose
+                // offset the text would drop, are sent as they are.
+                if (metaData[i].DbTypeName.Contains("date") && val != DBNull.Value && !(val is DateTimeOffset))
                 {
                     DateTime dateTime = Convert.ToDateTime(val);
                     val = DateTimeToString(dateTime);
@@ -133,7 +134,11 @@ namespace cymetix.Data
                 }
                 else if (metaRow.Type == typeof(object) || metaRow.Type == typeof(Byte[]))
                 {
-                    data_type.Append("blob");
+                    data_type.Append("varbinary(MAX)");
+                }
+                else if (metaRow.Type == typeof(Guid))
+                {
+                    data_type.Append("uniqueidentifier");
                 }
                 else
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
 
@@ -9,6 +10,19 @@ namespace cymetix.Data
     /// </summary>
     class OracleCmdExecuter : DbCommonExecuter
     {
+        /// <summary>
+        /// SQL Server type names that Oracle lacks, with the Oracle type that holds their values; the
+        /// other names are the same in both.
+        /// </summary>
+        static readonly Dictionary<string, string> oracleTypeNames = new Dictionary<string, string>
+        {
+            { "varchar", "varchar2" }, { "nvarchar", "nvarchar2" }, { "text", "clob" }, { "ntext", "nclob" }, { "xml", "nclob" },
+            { "sql_variant", "nvarchar2(2000)" }, { "binary", "raw" }, { "varbinary", "raw" }, { "image", "blob" },
+            { "bigint", "number(19)" }, { "tinyint", "number(3)" }, { "bit", "number(1)" }, { "money", "number(19,4)" }, { "smallmoney", "number(10,4)" },
+            { "datetime", "timestamp" }, { "smalldatetime", "date" }, { "datetime2", "timestamp" }, { "datetimeoffset", "timestamp with time zone" },
+            { "time", "interval day to second" }, { "uniqueidentifier", "raw(16)" },
+        };
+
         public OracleCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
@@ -41,7 +55,8 @@ namespace cymetix.Data
             insertCmd.ExecuteScalar();
         }
         /// <summary>
-        /// SQL Server sources reuse the SQL Server type name; other sources map by .NET type.
+        /// SQL Server sources take the Oracle type of their SQL Server type; other sources map by .NET
+        /// type.
         /// </summary>
         public override string convertMetaData2DbType(MetaRow metaRow)
         {
@@ -52,20 +67,25 @@ namespace cymetix.Data
                 //add the data type
                 if (metaRow.DbTypeName == "timestamp")
                 {
-                    data_type.Append("varbinary(8)");
+                    data_type.Append("raw(8)");
+                }
+                // Oracle keeps at most 2000 characters or bytes in these types, so longer ones, max
+                // included, become LOBs.
+                else if ((metaRow.DbTypeName.Contains("char") || metaRow.DbTypeName.Contains("binary")) && metaRow.ColumnSize > 2000)
+                {
+                    data_type.Append(metaRow.DbTypeName.Contains("binary") ? "blob" : metaRow.DbTypeName.StartsWith("n") ? "nclob" : "clob");
                 }
                 else
                 {
-                    data_type.Append(metaRow.DbTypeName);
+                    data_type.Append(oracleTypeNames.TryGetValue(metaRow.DbTypeName, out string oracleTypeName) ? oracleTypeName : metaRow.DbTypeName);
                     bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") || metaRow.DbTypeName.Contains("binary");
-                    bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2") || metaRow.DbTypeName.Contains("datetimeoffset");
+                    bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2");
                     bool needPrecsionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
 
                     if (needCharOrBinarySize)
                     {
                         data_type.Append("(");
-                        string size = int.MaxValue == metaRow.ColumnSize ? "max" : metaRow.ColumnSize.ToString();
-                        data_type.Append(size);
+                        data_type.Append(metaRow.ColumnSize.ToString());
                         data_type.Append(")");
                     }
                     else if (needScaleOnly)
@@ -89,7 +109,7 @@ namespace cymetix.Data
                 #region
                 if (metaRow.Type == typeof(string))
                 {
-                    data_type.Append("text");
+                    data_type.Append("nclob");
                 }
                 else if (metaRow.Type == typeof(bool) ||
                     metaRow.Type == typeof(byte) ||
@@ -100,22 +120,37 @@ namespace cymetix.Data
                 }
                 else if (metaRow.Type == typeof(long))
                 {
-                    data_type.Append("bigint");
+                    data_type.Append("number(19)");
                 }
                 else if (
-                    metaRow.Type == typeof(DateTime) ||
                     metaRow.Type == typeof(double) ||
-                    metaRow.Type == typeof(float) ||
-                    metaRow.Type == typeof(TimeSpan) ||
-                    metaRow.Type == typeof(DateTimeOffset) ||
-                    metaRow.Type == typeof(decimal))
+                    metaRow.Type == typeof(float))
                 {
-                    // Dates, durations and decimal numbers all map to real.
                     data_type.Append("real");
+                }
+                else if (metaRow.Type == typeof(DateTime))
+                {
+                    data_type.Append("timestamp");
+                }
+                else if (metaRow.Type == typeof(TimeSpan))
+                {
+                    data_type.Append("interval day to second");
+                }
+                else if (metaRow.Type == typeof(DateTimeOffset))
+                {
+                    data_type.Append("timestamp with time zone");
+                }
+                else if (metaRow.Type == typeof(decimal))
+                {
+                    data_type.Append("number");
                 }
                 else if (metaRow.Type == typeof(object) || metaRow.Type==typeof(Byte[]))
                 {
-                    data_type.Append("text");
+                    data_type.Append("blob");
+                }
+                else if (metaRow.Type == typeof(Guid))
+                {
+                    data_type.Append("raw(16)");
                 }
                 else
                 {

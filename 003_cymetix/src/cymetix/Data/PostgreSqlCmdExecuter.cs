@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Text;
 
@@ -9,6 +10,18 @@ namespace cymetix.Data
     /// </summary>
     class PostgreSqlCmdExecuter:DbCommonExecuter
     {
+        /// <summary>
+        /// SQL Server type names that PostgreSQL lacks, with the PostgreSQL type that holds their
+        /// values; the other names are the same in both.
+        /// </summary>
+        static readonly Dictionary<string, string> postgreSqlTypeNames = new Dictionary<string, string>
+        {
+            { "nvarchar", "varchar" }, { "ntext", "text" }, { "xml", "text" }, { "sql_variant", "text" }, { "image", "bytea" },
+            { "tinyint", "smallint" }, { "bit", "boolean" }, { "money", "numeric(19,4)" }, { "smallmoney", "numeric(10,4)" },
+            { "datetime", "timestamp" }, { "smalldatetime", "timestamp" }, { "datetime2", "timestamp" }, { "datetimeoffset", "timestamptz" },
+            { "uniqueidentifier", "uuid" },
+        };
+
         public PostgreSqlCmdExecuter(DbProviderFactory dbProviderFactory, global::IO.Swagger.Model.DbKind metaDataOrigin) : base(dbProviderFactory, metaDataOrigin)
         {
         }
@@ -36,14 +49,24 @@ namespace cymetix.Data
                 {
                     val = val.ToString();
                 }
+                // Other sources' bool columns are created as int, which takes no boolean value.
+                else if (val is bool && metaData[i].Origin != global::IO.Swagger.Model.DbKind.Mssql)
+                {
+                    val = Convert.ToInt32(val);
+                }
+                // Npgsql writes a DateTimeOffset only at offset 0, so it is sent as its instant in UTC.
+                else if (val is DateTimeOffset)
+                {
+                    val = ((DateTimeOffset)val).UtcDateTime;
+                }
                 insertCmd.Parameters[i].Value = val;
             }
             insertCmd.ExecuteScalar();
         }
 
         /// <summary>
-        /// SQL Server sources reuse the SQL Server type name with its size; others map by .NET
-        /// type.
+        /// SQL Server sources take the PostgreSQL type of their SQL Server type, with its size; others
+        /// map by .NET type.
         /// </summary>
         public override string convertMetaData2DbType(MetaRow metaRow)
         {
@@ -52,23 +75,24 @@ namespace cymetix.Data
             if (metaRow.Origin == global::IO.Swagger.Model.DbKind.Mssql)
             {
                 //add the data type
-                if (metaRow.DbTypeName == "timestamp")
+                // Binary types and timestamp, SQL Server's row version, become bytea, which has no size.
+                if (metaRow.DbTypeName == "timestamp" || metaRow.DbTypeName.Contains("binary"))
                 {
-                    data_type.Append("varbinary(8)");
+                    data_type.Append("bytea");
                 }
                 else
                 {
-                    data_type.Append(metaRow.DbTypeName);
-                    bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") || metaRow.DbTypeName.Contains("binary");
+                    data_type.Append(postgreSqlTypeNames.TryGetValue(metaRow.DbTypeName, out string postgreSqlTypeName) ? postgreSqlTypeName : metaRow.DbTypeName);
+                    // An unlimited size, int.MaxValue for SQL Server's max, is left off: varchar without
+                    // a size has no limit.
+                    bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") && int.MaxValue != metaRow.ColumnSize;
                     bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2") || metaRow.DbTypeName.Contains("datetimeoffset");
                     bool needPrecsionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
 
                     if (needCharOrBinarySize)
                     {
                         data_type.Append("(");
-                        // int.MaxValue marks an unlimited size and is written as "max".
-                        string size = int.MaxValue == metaRow.ColumnSize ? "max" : metaRow.ColumnSize.ToString();
-                        data_type.Append(size);
+                        data_type.Append(metaRow.ColumnSize.ToString());
                         data_type.Append(")");
                     }
                     else if (needScaleOnly)
@@ -106,19 +130,38 @@ namespace cymetix.Data
                     data_type.Append("bigint");
                 }
                 else if (
-                    metaRow.Type == typeof(DateTime) ||
                     metaRow.Type == typeof(double) ||
-                    metaRow.Type == typeof(float) ||
-                    metaRow.Type == typeof(TimeSpan) ||
-                    metaRow.Type == typeof(DateTimeOffset) ||
-                    metaRow.Type == typeof(decimal))
+                    metaRow.Type == typeof(float))
                 {
-                    // Dates, durations, double, float and decimal all map to real.
                     data_type.Append("real");
                 }
-                else if (metaRow.Type == typeof(object)||metaRow.Type==typeof(byte[]))
+                else if (metaRow.Type == typeof(DateTime))
+                {
+                    data_type.Append("timestamp");
+                }
+                else if (metaRow.Type == typeof(TimeSpan))
+                {
+                    data_type.Append("interval");
+                }
+                else if (metaRow.Type == typeof(DateTimeOffset))
+                {
+                    data_type.Append("timestamptz");
+                }
+                else if (metaRow.Type == typeof(decimal))
+                {
+                    data_type.Append("numeric");
+                }
+                else if (metaRow.Type == typeof(object))
                 {
                     data_type.Append("text");
+                }
+                else if (metaRow.Type == typeof(byte[]))
+                {
+                    data_type.Append("bytea");
+                }
+                else if (metaRow.Type == typeof(Guid))
+                {
+                    data_type.Append("uuid");
                 }
                 else
                 {
