@@ -38,6 +38,8 @@ namespace cymetix.Tests
             Assert.Equal(new[] { new object[] { "1", "3.5" }, new object[] { "2", "4.0" } }, rows);
             var columns = Worker.Query(db, "select c.column_id, c.column_name, c.data_type, o.origin from sys__db__columns c join sys__db__tables_origin o on c.table_id = o.table_id order by c.column_id");
             Assert.Equal(new[] { new object[] { 0L, "Id", "String", "7" }, new object[] { 1L, "Points", "String", "7" } }, columns);
+            // No field of the source is blank, so neither column takes nulls.
+            Assert.Equal(new[] { new object[] { 1L }, new object[] { 1L } }, Worker.Query(db, @"select ""notnull"" from pragma_table_info('people')"));
         }
 
         [Fact]
@@ -54,6 +56,37 @@ namespace cymetix.Tests
         }
 
         [Fact]
+        public void CopyTableFromASqliteCountWritesIt()
+        {
+            string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
+            string dest = Path.Combine(dir, "count.csv");
+
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select count(*) as n from people"",
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""count""}");
+
+            Assert.DoesNotContain(lines, l => l.StartsWith("error: "));
+            Assert.Equal("n\n2\n", File.ReadAllText(dest));
+        }
+
+        [Fact]
+        public void CopyTableFromASqliteUnionTakesTheSavedSizesOfItsOwnTable()
+        {
+            // Table a, the first, has rootpage 2 and a longer name than table b.
+            string db = Path.Combine(dir, "project.db");
+            foreach (var (table, name) in new[] { ("a", "abcdefghijklmnopqrst"), ("b", "x") })
+            {
+                Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + csv(table + ".csv", "id,name\n1," + name + "\n") + @";Has Headers=true"",""source_cmd"":""*"",
+                    ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""" + table + @"""}");
+            }
+
+            string dest = Path.Combine(dir, "out.db");
+            Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select id, name from b union select id, name from b"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + dest + @""",""dest_table_name"":""c""}");
+
+            Assert.Equal(new[] { new object[] { 10L }, new object[] { 10L } }, Worker.Query(dest, "select size from sys__db__columns order by column_id"));
+        }
+
+        [Fact]
         public void DetermineFieldsListsTheCsvHeader()
         {
             string source = csv("a.csv", "id;name;city\n1;x;y\n");
@@ -61,6 +94,16 @@ namespace cymetix.Tests
             var lines = Worker.Run("determine_fields", @"{""db_kind"":""csv"",""connection_string"":""Data Source=" + source + @";Has Headers=true"",""cmd"":""*""}");
 
             Assert.Equal(@"[""id"",""name"",""city""]", Worker.Json(lines));
+        }
+
+        [Fact]
+        public void AHasHeadersValueThatIsNotABooleanCountsAsTrue()
+        {
+            string source = csv("a.csv", "id;name\n1;x\n");
+
+            var lines = Worker.Run("determine_fields", @"{""db_kind"":""csv"",""connection_string"":""Data Source=" + source + @";Has Headers=yes"",""cmd"":""*""}");
+
+            Assert.Equal(@"[""id"",""name""]", Worker.Json(lines));
         }
 
         [Fact]

@@ -29,5 +29,26 @@ namespace cymetix.Tests
                 Assert.Contains("at cymetix.Data.CopyTableUsingFactory.Program.Main", report);
             }
         }
+
+        [Fact]
+        public void DetermineFieldsOfAMissingFileAnswersErrorAndReportsItToTheService()
+        {
+            using (var service = Process.Start(new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "service.dll") + "\" 8081") { RedirectStandardOutput = true }))
+            {
+                try
+                {
+                    Assert.Equal("Listening on http://localhost:8081/", service.StandardOutput.ReadLine());
+                    var lines = Worker.Run("determine_fields", @"{""db_kind"":""csv"",""connection_string"":""Data Source=none.csv;Has Headers=true"",""cmd"":""*""}");
+                    Assert.Contains(lines, l => l.StartsWith("error: ") && l.Contains("none.csv"));
+                }
+                finally
+                {
+                    service.Kill();
+                }
+                string report = service.StandardOutput.ReadToEnd();
+                Assert.Contains(@"""app"":""dataworker""", report);
+                Assert.Contains("none.csv", report);
+            }
+        }
     }
 }

@@ -62,5 +62,25 @@ namespace cymetix.Tests
             Assert.Equal(new[] { new object[] { "integer" }, new object[] { "text" }, new object[] { "real" } },
                 Worker.Query(db, "select db_data_type from sys__db__columns order by column_id"));
         }
+
+        [Fact]
+        public void CopyTableFromPostgreSqlThatLosesItsConnectionAnswersErrorAndKeepsNoRows()
+        {
+            string db = Path.Combine(dir, "project.db");
+            using (var process = Worker.Start("copy_table", @"{""source_db_kind"":""postgresql"",""source_connection_string"":""" + connectionString + @";Application Name=lost"",""source_cmd"":""select g from generate_series(1, 10000000) g"",
+                ""dest_db_kind"":""sqlite"",""dest_connection_string"":""Data Source=" + db + @""",""dest_table_name"":""t""}"))
+            {
+                for (string line = Worker.ReadLine(process); line != null && line != "phase: Copying data"; line = Worker.ReadLine(process))
+                {
+                }
+                using (var conn = new NpgsqlConnection(connectionString))
+                {
+                    conn.Open();
+                    new NpgsqlCommand("select pg_terminate_backend(pid) from pg_stat_activity where application_name = 'lost'", conn).ExecuteNonQuery();
+                }
+                Assert.Contains(Worker.ReadToEnd(process), l => l.StartsWith("error: "));
+            }
+            Assert.Empty(Worker.Query(db, "select name from sqlite_master where name = 't'"));
+        }
     }
 }

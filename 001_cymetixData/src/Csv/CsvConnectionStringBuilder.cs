@@ -98,7 +98,10 @@ namespace cymetix.Data.Csv
             {
                 object value;
                 this.TryGetValue(CsvConnectionStringBuilder.HAS_HEADERS, out value);
-                return Convert.ToBoolean(value);
+                // The connection string's own text is kept, and as when it is read, a value that
+                // is not a boolean counts as true.
+                bool boolValue;
+                return value is string && !Boolean.TryParse((string)value, out boolValue) ? true : Convert.ToBoolean(value);
             }
             set 
             { 
@@ -195,9 +198,9 @@ namespace cymetix.Data.Csv
             get 
             { 
                 object value;
-                if (this.TryGetValue(CsvConnectionStringBuilder.DELIMITER, out value)) 
+                // Stored text longer than one character is ignored, as when it is read.
+                if (this.TryGetValue(CsvConnectionStringBuilder.DELIMITER, out value) && value.ToString().Length == 1) 
                 {
-                    // Only the first character of the stored text is used.
                     return value.ToString()[0];   
                 }    
                 else 
@@ -216,7 +219,7 @@ namespace cymetix.Data.Csv
             get 
             { 
                 object value;
-                if (this.TryGetValue(CsvConnectionStringBuilder.QUOTE, out value)) 
+                if (this.TryGetValue(CsvConnectionStringBuilder.QUOTE, out value) && value.ToString().Length == 1) 
                 {
                     return value.ToString()[0];   
                 }    

@@ -73,9 +73,8 @@ namespace cymetix.Data
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     DataRow row = dt.Rows[i];
-                    // Any non-null AllowDbNull cell, DBNull included, counts as nullable, so this
-                    // is true for every schema row that has the column.
-                    bool isAllowNull = (row["AllowDbNull"] != null || (bool)row["AllowDbNull"]) ? true : false;
+                    // An AllowDbNull cell without a value (DBNull) counts as nullable.
+                    bool isAllowNull = (row["AllowDbNull"] == DBNull.Value || (bool)row["AllowDbNull"]) ? true : false;
                     Type t = reader.GetFieldType(i);
                     if (reader is SqliteDataReader && t == typeof(Byte[]))
                     {

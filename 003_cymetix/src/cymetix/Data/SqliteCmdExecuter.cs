@@ -231,8 +231,9 @@ namespace cymetix.Data
 				long p1 = (long)reader.GetValue(2);
 				long p2 = (long)reader.GetValue(3);
 				// p1 is the cursor number and p2 the rootpage, so this map turns a cursor into the
-				// table id used in the side tables.
-				if (opcode == "OpenRead" || opcode == "OpenAutoindex" || opcode == "OpenEphemeral")
+				// table id used in the side tables. An ephemeral or automatic index cursor has a
+				// column count in p2 and no table, so it is left out.
+				if (opcode == "OpenRead")
 				{
 					cursorTables.Add(p1, p2);
 				}
@@ -263,6 +264,11 @@ namespace cymetix.Data
 				}
 			}
 
+			// With no table column read there is nothing to look up.
+			if (columnCount == 0)
+			{
+				return;
+			}
 			sb = new StringBuilder();
 			sb.AppendLine("select");
 			sb.AppendLine("  c.*,");
@@ -317,7 +323,7 @@ namespace cymetix.Data
 						{
 							metaRow.Type = typeof(int);
 						}
-						else if (dataType == "Real")
+						else if (dataType == "Double")
 						{
 							metaRow.Type = typeof(double);
 						}

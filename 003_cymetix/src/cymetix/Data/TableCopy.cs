@@ -120,6 +120,8 @@ namespace cymetix.Data
 					if (Dest.Executer is MsSqlCmdExecuter)
 					{
 						dbTransaction.Commit();
+						// Committed, so a failing bulk copy has nothing to roll back.
+						dbTransaction = null;
 
 						MsSqlCmdExecuter sqlServerCmdExecuter = (MsSqlCmdExecuter)Dest.Executer;
 						sqlServerCmdExecuter.BulkCopy(
@@ -166,6 +168,12 @@ namespace cymetix.Data
 					}
 					catch (Exception)
 					{
+						// A source connection that is lost ends the copy; any other failure skips
+						// the row.
+						if (Source.Executer.Conn.State != System.Data.ConnectionState.Open)
+						{
+							throw;
+						}
 						errorRecordNo.Add(recordCount);
 					}
 				}

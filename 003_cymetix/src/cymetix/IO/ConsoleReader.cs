@@ -18,11 +18,14 @@ namespace cymetix.IO
 				while (true)
 				{
 					var line = Console.ReadLine();
-					// A null from ReadLine means input has ended; it is skipped and the loop keeps
-					// polling.
+					// A null from ReadLine means input has ended, and the thread ends with it.
 					if (line != null)
 					{
 						buffer.Add(line);
+					}
+					else
+					{
+						break;
 					}
 				}
 			});

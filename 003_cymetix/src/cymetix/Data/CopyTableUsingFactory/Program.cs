@@ -21,6 +21,7 @@ namespace cymetix.Data.CopyTableUsingFactory
 	class Program
 	{
 		static global::IO.Swagger.Api.DefaultApi defaultApi;
+		static Thread errorThread;
 		public static global::IO.Swagger.Api.DefaultApi DefaultApi
 		{
 			get
@@ -69,7 +70,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 				determineDbObjects(decodedJson, progressInterval_ms);
 			}
 			// Forces exit so foreground threads such as the console reader do not keep the process
-			// alive.
+			// alive; an error report being posted ends the process itself once it is sent.
+			errorThread?.Join();
 			Environment.Exit(0);
 		}
 		static void determineDbObjects(string json, int progressInterval_ms)
@@ -247,6 +249,7 @@ namespace cymetix.Data.CopyTableUsingFactory
 			}
 			var threadWithState = new ThreadWithState(description);
 			var thread = new Thread(new ThreadStart(threadWithState.ThreadProc));
+			errorThread = thread;
 			thread.Start();
 		}
 		static void AppDomainUnhandledExceptionHandler(object sender, UnhandledExceptionEventArgs ea)
@@ -274,7 +277,14 @@ namespace cymetix.Data.CopyTableUsingFactory
 				asmVer.Build.ToString() + "." +
 				asmVer.Revision.ToString();
 			var errorInfo = new global::IO.Swagger.Model.ErrorInfo(global::IO.Swagger.Model.ErrorInfo.AppEnum.Dataworker, appVer, errorDescription);
-			Program.DefaultApi.ShareErrorPost(errorInfo);
+			try
+			{
+				Program.DefaultApi.ShareErrorPost(errorInfo);
+			}
+			catch (global::IO.Swagger.Client.ApiException)
+			{
+				// A service that cannot be reached still lets the process end.
+			}
 			System.Environment.Exit(0);
 		}
 	}
