@@ -200,15 +200,15 @@ namespace cymetix.talviza
             }
         }
         /// <summary>
-        /// Closes the active project. Only the first active pane is used, and nothing happens when
-        /// no pane is active.
+        /// Closes the active project. Only the first active document pane is used, and nothing
+        /// happens when no document pane is active.
         /// </summary>
         private void closeTab(object param)
         {
             PaneViewModel pvm = null;
             foreach (PaneViewModel pane in this.Panes)
             {
-                if (pane.IsActive == true)
+                if (pane.IsActive == true && pane.IsDocument)
                 {
                     pvm = pane;
                     break;
@@ -217,9 +217,18 @@ namespace cymetix.talviza
             if(pvm != null)
             {
                 string projectName = pvm.Header;
-                // Projects with any listed job cannot be closed. This call is made before the try
-                // block, so its ApiException is not caught there.
-                List<JobStatus> jobs = ServiceDispatcher.DefaultApi.JobsGet(projectName).Jobs;
+                // Projects with any listed job cannot be closed. If the service cannot list them,
+                // the error is shown and the project stays open.
+                List<JobStatus> jobs;
+                try
+                {
+                    jobs = ServiceDispatcher.DefaultApi.JobsGet(projectName).Jobs;
+                }
+                catch (ApiException ex)
+                {
+                    RadWindow.Alert(new DialogParameters { Header = Translations.Alert, Content = ex.Message, Owner = this.GuiOwner });
+                    return;
+                }
 
                 DialogParameters dp = new DialogParameters();
                 dp.Owner = this.GuiOwner;

@@ -93,6 +93,7 @@ namespace IO.Swagger.Model {
                 (
                     this.NodeSettings == input.NodeSettings ||
                     this.NodeSettings != null &&
+                    input.NodeSettings != null &&
                     this.NodeSettings.SequenceEqual(input.NodeSettings)
                 );
         }
@@ -107,7 +108,7 @@ namespace IO.Swagger.Model {
             {
                 int hashCode = 41;
                 if (this.NodeSettings != null)
-                    hashCode = hashCode * 59 + this.NodeSettings.GetHashCode();
+                    hashCode = hashCode * 59 + this.NodeSettings.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
 
                 return hashCode;
             }   

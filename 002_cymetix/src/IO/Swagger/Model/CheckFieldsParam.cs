@@ -180,6 +180,7 @@ namespace IO.Swagger.Model {
                 (
                     this.ExpectedFields == input.ExpectedFields ||
                     this.ExpectedFields != null &&
+                    input.ExpectedFields != null &&
                     this.ExpectedFields.SequenceEqual(input.ExpectedFields)
                 );
         }
@@ -209,7 +210,7 @@ namespace IO.Swagger.Model {
                     hashCode = hashCode * 59 + this.Cmd.GetHashCode();
 
                 if (this.ExpectedFields != null)
-                    hashCode = hashCode * 59 + this.ExpectedFields.GetHashCode();
+                    hashCode = hashCode * 59 + this.ExpectedFields.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
 
                 return hashCode;
             }   

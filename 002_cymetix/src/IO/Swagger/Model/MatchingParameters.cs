@@ -265,11 +265,13 @@ namespace IO.Swagger.Model
                 (
                     this.InputNodes == input.InputNodes ||
                     this.InputNodes != null &&
+                    input.InputNodes != null &&
                     this.InputNodes.SequenceEqual(input.InputNodes)
                 ) && 
                 (
                     this.DataSourceLinks == input.DataSourceLinks ||
                     this.DataSourceLinks != null &&
+                    input.DataSourceLinks != null &&
                     this.DataSourceLinks.SequenceEqual(input.DataSourceLinks)
                 ) && 
                 (
@@ -280,6 +282,7 @@ namespace IO.Swagger.Model
                 (
                     this.Rules == input.Rules ||
                     this.Rules != null &&
+                    input.Rules != null &&
                     this.Rules.SequenceEqual(input.Rules)
                 ) && 
                 (
@@ -290,11 +293,13 @@ namespace IO.Swagger.Model
                 (
                     this.DetermineRecordRules == input.DetermineRecordRules ||
                     this.DetermineRecordRules != null &&
+                    input.DetermineRecordRules != null &&
                     this.DetermineRecordRules.SequenceEqual(input.DetermineRecordRules)
                 ) && 
                 (
                     this.ReplaceRules == input.ReplaceRules ||
                     this.ReplaceRules != null &&
+                    input.ReplaceRules != null &&
                     this.ReplaceRules.SequenceEqual(input.ReplaceRules)
                 ) && 
                 (
@@ -326,19 +331,19 @@ namespace IO.Swagger.Model
                 if (this.Name != null)
                     hashCode = hashCode * 59 + this.Name.GetHashCode();
                 if (this.InputNodes != null)
-                    hashCode = hashCode * 59 + this.InputNodes.GetHashCode();
+                    hashCode = hashCode * 59 + this.InputNodes.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 if (this.DataSourceLinks != null)
-                    hashCode = hashCode * 59 + this.DataSourceLinks.GetHashCode();
+                    hashCode = hashCode * 59 + this.DataSourceLinks.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 if (this.ColumnsLinks != null)
                     hashCode = hashCode * 59 + this.ColumnsLinks.GetHashCode();
                 if (this.Rules != null)
-                    hashCode = hashCode * 59 + this.Rules.GetHashCode();
+                    hashCode = hashCode * 59 + this.Rules.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 if (this.Multiple != null)
                     hashCode = hashCode * 59 + this.Multiple.GetHashCode();
                 if (this.DetermineRecordRules != null)
-                    hashCode = hashCode * 59 + this.DetermineRecordRules.GetHashCode();
+                    hashCode = hashCode * 59 + this.DetermineRecordRules.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 if (this.ReplaceRules != null)
-                    hashCode = hashCode * 59 + this.ReplaceRules.GetHashCode();
+                    hashCode = hashCode * 59 + this.ReplaceRules.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 if (this.FinalResultsSettings != null)
                     hashCode = hashCode * 59 + this.FinalResultsSettings.GetHashCode();
                 if (this.AllRecordsInGroupMustBeSimilar != null)

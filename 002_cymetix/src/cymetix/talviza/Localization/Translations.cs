@@ -1293,7 +1293,7 @@ namespace cymetix.talviza.Localization {
                     case Languages.Spanish:
                         return "Seleccionado";
                     case Languages.Russian:
-                        return "";
+                        return "Выбрано";
                     default:
                         return "Selected";
                 }
@@ -4071,7 +4071,7 @@ namespace cymetix.talviza.Localization {
                     case Languages.Spanish:
                         return "Pasar tiempo";
                     case Languages.Russian:
-                        return "Pasar tiempo";
+                        return "Затраченное время";
                     default:
                         return "Spent time";
                 }

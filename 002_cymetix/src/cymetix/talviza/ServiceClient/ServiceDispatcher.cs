@@ -105,6 +105,19 @@ namespace cymetix.talviza.ServiceClient
 						var jobs = activeJobs.Jobs;
 						lastCallAnswered = true;
 
+						// No job listed: every node of this project has finished its jobs.
+						if (jobs.Count == 0)
+						{
+							foreach (var node in projectViewModel.GetAllNodes())
+							{
+								if (node is IProgress)
+								{
+									var progressViewModel = node as IProgress;
+									progressViewModel.ActiveJobsCount = 0;
+								}
+							}
+						}
+
 						foreach (var job in jobs)
 						{
 							foreach (var node in projectViewModel.GetAllNodes())
@@ -112,11 +125,6 @@ namespace cymetix.talviza.ServiceClient
 								if (node is IProgress)
 								{
 									var progressViewModel = node as IProgress;
-
-									if (jobs.Count == 0)
-									{
-										progressViewModel.ActiveJobsCount = 0;
-									}
 
 									// Jobs are matched by substring, so a job updates every node
 									// whose identifier occurs in its name.

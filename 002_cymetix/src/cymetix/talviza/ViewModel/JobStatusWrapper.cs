@@ -29,7 +29,8 @@ namespace cymetix.talviza.ViewModel
                     return;
                 }
 
-                if (durationMiliseconds != value)
+                // A missing duration is not stored, so Elapsed keeps its last text.
+                if (durationMiliseconds != value && value.HasValue)
                 {
                     durationMiliseconds = value;
                     // Both duration setters write Elapsed, so it shows whichever one last received
@@ -231,7 +232,8 @@ namespace cymetix.talviza.ViewModel
             this.DurationMiliseconds = jobStatus.DurationMiliseconds;
             this.Phase = jobStatus.Phase;
 
-            // A missing Speed or current job duration leaves the previous value on screen.
+            // A missing Speed, current job duration or progress value leaves the previous value on
+            // screen.
             if (jobStatus.Speed.HasValue)
             {
                 // Decimal.Round rounds midpoints to even here, so 1234.5 becomes "1234" and 1235.5
@@ -247,7 +249,10 @@ namespace cymetix.talviza.ViewModel
             this.assignAdditionalInfos(jobStatus.AdditionalInfos);
             this.Unit = jobStatus.Unit;
             this.Name = jobStatus.Name;
-            this.ProgressValue = Decimal.Round(jobStatus.ProgressValue.Value, 0).ToString();
+            if (jobStatus.ProgressValue.HasValue)
+            {
+                this.ProgressValue = Decimal.Round(jobStatus.ProgressValue.Value, 0).ToString();
+            }
 
         }
 

@@ -108,8 +108,7 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
             getData(0, 1, out int rowCount);
             ColCount = columnNames.Length;
 
-            //add 1 for paging
-            RowCount = (rowCount > PAGE_SIZE) ? rowCount + 1 : rowCount;
+            RowCount = rowCount;
         }
 
         private List<DynamicDataRow> getData(int fromRecord, int count, out int totalCount)
@@ -157,8 +156,7 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
 
                         int totalRecords;
                         var data = getData(fromRow, PAGE_SIZE, out totalRecords);
-                        // This replaces RowCount with the service total, dropping the extra row
-                        // added in startReading.
+                        // This replaces RowCount with the service total.
                         RowCount = totalRecords;
 
                         // Eviction runs before the new page is stored, so that page is never
@@ -178,6 +176,7 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
                     catch (Exception ex)
                     {
                         Console.WriteLine(ex.Message);
+                        throw;
                     }
                 }
 
