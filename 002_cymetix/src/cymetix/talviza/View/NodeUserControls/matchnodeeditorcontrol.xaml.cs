@@ -31,9 +31,10 @@ namespace cymetix.talviza.View.NodeUserControls
             // The handler is attached to the inner cancel button, so the progress control's own
             // template must expose cancelButton.
             this.importCancelProgressControl.cancelButton.Click += CancelButton_Click;
-            // The handler is attached here but never detached, so the node keeps a reference to
-            // this control for as long as it lives.
+            // The handler is detached on unload and attached again on load, so the node does not
+            // keep a closed editor alive.
             matchNode.OnInputDataChanged += onInputDataChanged;
+            this.Unloaded += (s, e) => matchNode.OnInputDataChanged -= onInputDataChanged;
         }
 
         private void onInputDataChanged()
@@ -164,6 +165,8 @@ namespace cymetix.talviza.View.NodeUserControls
         void matchNodeEditorControl_Loaded(object sender, RoutedEventArgs e)
         {
             MatchNode.MappedColumnsGridView = mappedColumnsGridView;
+            MatchNode.OnInputDataChanged -= onInputDataChanged;
+            MatchNode.OnInputDataChanged += onInputDataChanged;
         }
 
         /// <summary>
@@ -247,9 +250,8 @@ namespace cymetix.talviza.View.NodeUserControls
 
         void dataLinksGrid_AutoGeneratingColumn(object sender, GridViewAutoGeneratingColumnEventArgs e)
         {
-            // This compares references on an object Header, not string contents. It only skips a
-            // header that is the same interned "_" instance.
-            if (e.Column.Header != "_")
+            // The header text is compared, so every "_" header is skipped.
+            if ((e.Column.Header as string) != "_")
             {
                 var column = new GridViewCheckBoxColumn();
                 GridHelpers.MakeCheckBoxOneClick(column, e, sender as RadGridView);

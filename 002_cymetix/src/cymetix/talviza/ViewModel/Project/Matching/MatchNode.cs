@@ -865,8 +865,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             this.InvalidateCanRun(false);
 
             // InvalidateCanRun(false) above keeps the run command disabled even after the empty
-            // sets are gone, until a finished job or a cancel with no other active jobs turns it
-            // back on.
+            // sets are gone, until a finished job, a failed start or a cancel with no other active
+            // jobs turns it back on.
             this.MatchingRuleSetList.RemoveEmptyRuleSets();
 
             this.MatchedData.RebindResults();
@@ -885,11 +885,19 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             } catch (ApiException e)
             {
                 Owner.State = ProjectViewModel.StatesKind.Normal;
+                this.CancelVisibility = Visibility.Hidden;
+                this.ActiveJobsCount--;
+                this.EditingEnabled = true;
+                this.InvalidateCanRun(true);
                 ErrorsLog.AddSwaggerError(ProjectName, e);
                 DisplayError(e);
             } catch (Exception e)
             {
                 Owner.State = ProjectViewModel.StatesKind.Normal;
+                this.CancelVisibility = Visibility.Hidden;
+                this.ActiveJobsCount--;
+                this.EditingEnabled = true;
+                this.InvalidateCanRun(true);
                 ErrorsLog.AddError(ProjectName, e);
                 DisplayError(e);
             }
@@ -1018,9 +1026,17 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             } catch (ApiException e)
             {
                 ErrorsLog.AddSwaggerError(ProjectName, e);
+                this.CancelVisibility = Visibility.Hidden;
+                this.ImportCancelProgressControlVisibility = Visibility.Hidden;
+                this.ProgressVisibility = Visibility.Collapsed;
+                this.ActiveJobsCount--;
             } catch(Exception e)
             {
                 ErrorsLog.AddError(ProjectName, e);
+                this.CancelVisibility = Visibility.Hidden;
+                this.ImportCancelProgressControlVisibility = Visibility.Hidden;
+                this.ProgressVisibility = Visibility.Collapsed;
+                this.ActiveJobsCount--;
             }
         }
 
@@ -1061,9 +1077,17 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             } catch(ApiException e)
             {
                 ErrorsLog.AddSwaggerError(ProjectName, e);
+                this.CancelVisibility = Visibility.Hidden;
+                this.ImportCancelProgressControlVisibility = Visibility.Hidden;
+                this.ProgressVisibility = Visibility.Collapsed;
+                this.ActiveJobsCount--;
             } catch(Exception e)
             {
                 ErrorsLog.AddError(ProjectName, e);
+                this.CancelVisibility = Visibility.Hidden;
+                this.ImportCancelProgressControlVisibility = Visibility.Hidden;
+                this.ProgressVisibility = Visibility.Collapsed;
+                this.ActiveJobsCount--;
             }
         }
 

@@ -22,9 +22,9 @@ namespace cymetix.talviza.ViewModel.Project.Matching
         public ObservableCollection<ValueChooserLookup> ColumnsWithOwnRules { get; set; } = new ObservableCollection<ValueChooserLookup>();
         public PropertyChangedEventHandler OnPropertyChanged { get; private set; }
         /// <summary>
-        /// Rows are rebuilt only when the column count differs from the current rule count, so a
-        /// refresh with the same number of columns keeps any edited rules. Nothing is rebuilt when
-        /// there are no inputs.
+        /// Rows are rebuilt only when the column count differs from the current rule count or a
+        /// column has no row, so a refresh with the same columns keeps any edited rules. Nothing is
+        /// rebuilt when there are no inputs.
         /// </summary>
         public void InitOrRefresh(NodeMatchColumnsLinkInfo nodeMatchColumnsLinkInfo, List<IInputData> inputDataList, PropertyChangedEventHandler onPropertyChanged)
         {
@@ -33,9 +33,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             if(inputDataList.Count > 0)
             {
                 IInputData firstInputData = InputDataList[0];
-                // Comparing counts alone means a renamed column with an unchanged total keeps its
-                // old row and old column name.
-                if (ReplaceRules.Count != columnNameList.Count)
+                // A renamed column with an unchanged total has no row of its own name.
+                if (ReplaceRules.Count != columnNameList.Count || columnNameList.Any(name => !ReplaceRules.Any(row => row[GoldenRecordCommon.COLUMN_NAME] as string == name)))
                 {
                     ReplaceRules.Clear();
                     foreach (var columnName in columnNameList)
@@ -79,13 +78,14 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
         }
         /// <summary>
-        /// Ids are dense positions among own-rule columns, not row indexes. With rows A (own), B
-        /// (borrows), C (own), A gets Id 0 and C gets Id 1.
+        /// Ids are row indexes, as the borrowing rows hold them. With rows A (own), B (borrows), C
+        /// (own), A gets Id 0 and C gets Id 2. The rows are read before the list is emptied, so
+        /// their borrowed Ids still resolve.
         /// </summary>
         private void buildColumnsWithOwnRules()
         {
-            ColumnsWithOwnRules.Clear();
             var resultList = GetMatchReplaceRulesList();
+            ColumnsWithOwnRules.Clear();
             int index = 0;
             foreach (var rule in resultList)
             {
@@ -96,9 +96,9 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                         Id = index,
                         Name = rule.ColumnName
                     };
-                    index++;
                     ColumnsWithOwnRules.Add(lookup);
                 }
+                index++;
             }
         }
         /// <summary>

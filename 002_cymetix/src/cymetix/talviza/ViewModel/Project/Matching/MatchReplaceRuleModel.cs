@@ -46,13 +46,13 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             : this(matchReplaceRule.ColumnName, inputDataList, owner)
         {
             this.ValueChooser = matchReplaceRule.ValueChooser;
-            // The search compares rows with this column's own name, not the borrowed column's
-            // name, and stops at the first match; if nothing matches the value stays -1.
+            // The search looks for the borrowed column's row and stops at the first match; if
+            // nothing matches the value stays -1.
             if (!string.IsNullOrEmpty(matchReplaceRule.UseOtherColumnRule))
             {
                 for (int i = 0; i < owner.ReplaceRules.Count; i++)
                 {
-                    if (owner.ReplaceRules[i][COLUMN_NAME].ToString() == this.ColumnName)
+                    if (owner.ReplaceRules[i][COLUMN_NAME].ToString() == matchReplaceRule.UseOtherColumnRule)
                     {
                         UseOtherColumnRule = i;
                         break;
@@ -87,6 +87,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             this.ValueChooser = (MatchReplaceRule.ValueChooserEnum)dynamicDataRow[VALUE_CHOOSER];
             this.ReplaceValueRule = (MatchReplaceRule.ReplaceValueRuleEnum)dynamicDataRow[REPLACE_VALUE_RULE];
             this.NotReplaceValueRule = (MatchReplaceRule.NotReplaceValueRuleEnum)dynamicDataRow[NOT_REPLACE_VALUE_RULE];
+            this.UseOtherColumnRule = (int)dynamicDataRow[USE_OTHER_COLUMN_RULE];
 
             for (int i = 0; i < AllDataSources.Count; i++)
             {
@@ -266,8 +267,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             {
                 if (ownColumnWithOwnRuleIndex == -1)
                 {
-                    // Re-added with its row position as Id, whereas buildColumnsWithOwnRules
-                    // numbers only own-rule columns, so the two numberings can differ.
+                    // Re-added with its row position as Id, as buildColumnsWithOwnRules numbers
+                    // them.
                     var resultList = Owner.GetMatchReplaceRulesList();
                     int index = 0;
                     foreach (var rule in resultList)
