@@ -81,6 +81,8 @@ namespace cymetix.talviza.View.NodeUserControls
                 // while the dialog was shown.
                 popUp.Width = this.memPopupWidth;
                 popUp.Height = this.memPopupHeight;
+                // The popup closes again when focus leaves it, as before the dialog.
+                popUp.StaysOpen = false;
             }
         }
 

@@ -177,6 +177,8 @@ namespace cymetix.talviza.ViewModel.Project
 						Name = item.Name,
 						Selected = item.Selected,
 						Index = item.Index,
+						SelectedColumnType = item.SelectedColumnType,
+						SelectedId = item.SelectedId,
 					};
 
 					ImportedColumnsPostSelector thisObj = this.findByName(item.ColumnName);
@@ -389,8 +391,8 @@ namespace cymetix.talviza.ViewModel.Project
 					item.Selected = false;
 				}
 
-				// If no settings were loaded this collection is null, and the loop then throws.
-				foreach (ProfilerColumnSettings loaded in this.LoadedProfilerColumnSettings)
+				// If no settings were loaded, no column is selected again.
+				foreach (ProfilerColumnSettings loaded in this.LoadedProfilerColumnSettings ?? new ProfilerColumnSettingsList())
 				{
 					foreach (ImportedColumnsPostSelector column in this.Columns)
 					{

@@ -305,8 +305,8 @@ namespace cymetix.talviza.ViewModel.Project
             }
             catch (Exception ex)
             {
-                // Every handler clears DatabaseList on failure, including column and table loads.
-                DatabaseList.Clear();
+                // A failed column load clears the columns, not the database list.
+                ImportColumns.Clear();
                 ErrorsLog.AddError(ProjectName, ex);
                 LastError = ex.Message;
             }
@@ -332,8 +332,8 @@ namespace cymetix.talviza.ViewModel.Project
                             using (var command = new OracleCommand(@"SELECT sys_context( 'userenv', 'current_schema' ) AS TABLE_SCHEMA, table_name, 'TABLE' AS TABLE_TYPE FROM user_tables WHERE table_name NOT LIKE '%$%' AND table_name NOT LIKE 'LOGMNR%' AND table_name NOT LIKE 'REDO_%' AND table_name NOT LIKE 'SCHEDULER_%' AND table_name NOT LIKE 'REPL_%' AND table_name NOT IN ('SQLPLUS_PRODUCT_PROFILE', 'HELP') ORDER BY table_name", connection))
                             {
                                 var reader = command.ExecuteReader();
-                                // Cleared only after the query succeeds, so a failed connection
-                                // keeps the old entries.
+                                // Cleared only after the query succeeds; a failure clears them
+                                // in the handler below.
                                 DataObjectInfoContainer.Clear();
                                 while (reader.Read())
                                     DataObjectInfoContainer.Add(reader["TABLE_SCHEMA"].ToString(), reader["TABLE_NAME"].ToString(), reader["TABLE_TYPE"].ToString());
@@ -344,7 +344,7 @@ namespace cymetix.talviza.ViewModel.Project
             }
             catch (Exception ex)
             {
-                DatabaseList.Clear();
+                DataObjectInfoContainer.Clear();
                 ErrorsLog.AddError(ProjectName, ex);
                 LastError = ex.Message;
             }

@@ -274,7 +274,7 @@ namespace cymetix.talviza.ViewModel.Project
             }
             catch (Exception ex)
             {
-                DatabaseList.Clear();
+                ImportColumns.Clear();
                 ErrorsLog.AddError(ProjectName, ex);
                 LastError = ex.Message;
             }
@@ -297,8 +297,8 @@ namespace cymetix.talviza.ViewModel.Project
                             using (var command = new NpgsqlCommand("select TABLE_SCHEMA, TABLE_NAME, TABLE_TYPE from information_schema.tables where table_schema not in ('pg_catalog', 'information_schema') order by TABLE_NAME, TABLE_TYPE", connection))
                             {
                                 var reader = command.ExecuteReader();
-                                // Cleared only after the query succeeds, so a failed connection
-                                // keeps the old entries.
+                                // Cleared only after the query succeeds; a failure clears them
+                                // in the handler below.
                                 DataObjectInfoContainer.Clear();
                                 while (reader.Read())
                                     DataObjectInfoContainer.Add(reader["TABLE_SCHEMA"].ToString(), reader["TABLE_NAME"].ToString(), reader["TABLE_TYPE"].ToString());
@@ -309,7 +309,7 @@ namespace cymetix.talviza.ViewModel.Project
             }
             catch (Exception ex)
             {
-                DatabaseList.Clear();
+                DataObjectInfoContainer.Clear();
                 ErrorsLog.AddError(ProjectName, ex);
                 LastError = ex.Message;
             }

@@ -136,9 +136,9 @@ namespace cymetix.talviza.ViewModel.Project
 					newValue.Password = this.Password;
 				}
 
-				// A connect timeout of zero makes the connection wait without limit instead of
-				// giving up after the default period.
-				newValue.ConnectTimeout = 0;
+				// The connection gives up after 15 seconds, so an unreachable server does not
+				// hang the caller.
+				newValue.ConnectTimeout = 15;
 
 				string toReturn = newValue.ToString();
 
@@ -358,8 +358,8 @@ namespace cymetix.talviza.ViewModel.Project
 								using (SqlCommand command = new SqlCommand("select TABLE_SCHEMA, TABLE_NAME, TABLE_TYPE from [" + this.DatabaseName?.Replace("]", "]]") + "].INFORMATION_SCHEMA.TABLES order by TABLE_NAME, TABLE_TYPE", connection))
 								using (DbDataReader reader = command.ExecuteReader())
 								{
-									// The old entries are cleared only after the query succeeded,
-									// so a failed connection leaves them in place.
+									// The old entries are cleared only after the query succeeded;
+									// a failure clears them in the handler below.
 									this.DataObjectInfoContainer.Clear();
 
 									while (reader.Read())
@@ -376,8 +376,8 @@ namespace cymetix.talviza.ViewModel.Project
 			}
 			catch (Exception ex)
 			{
-				// A failure here clears the database list, not the table list.
-				this.DatabaseList.Clear();
+				// A failure here clears the table list, not the database list.
+				this.DataObjectInfoContainer.Clear();
 				ErrorsLog.AddError(this.ProjectName, ex);
 				this.LastError = ex.Message;
 				this.setInitialVisibilitiesPlusErrorMessage();
@@ -433,7 +433,7 @@ namespace cymetix.talviza.ViewModel.Project
 			}
 			catch (Exception ex)
 			{
-				this.DatabaseList.Clear();
+				this.ImportColumns.Clear();
 				ErrorsLog.AddError(this.ProjectName, ex);
 				this.LastError = ex.Message;
 				this.setInitialVisibilitiesPlusErrorMessage();

@@ -261,7 +261,7 @@ namespace cymetix.talviza.ViewModel.Project
 
 		/// <summary>
 		/// Gets the connection string that would be used if either import or export is done; set,
-		/// its header flag, file name and encoding are taken back.
+		/// its header flag, file name, delimiter, quote and encoding are taken back.
 		/// </summary>
 		public override string ConnString
 		{
@@ -295,6 +295,8 @@ namespace cymetix.talviza.ViewModel.Project
 				// The backing field is set directly, so this bypasses the FileName setter and does not
 				// derive table names or reset fields.
 				this.fileName = newValue.FileName;
+				this.Delimiter = newValue.Delimiter;
+				this.Quote = newValue.Quote;
 				this.EncodingName = newValue.Encoding.EncodingName;
 			}
 		}
