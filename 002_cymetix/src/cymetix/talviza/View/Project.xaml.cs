@@ -53,11 +53,11 @@ namespace cymetix.talviza.View
                 return;
             }
 
-            // A connection looped back onto its own source shape is marked handled, but with no
-            // return the remaining checks still run for it.
+            // A connection looped back onto its own source shape is rejected.
             if (e.Connection.Source == e.Shape)
             {
                 e.Handled = true;
+                return;
             }
 
             // Profiler nodes are terminal: nothing may be drawn out of them.
@@ -169,9 +169,7 @@ namespace cymetix.talviza.View
                         dp.Header = Localization.Translations.Alert;
                         dp.Content = msg;
                         dp.Owner = viewModel.GuiOwner;
-                        // The alert is raised with the message only; the DialogParameters built
-                        // above are not passed to it.
-                        RadWindow.Alert(msg);
+                        RadWindow.Alert(dp);
                         e.Handled = true;
                         return;
                     }
@@ -187,7 +185,8 @@ namespace cymetix.talviza.View
                     DialogParameters dp = new DialogParameters();
                     dp.Header = Localization.Translations.Alert;
                     dp.Owner = viewModel.GuiOwner;
-                    RadWindow.Alert(Localization.Translations.MatchingNodeMust);
+                    dp.Content = Localization.Translations.MatchingNodeMust;
+                    RadWindow.Alert(dp);
                     e.Handled = true;
                     return;
                 }
@@ -197,9 +196,9 @@ namespace cymetix.talviza.View
         }
 
         /// <summary>
-        /// Registers this control as the dialog owner for the view model and takes the project name
-        /// from the header of the last document pane, which is the one just opened for this
-        /// project. Assumes DataContext is already a ProjectViewModel when Loaded fires.
+        /// Registers this control as the dialog owner for the view model and, on the first load,
+        /// takes the project name from the header of the last document pane, which is the one just
+        /// opened for this project. Assumes DataContext is already a ProjectViewModel when Loaded fires.
         /// </summary>
         private void Project_Loaded(object sender, RoutedEventArgs e)
         {
@@ -215,7 +214,8 @@ namespace cymetix.talviza.View
                 paneGroup.Name = "Debug_name";
             }
 
-            if (paneGroup != null && paneGroup.Items.Count > 0)
+            // Only the first load names the project; a later load (e.g. after redocking) keeps it.
+            if (paneGroup != null && paneGroup.Items.Count > 0 && string.IsNullOrEmpty(projectViewModel.ProjectName))
             {
                 // Assumes the last item is a RadDocumentPane with a header; another item type here
                 // would give null and throw on Header.

@@ -324,13 +324,14 @@ namespace cymetix.talviza.ViewModel.Project
                 // State turns back to Idle in finally, so a failed request still re-enables the
                 // command.
                 this.State = States.Suppression;
-                // ActiveJobsCount is raised here and never lowered in this class.
+                // ActiveJobsCount is raised here and lowered again only if the request fails.
                 Owner.ActiveJobsCount++;
                 var suppressSettings = getSuppressSettingsList();
                 ServiceDispatcher.DefaultApi.ProfilerGenerateSuppressionPost(Owner.JobSuppressTableName, Owner.ProjectName, Owner.Name, suppressSettings);
             }
             catch (Exception ex)
             {
+                Owner.ActiveJobsCount--;
                 ErrorsLog.AddError(Owner.ProjectName, ex);
             }
             finally

@@ -312,7 +312,14 @@ namespace cymetix.talviza.ViewModel.Project
             }
             catch (Exception e)
             {
-                // The exception is logged and not rethrown, and State is left at Loading.
+                // The exception is logged and not rethrown. As above, with a transformation
+                // container in the diagram TryToAddLoadedConnectionIfConnectorsExist ends the
+                // loading; without one State returns to Normal here.
+                bool hasTransformation = false;
+                foreach (var node in DiagramSource.InternalItems)
+                    hasTransformation |= node is TransformationContainerItem;
+                if (!hasTransformation)
+                    State = StatesKind.Normal;
                 ErrorsLog.AddError($"Solution explorer", e);
                 return;
             }

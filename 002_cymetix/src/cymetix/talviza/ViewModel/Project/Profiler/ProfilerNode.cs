@@ -382,25 +382,36 @@ namespace cymetix.talviza.ViewModel.Project.Profiler
             CancelVisibility = Visibility.Visible;
 
             ProfilerColumnSettingsList columnSettings = ProfilerSelectorNode.GetSelectedColumnsSettings();            
-            // The active job count is increased before the call and is not decreased here if the
-            // start fails.
+            // The active job count is increased before the call and decreased again if the start
+            // fails.
             ActiveJobsCount++;
 
             try
             {
-                // The state is set before the request; both catch branches restore Normal so a
-                // failed start does not leave the project locked.
+                // The state is set before the request; both catch branches restore Normal and undo
+                // the count, run command and progress set above, so a failed start does not leave
+                // the project locked or the node shown as running.
                 Owner.State = ProjectViewModel.StatesKind.InTransaction;
                 ServiceDispatcher.DefaultApi.ProfilerStartPost(ProjectName, Name, JobProfileTableName, columnSettings);                
             }
             catch (IO.Swagger.Client.ApiException ex)
             {
                 Owner.State = ProjectViewModel.StatesKind.Normal;
+                ActiveJobsCount--;
+                InvalidateCanRun(true);
+                ProgressVisibility = Visibility.Collapsed;
+                ImportCancelProgressControlVisibility = Visibility.Hidden;
+                CancelVisibility = Visibility.Hidden;
                 ErrorsLog.AddSwaggerError(ProjectName, ex);
             }
             catch (Exception ex)
             {
                 Owner.State = ProjectViewModel.StatesKind.Normal;
+                ActiveJobsCount--;
+                InvalidateCanRun(true);
+                ProgressVisibility = Visibility.Collapsed;
+                ImportCancelProgressControlVisibility = Visibility.Hidden;
+                CancelVisibility = Visibility.Hidden;
                 ErrorsLog.AddError(ProjectName, ex);
             }
         }

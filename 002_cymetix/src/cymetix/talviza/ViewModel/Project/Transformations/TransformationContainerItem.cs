@@ -726,17 +726,16 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     {
                         string outputColumnName = output.ColumnName;
 
-                        // Case-insensitive matching picks the output being renamed. If several
-                        // outputs match, the last one wins, and the others are left out of the
-                        // taken-names set.
-                        if (outputColumnName.ToLowerInvariant() == newName.ToLowerInvariant())
+                        // The first output carrying exactly the new name is taken as the one being
+                        // renamed; every other name, lower-cased, goes into the taken-names set.
+                        if (targetOutput == null && outputColumnName == newName)
                         {
                             targetOutput = output;
                             targetTransformation = transformationItem;
                         }
                         else
                         {
-                            names.Add(outputColumnName);
+                            names.Add(outputColumnName.ToLowerInvariant());
                         }
                     }
 
@@ -746,9 +745,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             {
                 string resultName = newName;
                 int i = 2;
-                // Names are compared case-sensitively here, unlike the match above, so "city" does
-                // not block "City".
-                while (names.Contains(resultName))
+                // Names are compared lower-cased, so "city" blocks "City" too.
+                while (names.Contains(resultName.ToLowerInvariant()))
                 {
                     resultName = newName + i.ToString();
                     ++i;
@@ -1558,11 +1556,13 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 this.JobStatusWrapper.UpdateValues(jobStatus);
 
                 // Result JSON is taken once. It is nulled after handling, so a re-delivered status
-                // object does not decrement the job count a second time.
+                // object does not decrement the job count a second time. A finished status leaves
+                // the count to the finished branch below, so OnJobFinished still runs.
                 if (!String.IsNullOrEmpty(jobStatus.ResultJson))
                 {
                     this.OnJsonReceived(jobStatus);
-                    this.ActiveJobsCount--;
+                    if (jobStatus.Phase != "finished")
+                        this.ActiveJobsCount--;
                     jobStatus.ResultJson = null;
                 }
 

@@ -51,10 +51,9 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         {
             foreach (var item in includedOutputs.Outputs)
             {
-                // Outputs are matched by connector-valid name (spaces as underscores), but the
-                // update loop below compares the raw Name, so an output whose name has spaces is
-                // found here yet never updated.
-                if (!outputExists(item.OutputId))
+                // Outputs are matched by connector-valid name (spaces as underscores), so the
+                // stored id is converted the same way before the lookup.
+                if (!outputExists(GetConnectorValidName(item.OutputId)))
                 {
                     // A missing output is created with its stored column name and already marked
                     // as loaded (last argument true).
