@@ -58,7 +58,7 @@ namespace cymetix.Tests
         }
 
         [Fact]
-        public void SqlServerOriginsKeepTheirTypeNameWithItsSizeScaleOrPrecision()
+        public void SqlServerOriginsKeepTheirSizeScaleOrPrecisionInEachTarget()
         {
             var rows = new[]
             {
