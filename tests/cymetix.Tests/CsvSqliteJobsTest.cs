@@ -56,6 +56,25 @@ namespace cymetix.Tests
         }
 
         [Fact]
+        public void CopyTableFromASqliteFileWithoutTheSideTablesWritesTheQueriedRows()
+        {
+            string db = Path.Combine(dir, "plain.db");
+            using (var conn = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                var cmd = conn.CreateCommand();
+                cmd.CommandText = "create table t (id integer, name text); insert into t values (1, 'a'), (2, 'b')";
+                cmd.ExecuteNonQuery();
+            }
+            string dest = Path.Combine(dir, "out.csv");
+
+            Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from t"",
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
+
+            Assert.Equal("id,name\n1,a\n2,b\n", File.ReadAllText(dest));
+        }
+
+        [Fact]
         public void CopyTableFromASqliteCountWritesIt()
         {
             string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));

@@ -88,6 +88,23 @@ namespace cymetix.Tests
         }
 
         [Fact]
+        public void ARowThatPostgreSqlRejectsIsSkippedAndTheOtherRowsAreKept()
+        {
+            // 1e39 is beyond the range of the real column a double takes.
+            string source = Path.Combine(dir, "big.csv");
+            File.WriteAllText(source, "id,score\n1,3.5\n2,1e39\n3,4\n");
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""csv"",""source_connection_string"":""Data Source=" + source + @";Has Headers=true"",""source_cmd"":""*"",
+                ""dest_db_kind"":""postgresql"",""dest_connection_string"":""" + connectionString + @""",""dest_table_name"":""big""}");
+
+            Assert.Contains("phase: warning: 1 rows skiped! (2)", lines);
+            using (var conn = new NpgsqlConnection(connectionString))
+            {
+                conn.Open();
+                Assert.Equal("1,3", new NpgsqlCommand("select string_agg(id::text, ',' order by id) from big", conn).ExecuteScalar());
+            }
+        }
+
+        [Fact]
         public void CopyTableFromPostgreSqlThatLosesItsConnectionAnswersErrorAndKeepsNoRows()
         {
             string db = Path.Combine(dir, "project.db");

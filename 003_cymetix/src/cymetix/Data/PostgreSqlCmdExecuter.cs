@@ -61,7 +61,19 @@ namespace cymetix.Data
                 }
                 insertCmd.Parameters[i].Value = val;
             }
-            insertCmd.ExecuteScalar();
+            // A failed statement aborts the whole PostgreSQL transaction, so each row has its own
+            // savepoint: a failing row is undone alone and its error passed on for the row to be skipped.
+            insertCmd.Transaction.Save("row");
+            try
+            {
+                insertCmd.ExecuteScalar();
+            }
+            catch
+            {
+                insertCmd.Transaction.Rollback("row");
+                throw;
+            }
+            insertCmd.Transaction.Release("row");
         }
 
         /// <summary>

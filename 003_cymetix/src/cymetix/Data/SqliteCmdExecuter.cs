@@ -264,8 +264,9 @@ namespace cymetix.Data
 				}
 			}
 
-			// With no table column read there is nothing to look up.
-			if (columnCount == 0)
+			// With no table column read, or no side tables in a database the worker did not fill,
+			// there is nothing to look up.
+			if (columnCount == 0 || !Conn.TableExists(DB_COLUMNS_TABLE_NAME) || !Conn.TableExists(DB_TABLES_ORIGIN_TABLE_NAME))
 			{
 				return;
 			}
