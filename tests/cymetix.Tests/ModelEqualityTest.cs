@@ -18,12 +18,13 @@ namespace cymetix.Tests
             Assert.False(parse<MatchingParameters>("{\"rules\":[]}").Equals(parse<MatchingParameters>("{}")));
             Assert.False(parse<CaseNodeSettingsList>("{\"node_settings\":[]}").Equals(parse<CaseNodeSettingsList>("{}")));
             Assert.False(parse<CheckFieldsParam>("{\"expected_fields\":[]}").Equals(parse<CheckFieldsParam>("{}")));
+            Assert.False(parse<MatchingParameters>("{\"rules\":[{\"column_rules\":[]}]}").Equals(parse<MatchingParameters>("{\"rules\":[{}]}")));
         }
 
         [Fact]
         public void EqualListsGiveEqualHashCodes()
         {
-            const string json = "{\"name\":\"m\",\"rules\":[{\"blocking_level\":0.5}]}";
+            const string json = "{\"name\":\"m\",\"rules\":[{\"blocking_level\":0.5,\"column_rules\":[]}]}";
             MatchingParameters a = parse<MatchingParameters>(json), b = parse<MatchingParameters>(json);
             Assert.True(a.Equals(b));
             Assert.Equal(a.GetHashCode(), b.GetHashCode());

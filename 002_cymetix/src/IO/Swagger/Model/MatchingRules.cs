@@ -225,6 +225,7 @@ namespace IO.Swagger.Model
                 (
                     this.ColumnRules == input.ColumnRules ||
                     this.ColumnRules != null &&
+                    input.ColumnRules != null &&
                     this.ColumnRules.SequenceEqual(input.ColumnRules)
                 );
         }
@@ -252,7 +253,7 @@ namespace IO.Swagger.Model
                 if (this.EmptyScoreWeight != null)
                     hashCode = hashCode * 59 + this.EmptyScoreWeight.GetHashCode();
                 if (this.ColumnRules != null)
-                    hashCode = hashCode * 59 + this.ColumnRules.GetHashCode();
+                    hashCode = hashCode * 59 + this.ColumnRules.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 return hashCode;
             }
         }

@@ -98,6 +98,7 @@ namespace IO.Swagger.Model
                 (
                     this.Rules == input.Rules ||
                     this.Rules != null &&
+                    input.Rules != null &&
                     this.Rules.SequenceEqual(input.Rules)
                 );
         }
@@ -114,7 +115,7 @@ namespace IO.Swagger.Model
                 // the seed, 41.
                 int hashCode = 41;
                 if (this.Rules != null)
-                    hashCode = hashCode * 59 + this.Rules.GetHashCode();
+                    hashCode = hashCode * 59 + this.Rules.Aggregate(41, (h, e) => h * 59 + (e?.GetHashCode() ?? 0));
                 return hashCode;
             }
         }

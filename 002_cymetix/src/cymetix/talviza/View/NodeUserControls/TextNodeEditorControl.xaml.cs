@@ -78,6 +78,8 @@ namespace cymetix.talviza.View.NodeUserControls
           // Restores the size saved in OpenFileDialog_Loaded, whether or not a file was chosen.
           popup.Width = memPopupWidth;
           popup.Height = memPopupHeight;
+          // The popup closes again when focus leaves it, as before the dialog.
+          popup.StaysOpen = false;
         }
       }
     }

@@ -54,9 +54,9 @@ namespace cymetix.talviza.ViewModel.Project.Matching
         }
 
         /// <summary>
-        /// Rows are rebuilt only when the column count changes. This keeps the user's edits on a
-        /// plain refresh, but a rename or a reorder with the same count leaves the old rows in
-        /// place.
+        /// Rows are rebuilt only when the column count changes or a column has no row. This keeps
+        /// the user's edits on a plain refresh, but a reorder of the same columns leaves the old
+        /// rows in place.
         /// </summary>
         public void InitOrRefresh(NodeMatchColumnsLinkInfo nodeMatchColumnsLinkInfo, MatchResultsExistence matchResultsExistence, List<IInputData> inputDataList, PropertyChangedEventHandler onPropertyChanged)
         {
@@ -65,7 +65,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
             // When rows are rebuilt, every column starts with the Longest chooser and the default
             // possible sources from the base class.
-            if (RecordRules.Count != columnNamesList.Count)
+            if (RecordRules.Count != columnNamesList.Count || columnNamesList.Any(name => !RecordRules.Any(row => row[GoldenRecordCommon.COLUMN_NAME] as string == name)))
             {
                 RecordRules.Clear();
                 foreach (string columnName in columnNamesList)

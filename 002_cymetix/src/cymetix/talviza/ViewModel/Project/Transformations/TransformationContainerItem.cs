@@ -1382,8 +1382,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 try
                 {
                     // The state is set to InTransaction before the start call so other run or
-                    // preview requests are blocked. It is rolled back to Normal only when the
-                    // service throws.
+                    // preview requests are blocked. It is rolled back to Normal, with the count,
+                    // progress and cancel set here, only when the service throws.
                     Owner.State = ProjectViewModel.StatesKind.InTransaction;
                     ActiveJobsCount++;
                     // SaveSettings calls SendSettings again, so the graph is posted twice per run.
@@ -1394,11 +1394,15 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 catch (IO.Swagger.Client.ApiException e)
                 {
                     Owner.State = ProjectViewModel.StatesKind.Normal;
+                    ActiveJobsCount--;
+                    ProgressVisibility = Visibility.Collapsed;
+                    CancelVisibility = Visibility.Hidden;
                     ErrorsLog.AddSwaggerError(ProjectName, e);
                 }
             }
             else
             {
+                CancelVisibility = Visibility.Hidden;
                 TransformedTable = null;
             }
 
