@@ -42,17 +42,21 @@ namespace cymetix.Tests
             Assert.Equal(new[] { new object[] { 1L }, new object[] { 1L } }, Worker.Query(db, @"select ""notnull"" from pragma_table_info('people')"));
         }
 
+        string copySqliteToCsv(string db, string sql)
+        {
+            string dest = Path.Combine(dir, "out.csv");
+            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""" + sql + @""",
+                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
+            Assert.DoesNotContain(lines, l => l.StartsWith("error: "));
+            Assert.Equal("finished", lines.Last());
+            return File.ReadAllText(dest);
+        }
+
         [Fact]
         public void CopyTableFromSqliteToCsvWritesTheQueriedRows()
         {
             string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
-            string dest = Path.Combine(dir, "out.csv");
-
-            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from people order by Points desc"",
-                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
-
-            Assert.Equal("finished", lines.Last());
-            Assert.Equal("Id,Points\n2,4.0\n1,3.5\n", File.ReadAllText(dest));
+            Assert.Equal("Id,Points\n2,4.0\n1,3.5\n", copySqliteToCsv(db, "select * from people order by Points desc"));
         }
 
         [Fact]
@@ -66,25 +70,14 @@ namespace cymetix.Tests
                 cmd.CommandText = "create table t (id integer, name text); insert into t values (1, 'a'), (2, 'b')";
                 cmd.ExecuteNonQuery();
             }
-            string dest = Path.Combine(dir, "out.csv");
-
-            Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select * from t"",
-                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""out""}");
-
-            Assert.Equal("id,name\n1,a\n2,b\n", File.ReadAllText(dest));
+            Assert.Equal("id,name\n1,a\n2,b\n", copySqliteToCsv(db, "select * from t"));
         }
 
         [Fact]
         public void CopyTableFromASqliteCountWritesIt()
         {
             string db = copyCsvToSqlite(Path.Combine(dir, "project.db"));
-            string dest = Path.Combine(dir, "count.csv");
-
-            var lines = Worker.Run("copy_table", @"{""source_db_kind"":""sqlite"",""source_connection_string"":""Data Source=" + db + @""",""source_cmd"":""select count(*) as n from people"",
-                ""dest_db_kind"":""csv"",""dest_connection_string"":""Data Source=" + dest + @";Has Headers=true"",""dest_table_name"":""count""}");
-
-            Assert.DoesNotContain(lines, l => l.StartsWith("error: "));
-            Assert.Equal("n\n2\n", File.ReadAllText(dest));
+            Assert.Equal("n\n2\n", copySqliteToCsv(db, "select count(*) as n from people"));
         }
 
         [Fact]
