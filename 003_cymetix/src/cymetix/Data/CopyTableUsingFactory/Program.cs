@@ -107,8 +107,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 			{
 				retVal.Add(name);
 			}
-			var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(retVal);
-			ConsoleBase64.WriteLine("json: " + json2);
+			var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(retVal);
+			ConsoleBase64.WriteLine("json: " + resultJson);
 		}
 		static void determineFields(string json, int progressInterval_ms)
 		{
@@ -144,8 +144,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 					var name = dataReader.GetName(i);
 					getFieldsResult.Add(name);
 				}
-				var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(getFieldsResult);
-				ConsoleBase64.WriteLine("json: " + json2);
+				var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(getFieldsResult);
+				ConsoleBase64.WriteLine("json: " + resultJson);
 			}
 			catch (Exception ex)
 			{
@@ -185,12 +185,12 @@ namespace cymetix.Data.CopyTableUsingFactory
 				for (int i = 0; i < checkFieldsParam.ExpectedFields.Count; i++)
 				{
 					var expectedField = checkFieldsParam.ExpectedFields[i];
-					var actualFieldName = expectedField.Name.ToLowerInvariant();
+					var expectedFieldName = expectedField.Name.ToLowerInvariant();
 					bool missing = true;
 					for (int j = 0; j < dataReader.FieldCount; j++)
 					{
-						var checkingActualFieldName = dataReader.GetName(j).ToLowerInvariant();
-						if (actualFieldName == checkingActualFieldName)
+						var actualFieldName = dataReader.GetName(j).ToLowerInvariant();
+						if (expectedFieldName == actualFieldName)
 						{
 							missing = false;
 							break;
@@ -201,8 +201,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 						fieldsResult.MissingFields.Add(expectedField);
 					}
 				}
-				var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(fieldsResult);
-				ConsoleBase64.WriteLine("json: " + json2);
+				var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(fieldsResult);
+				ConsoleBase64.WriteLine("json: " + resultJson);
 			}
 			catch (Exception ex)
 			{
