@@ -93,7 +93,7 @@ namespace cymetix.Data.CopyTableUsingFactory
 			{
 				(reader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 				(reader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-				var schemaTable = (reader as CsvDataReader).GetQuickSchemaTable();
+				(reader as CsvDataReader).GetQuickSchemaTable();
 			}
 			if (reader is Excel.ExcelDataReader)
 			{
@@ -128,13 +128,13 @@ namespace cymetix.Data.CopyTableUsingFactory
 				{
 					(dataReader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 					(dataReader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as CsvDataReader).GetQuickSchemaTable();
+					(dataReader as CsvDataReader).GetQuickSchemaTable();
 				}
 				if (dataReader is Excel.ExcelDataReader)
 				{
 					(dataReader as Excel.ExcelDataReader).OnProgress = new ProgressDelegate(progress);
 					(dataReader as Excel.ExcelDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as Excel.ExcelDataReader).GetSchemaTable();
+					(dataReader as Excel.ExcelDataReader).GetSchemaTable();
 				}
 #pragma warning restore CA1416 // プラットフォームの互換性を検証
 
@@ -170,13 +170,13 @@ namespace cymetix.Data.CopyTableUsingFactory
 				{
 					(dataReader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 						(dataReader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as CsvDataReader).GetSchemaTable();
+					(dataReader as CsvDataReader).GetSchemaTable();
 				}
 				if (dataReader is Excel.ExcelDataReader)
 				{
 					(dataReader as Excel.ExcelDataReader).OnProgress = new ProgressDelegate(progress);
 						(dataReader as Excel.ExcelDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as Excel.ExcelDataReader).GetSchemaTable();
+					(dataReader as Excel.ExcelDataReader).GetSchemaTable();
 				}
 				global::IO.Swagger.Model.FieldsDiff fieldsResult = 
 					new global::IO.Swagger.Model.FieldsDiff(new List<global::IO.Swagger.Model.FieldProperties>(), new List<global::IO.Swagger.Model.FieldProperties>());
