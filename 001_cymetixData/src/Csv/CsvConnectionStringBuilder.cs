@@ -150,8 +150,7 @@ namespace cymetix.Data.Csv
                 // Null stores ASCII's name, so the getter then returns ASCII.
                 if (value != null)
                 {
-                    Encoding e = (Encoding)value;
-                    this[CsvConnectionStringBuilder.ENCODING] = e.EncodingName;
+                    this[CsvConnectionStringBuilder.ENCODING] = value.EncodingName;
                 }
                 else
                 {
