@@ -93,7 +93,7 @@ namespace cymetix.Data.CopyTableUsingFactory
 			{
 				(reader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 				(reader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-				var schemaTable = (reader as CsvDataReader).GetQuickSchemaTable();
+				(reader as CsvDataReader).GetQuickSchemaTable();
 			}
 			if (reader is Excel.ExcelDataReader)
 			{
@@ -107,8 +107,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 			{
 				retVal.Add(name);
 			}
-			var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(retVal);
-			ConsoleBase64.WriteLine("json: " + json2);
+			var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(retVal);
+			ConsoleBase64.WriteLine("json: " + resultJson);
 		}
 		static void determineFields(string json, int progressInterval_ms)
 		{
@@ -128,13 +128,13 @@ namespace cymetix.Data.CopyTableUsingFactory
 				{
 					(dataReader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 					(dataReader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as CsvDataReader).GetQuickSchemaTable();
+					(dataReader as CsvDataReader).GetQuickSchemaTable();
 				}
 				if (dataReader is Excel.ExcelDataReader)
 				{
 					(dataReader as Excel.ExcelDataReader).OnProgress = new ProgressDelegate(progress);
 					(dataReader as Excel.ExcelDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as Excel.ExcelDataReader).GetSchemaTable();
+					(dataReader as Excel.ExcelDataReader).GetSchemaTable();
 				}
 #pragma warning restore CA1416 // プラットフォームの互換性を検証
 
@@ -144,8 +144,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 					var name = dataReader.GetName(i);
 					getFieldsResult.Add(name);
 				}
-				var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(getFieldsResult);
-				ConsoleBase64.WriteLine("json: " + json2);
+				var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(getFieldsResult);
+				ConsoleBase64.WriteLine("json: " + resultJson);
 			}
 			catch (Exception ex)
 			{
@@ -170,13 +170,13 @@ namespace cymetix.Data.CopyTableUsingFactory
 				{
 					(dataReader as CsvDataReader).OnProgress = new ProgressDelegate(progress);
 						(dataReader as CsvDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as CsvDataReader).GetSchemaTable();
+					(dataReader as CsvDataReader).GetSchemaTable();
 				}
 				if (dataReader is Excel.ExcelDataReader)
 				{
 					(dataReader as Excel.ExcelDataReader).OnProgress = new ProgressDelegate(progress);
 						(dataReader as Excel.ExcelDataReader).ProgressInterval_ms = progressInterval_ms;
-					var schemaTable = (dataReader as Excel.ExcelDataReader).GetSchemaTable();
+					(dataReader as Excel.ExcelDataReader).GetSchemaTable();
 				}
 				global::IO.Swagger.Model.FieldsDiff fieldsResult = 
 					new global::IO.Swagger.Model.FieldsDiff(new List<global::IO.Swagger.Model.FieldProperties>(), new List<global::IO.Swagger.Model.FieldProperties>());
@@ -185,12 +185,12 @@ namespace cymetix.Data.CopyTableUsingFactory
 				for (int i = 0; i < checkFieldsParam.ExpectedFields.Count; i++)
 				{
 					var expectedField = checkFieldsParam.ExpectedFields[i];
-					var actualFieldName = expectedField.Name.ToLowerInvariant();
+					var expectedFieldName = expectedField.Name.ToLowerInvariant();
 					bool missing = true;
 					for (int j = 0; j < dataReader.FieldCount; j++)
 					{
-						var checkingActualFieldName = dataReader.GetName(j).ToLowerInvariant();
-						if (actualFieldName == checkingActualFieldName)
+						var actualFieldName = dataReader.GetName(j).ToLowerInvariant();
+						if (expectedFieldName == actualFieldName)
 						{
 							missing = false;
 							break;
@@ -201,8 +201,8 @@ namespace cymetix.Data.CopyTableUsingFactory
 						fieldsResult.MissingFields.Add(expectedField);
 					}
 				}
-				var json2 = Newtonsoft.Json.JsonConvert.SerializeObject(fieldsResult);
-				ConsoleBase64.WriteLine("json: " + json2);
+				var resultJson = Newtonsoft.Json.JsonConvert.SerializeObject(fieldsResult);
+				ConsoleBase64.WriteLine("json: " + resultJson);
 			}
 			catch (Exception ex)
 			{
