@@ -8,7 +8,6 @@ using Telerik.Windows;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
 using cymetix.talviza.View;
-using system = System;
 using cymetix.talviza.View.Licensing;
 using cymetix.talviza.ViewModel;
 using IO.Swagger.Model;
@@ -360,7 +359,7 @@ namespace cymetix.talviza
                     return;
                 }
                 // A blank name adds no pane and shows no message.
-                if (!system.String.IsNullOrEmpty(name))
+                if (!string.IsNullOrEmpty(name))
                 {
                     PaneViewModel docPane = new PaneViewModel(null) { Header = name, IsDocument = true }; ;
                     this.Panes.Add(docPane);
