@@ -104,8 +104,7 @@ namespace cymetix.talviza
         {
             get
             {
-                string x = this.ProductName + " " + this.ProductFullVersion;
-                return x;
+                return this.ProductName + " " + this.ProductFullVersion;
 
             }
         }
@@ -128,8 +127,7 @@ namespace cymetix.talviza
                 Assembly assemb = Assembly.GetExecutingAssembly();
                 AssemblyName name = assemb.GetName();
                 Version version = name.Version;
-                string x1 = version.Major.ToString() + "." + version.Minor.ToString() + "." + version.Build.ToString() + "." + version.Revision.ToString();
-                return x1;
+                return version.Major.ToString() + "." + version.Minor.ToString() + "." + version.Build.ToString() + "." + version.Revision.ToString();
             }
         }
 
@@ -361,8 +359,7 @@ namespace cymetix.talviza
                 // A blank name adds no pane and shows no message.
                 if (!string.IsNullOrEmpty(name))
                 {
-                    PaneViewModel docPane = new PaneViewModel(null) { Header = name, IsDocument = true }; ;
-                    this.Panes.Add(docPane);
+                    this.Panes.Add(new PaneViewModel(null) { Header = name, IsDocument = true });
                 }
 
 
@@ -385,12 +382,11 @@ namespace cymetix.talviza
             {
                 if (themes == null)
                 {
-                    string[] themesTmp = new string[]
+                    themes = new ObservableCollection<string>(new string[]
                     {
                         Translations.Dark,
                         Translations.Light
-                    };
-                    themes = new ObservableCollection<string>(themesTmp);
+                    });
                 }
                 return themes;
             }
