@@ -20,14 +20,14 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
         {
             List<DynamicDataRow> result = new List<DynamicDataRow>();
 
-            int countResult = 0;
-            DynamicDataRow expando = null;
+            int columnIndex = 0;
+            DynamicDataRow row = null;
             foreach (var item in response.CellsInRange)
             {
-                if (countResult == 0)
+                if (columnIndex == 0)
                 {
-                    expando = new DynamicDataRow();
-                    result.Add(expando);
+                    row = new DynamicDataRow();
+                    result.Add(row);
                 }
 
                 object value = null;
@@ -74,12 +74,12 @@ namespace cymetix.talviza.ServiceClient.GridHelpers
                     throw new Exception("Response2ExpandoObjects.Convert: " + item.TypeName + " is not implemented");
                 }
 
-                expando[response.ColumnNames[countResult]] = value;
+                row[response.ColumnNames[columnIndex]] = value;
 
-                countResult++;
-                if (countResult == response.ColumnNames.Count)
+                columnIndex++;
+                if (columnIndex == response.ColumnNames.Count)
                 {
-                    countResult = 0;
+                    columnIndex = 0;
                 }
             }
 
