@@ -51,13 +51,12 @@ namespace cymetix.talviza.ViewModel.Connectors
                 
                 foreach (ConnectorProxy connector in connectors)
                 {
-                    var conts = shape.Connectors;
-                    var cont = new RadDiagramConnector();
+                    var diagramConnector = new RadDiagramConnector();
 
-                    cont.Name = connector.Name;
-                    cont.Offset = connector.Position;
+                    diagramConnector.Name = connector.Name;
+                    diagramConnector.Offset = connector.Position;
 
-                    conts.Add(cont);
+                    shape.Connectors.Add(diagramConnector);
                 }
             }
         }
@@ -119,8 +118,6 @@ namespace cymetix.talviza.ViewModel.Connectors
                 if (shape.DataContext is TransformationItem)
                 {
                     List<FrameworkElement> textBlocks = new List<FrameworkElement>();
-                    // Collected but never read afterwards.
-                    List<object> caseTextBlocks = new List<object>();
 
                     List<TextBlock> bufferTxtBlocks = WpfHelper.FindChildren<TextBlock>(shape);
                     List<TextBox> bufferTxtBoxes = WpfHelper.FindChildren<TextBox>(shape);
@@ -128,7 +125,6 @@ namespace cymetix.talviza.ViewModel.Connectors
                     foreach (TextBlock txt in bufferTxtBlocks)
                     {
                         textBlocks.Add(txt);
-                        caseTextBlocks.Add(txt);
                     }
 
                     foreach(TextBox txt in bufferTxtBoxes)
@@ -145,7 +141,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                     double maxOutput = Double.MinValue;
                     int countInput = 0;
                     int countOutput = 0;
-                    bool isDeletedSmthg = false;
+                    bool isConnectorRemoved = false;
                     double width = 0;
                     
                     foreach (FrameworkElement textBlock in textBlocks)
@@ -159,7 +155,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                                 double xOffset, xPosition;
                                 double offset = 3;
 
-                                double lengthOfCaseDims = 0;
+                                double outputRightEdge = 0;
 
                                 // Offsets are fractions of the shape size. Inputs sit 4.5 px left
                                 // of their element. Outputs sit 3 px right of its right edge, and
@@ -171,7 +167,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                                 }
                                 else
                                 {
-                                    lengthOfCaseDims = (position.X + textBlock.ActualWidth + offset / 2) / shape.ActualWidth;
+                                    outputRightEdge = (position.X + textBlock.ActualWidth + offset / 2) / shape.ActualWidth;
                                     xOffset = position.X + textBlock.ActualWidth + offset;
                                     xPosition = xOffset / shape.ActualWidth;
 
@@ -184,7 +180,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                                     (position.Y + textBlock.ActualHeight / 2) / shape.ActualHeight
                                     );
 
-                                width = Math.Max(width, lengthOfCaseDims);
+                                width = Math.Max(width, outputRightEdge);
 
                                 if (inout is Input)
                                 {
@@ -251,7 +247,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                         if (!listContainsConnector(textBlocks, shape.Connectors[i]))
                         {
                             shape.Connectors.RemoveAt(i);
-                            isDeletedSmthg = true;
+                            isConnectorRemoved = true;
                         }
                     }
 
@@ -275,7 +271,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                             {
                                 // The connection cleanup runs only when a connector was removed.
                                 // The name and sync passes run on every resize.
-                                if (isDeletedSmthg)
+                                if (isConnectorRemoved)
                                 {
                                     graphSource.RemoveUnallowedConnectionsAndCheckLockOnProfilers();
                                 }
@@ -289,9 +285,9 @@ namespace cymetix.talviza.ViewModel.Connectors
             }
         }
 
-        private static void AssignHeightIfNeeded(RadDiagramShape shape, double minInput, double maxInput, int inputCount)
+        private static void AssignHeightIfNeeded(RadDiagramShape shape, double min, double max, int count)
         {
-            double height = getHeight(minInput, maxInput, inputCount);
+            double height = getHeight(min, max, count);
 
             if (Math.Abs(shape.Height - height) > 0.1)
             {
