@@ -34,9 +34,9 @@ namespace IO.Swagger.Api
             // address, so this string must not start with a host.
             var path = "/matching/match_results_columns_attributes";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Query values travel only through this list, not through the queryParams dictionary.
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Query values travel only through this list, not through the pathParams dictionary.
             // The list can hold repeated keys, and its order is the order the parameters are added
             // below.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
@@ -78,7 +78,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The enum is cast to its numeric code. The raw value is kept even for error codes,
             // because failure handling is left to ExceptionFactory below.
@@ -138,8 +138,8 @@ namespace IO.Swagger.Api
             // parameter names in step, or the two will query different things.
             var path = "/matching/match_results_exist";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Only project_id and match_id are sent. This call has no kind, so the existence
             // answer covers the match as a whole.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
@@ -177,7 +177,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // Kept as a raw number whatever the outcome, since the decision about errors belongs
             // to ExceptionFactory.
@@ -236,9 +236,9 @@ namespace IO.Swagger.Api
             // Must match the path used by the synchronous existence call.
             var path = "/matching/match_results_exist";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Holds project_id and match_id in that order. The queryParams dictionary above stays
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Holds project_id and match_id in that order. The pathParams dictionary above stays
             // empty.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -274,7 +274,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The numeric status is kept regardless of success or failure.
             int statusCode = (int) response.StatusCode;
@@ -346,8 +346,8 @@ namespace IO.Swagger.Api
             // UNMATCHED. The kind string is passed through unchanged and is not checked here.
             var path = "/matching/match_results";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Five values are sent in this order: project_id, match_id, kind, from_record, count.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -392,7 +392,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The raw status is kept for the ApiResponse.
             int statusCode = (int) response.StatusCode;
@@ -462,9 +462,9 @@ namespace IO.Swagger.Api
             // Must stay identical to the synchronous paging path and its parameter names.
             var path = "/matching/match_results";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Ordered list of query values. The queryParams dictionary is left empty.
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Ordered list of query values. The pathParams dictionary is left empty.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
             var headerParams = new Dictionary<String, String>(Configuration.DefaultHeader);
@@ -505,7 +505,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status is kept whatever it is.
             int statusCode = (int) response.StatusCode;
@@ -563,8 +563,8 @@ namespace IO.Swagger.Api
             // A POST whose inputs all travel in the query string, with no body.
             var path = "/matching/prepare_real_time_match";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Sends project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -602,7 +602,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status code is the only result this call reports besides the headers.
             int statusCode = (int) response.StatusCode;
@@ -661,8 +661,8 @@ namespace IO.Swagger.Api
             // Must match the path used by the synchronous prepare call.
             var path = "/matching/prepare_real_time_match";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Holds project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -700,7 +700,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status code is kept for the caller, as the only success signal apart from
             // exceptions.
@@ -759,8 +759,8 @@ namespace IO.Swagger.Api
             // A POST with all inputs in the query string and no body, like the prepare call.
             var path = "/matching/prepared_columns_search_quality";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Sends project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -798,7 +798,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The raw status is kept.
             int statusCode = (int) response.StatusCode;
