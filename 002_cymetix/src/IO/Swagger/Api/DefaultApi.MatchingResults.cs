@@ -114,8 +114,7 @@ namespace IO.Swagger.Api
         {
              // The synchronous wrapper keeps only the deserialized body. Callers that need the
              // status code or headers must call the WithHttpInfo form directly.
-             ApiResponse<MatchResultsExistence> localVarResponse = MatchingMatchResultsExistGetWithHttpInfo(projectId, matchId);
-             return localVarResponse.Data;
+             return MatchingMatchResultsExistGetWithHttpInfo(projectId, matchId).Data;
         }
 
         /// <summary>
@@ -212,8 +211,7 @@ namespace IO.Swagger.Api
         {
              // Awaits the full response and hands back only its Data. The status and headers are
              // dropped.
-             ApiResponse<MatchResultsExistence> localVarResponse = await MatchingMatchResultsExistGetAsyncWithHttpInfo(projectId, matchId);
-             return localVarResponse.Data;
+             return (await MatchingMatchResultsExistGetAsyncWithHttpInfo(projectId, matchId)).Data;
 
         }
 
@@ -310,8 +308,7 @@ namespace IO.Swagger.Api
              // Returns one page of records. For example, fromRecord 0 and count 100 ask for the
              // first hundred rows of the given kind, and fromRecord 100 with count 100 asks for
              // the next hundred.
-             ApiResponse<RecordsRange> localVarResponse = MatchingMatchResultsGetWithHttpInfo(projectId, matchId, kind, fromRecord, count);
-             return localVarResponse.Data;
+             return MatchingMatchResultsGetWithHttpInfo(projectId, matchId, kind, fromRecord, count).Data;
         }
 
         /// <summary>
@@ -426,8 +423,7 @@ namespace IO.Swagger.Api
         public async System.Threading.Tasks.Task<RecordsRange> MatchingMatchResultsGetAsync (string projectId, string matchId, string kind, int? fromRecord, int? count)
         {
              // The async paging wrapper returns only the page and drops the status and headers.
-             ApiResponse<RecordsRange> localVarResponse = await MatchingMatchResultsGetAsyncWithHttpInfo(projectId, matchId, kind, fromRecord, count);
-             return localVarResponse.Data;
+             return (await MatchingMatchResultsGetAsyncWithHttpInfo(projectId, matchId, kind, fromRecord, count)).Data;
 
         }
 
@@ -732,8 +728,7 @@ namespace IO.Swagger.Api
         {
              // Returns one nullable decimal per entry, as the service reports them. An entry can
              // be null.
-             ApiResponse<List<decimal?>> localVarResponse = MatchingPreparedColumnsSearchQualityPostWithHttpInfo(projectId, matchId, jobName);
-             return localVarResponse.Data;
+             return MatchingPreparedColumnsSearchQualityPostWithHttpInfo(projectId, matchId, jobName).Data;
         }
 
         /// <summary>
@@ -831,8 +826,7 @@ namespace IO.Swagger.Api
         public async System.Threading.Tasks.Task<List<decimal?>> MatchingPreparedColumnsSearchQualityPostAsync (string projectId, string matchId, string jobName)
         {
              // Returns only the list of quality values and drops the status and headers.
-             ApiResponse<List<decimal?>> localVarResponse = await MatchingPreparedColumnsSearchQualityPostAsyncWithHttpInfo(projectId, matchId, jobName);
-             return localVarResponse.Data;
+             return (await MatchingPreparedColumnsSearchQualityPostAsyncWithHttpInfo(projectId, matchId, jobName)).Data;
 
         }
     }

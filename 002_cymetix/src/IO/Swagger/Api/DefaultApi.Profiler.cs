@@ -398,8 +398,7 @@ namespace IO.Swagger.Api
              // Only Data is returned, so the status code and headers from the response are
              // dropped. Without an ExceptionFactory, an error response can lead to a null or
              // meaningless string here instead of an exception.
-             ApiResponse<string> localVarResponse = ProfilerIsDataSuppressedGetWithHttpInfo(projectId, tableName);
-             return localVarResponse.Data;
+             return ProfilerIsDataSuppressedGetWithHttpInfo(projectId, tableName).Data;
         }
 
         /// <summary>
@@ -484,8 +483,7 @@ namespace IO.Swagger.Api
         {
              // This awaits the full response and returns only Data. Status and headers are not
              // available to the caller.
-             ApiResponse<string> localVarResponse = await ProfilerIsDataSuppressedGetAsyncWithHttpInfo(projectId, tableName);
-             return localVarResponse.Data;
+             return (await ProfilerIsDataSuppressedGetAsyncWithHttpInfo(projectId, tableName)).Data;
 
         }
 

@@ -370,8 +370,7 @@ if (nodeId != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyV
              // Only Data is returned. It can be null when there is no ExceptionFactory and the
              // response could not be deserialized into ProjectSettings, because nothing here
              // checks the status first.
-             ApiResponse<ProjectSettings> localVarResponse = ProjectsSettingsGetWithHttpInfo(projectId);
-             return localVarResponse.Data;
+             return ProjectsSettingsGetWithHttpInfo(projectId).Data;
         }
 
         /// <summary>
@@ -449,8 +448,7 @@ if (nodeId != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyV
         public async System.Threading.Tasks.Task<ProjectSettings> ProjectsSettingsGetAsync(string projectId)
         {
              // The awaited Data can be null in the same cases as in the blocking form.
-             ApiResponse<ProjectSettings> localVarResponse = await ProjectsSettingsGetAsyncWithHttpInfo(projectId);
-             return localVarResponse.Data;
+             return (await ProjectsSettingsGetAsyncWithHttpInfo(projectId)).Data;
 
         }
 
@@ -527,8 +525,7 @@ if (nodeId != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyV
         {
              // Data may be null if deserialization produced nothing. Callers should not assume the
              // list is present.
-             ApiResponse<CustomRegexSettingsList> localVarResponse = SettingsRegexesLoadGetWithHttpInfo();
-             return localVarResponse.Data;
+             return SettingsRegexesLoadGetWithHttpInfo().Data;
         }
 
         /// <summary>
@@ -595,8 +592,7 @@ if (nodeId != null) queryParams.AddRange(Configuration.ApiClient.ParameterToKeyV
         public async System.Threading.Tasks.Task<CustomRegexSettingsList> SettingsRegexesLoadGetAsync()
         {
              // The awaited Data can be null under the same conditions as in the blocking form.
-             ApiResponse<CustomRegexSettingsList> localVarResponse = await SettingsRegexesLoadGetAsyncWithHttpInfo();
-             return localVarResponse.Data;
+             return (await SettingsRegexesLoadGetAsyncWithHttpInfo()).Data;
 
         }
 
