@@ -34,9 +34,9 @@ namespace IO.Swagger.Api
             // address, so this string must not start with a host.
             var path = "/matching/match_results_columns_attributes";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Query values travel only through this list, not through the queryParams dictionary.
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Query values travel only through this list, not through the pathParams dictionary.
             // The list can hold repeated keys, and its order is the order the parameters are added
             // below.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
@@ -78,7 +78,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The enum is cast to its numeric code. The raw value is kept even for error codes,
             // because failure handling is left to ExceptionFactory below.
@@ -114,8 +114,7 @@ namespace IO.Swagger.Api
         {
              // The synchronous wrapper keeps only the deserialized body. Callers that need the
              // status code or headers must call the WithHttpInfo form directly.
-             ApiResponse<MatchResultsExistence> localVarResponse = MatchingMatchResultsExistGetWithHttpInfo(projectId, matchId);
-             return localVarResponse.Data;
+             return MatchingMatchResultsExistGetWithHttpInfo(projectId, matchId).Data;
         }
 
         /// <summary>
@@ -138,8 +137,8 @@ namespace IO.Swagger.Api
             // parameter names in step, or the two will query different things.
             var path = "/matching/match_results_exist";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Only project_id and match_id are sent. This call has no kind, so the existence
             // answer covers the match as a whole.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
@@ -177,7 +176,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // Kept as a raw number whatever the outcome, since the decision about errors belongs
             // to ExceptionFactory.
@@ -212,8 +211,7 @@ namespace IO.Swagger.Api
         {
              // Awaits the full response and hands back only its Data. The status and headers are
              // dropped.
-             ApiResponse<MatchResultsExistence> localVarResponse = await MatchingMatchResultsExistGetAsyncWithHttpInfo(projectId, matchId);
-             return localVarResponse.Data;
+             return (await MatchingMatchResultsExistGetAsyncWithHttpInfo(projectId, matchId)).Data;
 
         }
 
@@ -236,9 +234,9 @@ namespace IO.Swagger.Api
             // Must match the path used by the synchronous existence call.
             var path = "/matching/match_results_exist";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Holds project_id and match_id in that order. The queryParams dictionary above stays
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Holds project_id and match_id in that order. The pathParams dictionary above stays
             // empty.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -274,7 +272,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The numeric status is kept regardless of success or failure.
             int statusCode = (int) response.StatusCode;
@@ -310,8 +308,7 @@ namespace IO.Swagger.Api
              // Returns one page of records. For example, fromRecord 0 and count 100 ask for the
              // first hundred rows of the given kind, and fromRecord 100 with count 100 asks for
              // the next hundred.
-             ApiResponse<RecordsRange> localVarResponse = MatchingMatchResultsGetWithHttpInfo(projectId, matchId, kind, fromRecord, count);
-             return localVarResponse.Data;
+             return MatchingMatchResultsGetWithHttpInfo(projectId, matchId, kind, fromRecord, count).Data;
         }
 
         /// <summary>
@@ -346,8 +343,8 @@ namespace IO.Swagger.Api
             // UNMATCHED. The kind string is passed through unchanged and is not checked here.
             var path = "/matching/match_results";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Five values are sent in this order: project_id, match_id, kind, from_record, count.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -392,7 +389,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The raw status is kept for the ApiResponse.
             int statusCode = (int) response.StatusCode;
@@ -426,8 +423,7 @@ namespace IO.Swagger.Api
         public async System.Threading.Tasks.Task<RecordsRange> MatchingMatchResultsGetAsync (string projectId, string matchId, string kind, int? fromRecord, int? count)
         {
              // The async paging wrapper returns only the page and drops the status and headers.
-             ApiResponse<RecordsRange> localVarResponse = await MatchingMatchResultsGetAsyncWithHttpInfo(projectId, matchId, kind, fromRecord, count);
-             return localVarResponse.Data;
+             return (await MatchingMatchResultsGetAsyncWithHttpInfo(projectId, matchId, kind, fromRecord, count)).Data;
 
         }
 
@@ -462,9 +458,9 @@ namespace IO.Swagger.Api
             // Must stay identical to the synchronous paging path and its parameter names.
             var path = "/matching/match_results";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
-            // Ordered list of query values. The queryParams dictionary is left empty.
+            // path params
+            var pathParams = new Dictionary<String, String>();
+            // Ordered list of query values. The pathParams dictionary is left empty.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
             var headerParams = new Dictionary<String, String>(Configuration.DefaultHeader);
@@ -505,7 +501,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.GET, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status is kept whatever it is.
             int statusCode = (int) response.StatusCode;
@@ -563,8 +559,8 @@ namespace IO.Swagger.Api
             // A POST whose inputs all travel in the query string, with no body.
             var path = "/matching/prepare_real_time_match";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Sends project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -602,7 +598,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status code is the only result this call reports besides the headers.
             int statusCode = (int) response.StatusCode;
@@ -661,8 +657,8 @@ namespace IO.Swagger.Api
             // Must match the path used by the synchronous prepare call.
             var path = "/matching/prepare_real_time_match";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Holds project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -700,7 +696,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) await Configuration.ApiClient.CallApiAsync(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The status code is kept for the caller, as the only success signal apart from
             // exceptions.
@@ -732,8 +728,7 @@ namespace IO.Swagger.Api
         {
              // Returns one nullable decimal per entry, as the service reports them. An entry can
              // be null.
-             ApiResponse<List<decimal?>> localVarResponse = MatchingPreparedColumnsSearchQualityPostWithHttpInfo(projectId, matchId, jobName);
-             return localVarResponse.Data;
+             return MatchingPreparedColumnsSearchQualityPostWithHttpInfo(projectId, matchId, jobName).Data;
         }
 
         /// <summary>
@@ -759,8 +754,8 @@ namespace IO.Swagger.Api
             // A POST with all inputs in the query string and no body, like the prepare call.
             var path = "/matching/prepared_columns_search_quality";
 
-            // query params
-            var queryParams = new Dictionary<String, String>();
+            // path params
+            var pathParams = new Dictionary<String, String>();
             // Sends project_id, match_id and job_name, in that order.
             var queryParamsCollection = new List<KeyValuePair<String, String>>();
             // header params
@@ -798,7 +793,7 @@ namespace IO.Swagger.Api
             // make the HTTP request
             IRestResponse response = (IRestResponse) Configuration.ApiClient.CallApi(path,
                 Method.POST, queryParamsCollection, postBody, headerParams, formParams, fileParams,
-                queryParams, httpContentType);
+                pathParams, httpContentType);
 
             // The raw status is kept.
             int statusCode = (int) response.StatusCode;
@@ -831,8 +826,7 @@ namespace IO.Swagger.Api
         public async System.Threading.Tasks.Task<List<decimal?>> MatchingPreparedColumnsSearchQualityPostAsync (string projectId, string matchId, string jobName)
         {
              // Returns only the list of quality values and drops the status and headers.
-             ApiResponse<List<decimal?>> localVarResponse = await MatchingPreparedColumnsSearchQualityPostAsyncWithHttpInfo(projectId, matchId, jobName);
-             return localVarResponse.Data;
+             return (await MatchingPreparedColumnsSearchQualityPostAsyncWithHttpInfo(projectId, matchId, jobName)).Data;
 
         }
     }
