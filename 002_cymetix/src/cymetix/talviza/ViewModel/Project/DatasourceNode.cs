@@ -133,10 +133,10 @@ namespace cymetix.talviza.ViewModel.Project
                                                 // export table name is present.
                                                 if (Direction == DataDirection.Export)
                                                 {
-                                                    var visibility = string.IsNullOrEmpty((string)value) ? Visibility.Hidden : Visibility.Visible;
+                                                    var visibility = string.IsNullOrEmpty(value) ? Visibility.Hidden : Visibility.Visible;
                                                     ImportCancelProgressControlVisibility = visibility;
                                                     ImportExportButtonVisibility = visibility;
-                                                    ExportAvailable = !string.IsNullOrEmpty((string)value);
+                                                    ExportAvailable = !string.IsNullOrEmpty(value);
                                                     ImportExportCommand.InvalidateCanExecute(); // if direction datasource is refeshed
                                                 }
                                             }
@@ -224,7 +224,7 @@ namespace cymetix.talviza.ViewModel.Project
                 this.ImportedTable = null;
                 ImportColumnsVisibility = string.IsNullOrEmpty(tableObjectName) ? Visibility.Hidden : Visibility.Visible;
                 ImportAvailable = true;
-                ExportAvailable = !string.IsNullOrEmpty((string)value);
+                ExportAvailable = !string.IsNullOrEmpty(value);
                 ImportExportCommand.InvalidateCanExecute(); // if direction datasource is refeshed
 
                 // Excel nodes skip this automatic refresh when the table changes, and so does a
@@ -861,7 +861,7 @@ namespace cymetix.talviza.ViewModel.Project
 
             // Null table names are sent as empty strings.
             var datasourceSettings = new IO.Swagger.Model.DatasourceSettings((int?)Position.X, (int?)Position.Y, Name, DbKind, ConnString, selectCmd, 
-                ImportTableName == null ? "" : ImportTableName, TableObjectName == null ? "": (string)TableObjectName
+                ImportTableName == null ? "" : ImportTableName, TableObjectName == null ? "": TableObjectName
                 , importColumnsForApi
                , ImportedTable?.RowCount > 0);
 
