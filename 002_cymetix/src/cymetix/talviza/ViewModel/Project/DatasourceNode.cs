@@ -807,7 +807,6 @@ namespace cymetix.talviza.ViewModel.Project
                         ImportColumns.Clear();
                         LastUsedTableObjectName = TableObjectName;
                         LastUsedConnectionString = ConnString;
-                        var connString = ConnString;
                         LastError = "";
                         // A project being loaded sends no request, but the last used values are still
                         // recorded. The same source will therefore not be asked for again later.

@@ -635,13 +635,11 @@ namespace cymetix.talviza.ViewModel.Project
                 else if (link.Target is ProfilerNode)
                 {
                     var profilerNode = link.Target as ProfilerNode;
-                    var source = link.Source;
                     profilerNode.RemoveData();
                 }
                 else if (link.Target is TransformationContainerItem && !(link.Source is TransformationItem))
                 {
                     var transItem = link.Target as TransformationContainerItem;
-                    var source = link.Source;
                     transItem.RemoveData();
 
                     // Once a container's input is gone, its links into match nodes are removed

@@ -300,7 +300,7 @@ namespace cymetix.talviza.ViewModel.Project
         {
             // Resets every suppress tick in the grid rows to false; suppress then rebuilds the
             // list, which is now empty, and sends it.
-            var suppressSettings = getSuppressSettingsList(clearAll: true);
+            getSuppressSettingsList(clearAll: true);
             this.suppress(null);
         }
 

@@ -140,9 +140,7 @@ namespace cymetix.talviza.ViewModel.Project
 				// hang the caller.
 				newValue.ConnectTimeout = 15;
 
-				string toReturn = newValue.ToString();
-
-				return toReturn;
+				return newValue.ToString();
 			}
 
 			set
