@@ -102,9 +102,9 @@ namespace cymetix.talviza.ViewModel.Project
                     // import name becomes "undefined" and the progress control collapses.
                     if (File.Exists(fileName))
                     {
-                        var temp = Path.GetFileNameWithoutExtension(fileName);
-                        ImportTableName = temp;
-                        TableObjectName = temp;
+                        var nameWithoutExtension = Path.GetFileNameWithoutExtension(fileName);
+                        ImportTableName = nameWithoutExtension;
+                        TableObjectName = nameWithoutExtension;
                         RefreshTableObjects();
                     }
                     else

@@ -188,10 +188,10 @@ namespace cymetix.talviza.ViewModel.Project
                     if (progressLst != null)
                     {
                         var doLock = progressLst.Count > 1;
-                        foreach (var onIp in progressLst)
+                        foreach (var progress in progressLst)
                         {
-                            if (onIp is ProfilerNode)
-                                ((ProfilerNode)onIp).Locked = doLock;
+                            if (progress is ProfilerNode)
+                                ((ProfilerNode)progress).Locked = doLock;
                         }
                     }
                 }
@@ -249,13 +249,13 @@ namespace cymetix.talviza.ViewModel.Project
                     var ns = splitToNameAndNumber(nname);
                     if (ns.Count > 1)
                     {
-                        var nsn = ns[0];
-                        if (searchedName.ToLowerInvariant() == nsn.ToLowerInvariant())
+                        var baseName = ns[0];
+                        if (searchedName.ToLowerInvariant() == baseName.ToLowerInvariant())
                         {
                             result = true;
-                            if (int.TryParse(ns[1], out var test))
-                                if (test > maxSuffix)
-                                    maxSuffix = test;
+                            if (int.TryParse(ns[1], out var number))
+                                if (number > maxSuffix)
+                                    maxSuffix = number;
                         }
                     }
                 }
@@ -806,8 +806,8 @@ namespace cymetix.talviza.ViewModel.Project
 
                     // Only one profiler per data source: a second profiler on the same source
                     // makes the new link invalid.
-                    var profilerConflit = getProfilerConnectedToDataNode(datasourceNode, profilerNode); 
-                    if (profilerConflit != null)
+                    var profilerConflict = getProfilerConnectedToDataNode(datasourceNode, profilerNode); 
+                    if (profilerConflict != null)
                         link.Valid = false;
                     else
                     {

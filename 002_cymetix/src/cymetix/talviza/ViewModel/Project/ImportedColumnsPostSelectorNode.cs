@@ -291,11 +291,11 @@ namespace cymetix.talviza.ViewModel.Project
 					// so duplicate names can swap again.
 					for (int existingI = 0; existingI < existingList.Count; existingI++)
 					{
-						ImportedColumnsPostSelector existingItem2 = existingList[existingI];
-						if (correctItem.ColumnName == existingItem2.ColumnName)
+						ImportedColumnsPostSelector otherItem = existingList[existingI];
+						if (correctItem.ColumnName == otherItem.ColumnName)
 						{
 							ImportedColumnsPostSelector temp = existingList[i];
-							existingList[i] = existingItem2;
+							existingList[i] = otherItem;
 							existingList[existingI] = temp;
 						}
 					}

@@ -519,7 +519,7 @@ namespace cymetix.talviza.ViewModel.Project
         /// <param name="ex">Exception</param>
         public void DisplayError(Exception ex)
         {
-            int phase = 1;
+            int returnCode = 1;
             string error;
             // For a Swagger ApiException the server response body is shown in place of the
             // exception message.
@@ -537,7 +537,7 @@ namespace cymetix.talviza.ViewModel.Project
                 written: 0,
                 deleted: 0,
                 excluded: 0,
-                ret: phase,
+                ret: returnCode,
                 progressMaxValue: 0,
                 message: error));
         }

@@ -456,15 +456,15 @@ namespace cymetix.talviza.ViewModel.Project
 				this.sqlInstancesTimer.Stop();
 			}
 
-			bool foundAny = true;
+			bool searchForServers = true;
 			// When the list holds one real server name, for example one restored by SpecificLoad,
 			// the search results are not pulled into it.
 			if ((this.AvailableServers.Count == 1) && (this.AvailableServers[0] != @"Please wait, searching for servers..."))
 			{
-				foundAny = false;
+				searchForServers = false;
 			}
 
-			if (foundAny)
+			if (searchForServers)
 			{
 				SqlServerHelper.FindInstances(this.AvailableServers, false);
 			}
