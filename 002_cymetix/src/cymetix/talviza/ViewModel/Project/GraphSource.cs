@@ -399,14 +399,14 @@ namespace cymetix.talviza.ViewModel.Project
                     }
                 case AddressNode _:
                     {
-                        var ds = node as AddressNode;
-                        ds.StatusType = AddressNode.StatusTypes.Loading;
+                        var addressNode = node as AddressNode;
+                        addressNode.StatusType = AddressNode.StatusTypes.Loading;
 
                         var settings = new cymetix.talviza.ViewModel.ApplicationSettings.ApplicationSettingsViewModel();
-                        cymetix.talviza.ServiceClient.ServiceDispatcher.DefaultApi.TransformationLoadAddressParserPost(ds.JobInitPostalName, ProjectViewModel.ProjectName, settings.LibpostalPath);
+                        cymetix.talviza.ServiceClient.ServiceDispatcher.DefaultApi.TransformationLoadAddressParserPost(addressNode.JobInitPostalName, ProjectViewModel.ProjectName, settings.LibpostalPath);
                         // The address parser load request is counted as an active job on the node,
                         // which starts in the Loading state.
-                        ds.ActiveJobsCount++;
+                        addressNode.ActiveJobsCount++;
                         break;
                     }
             }
