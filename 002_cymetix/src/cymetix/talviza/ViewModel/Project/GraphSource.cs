@@ -188,10 +188,10 @@ namespace cymetix.talviza.ViewModel.Project
                     if (progressLst != null)
                     {
                         var doLock = progressLst.Count > 1;
-                        foreach (var onIp in progressLst)
+                        foreach (var progress in progressLst)
                         {
-                            if (onIp is ProfilerNode)
-                                ((ProfilerNode)onIp).Locked = doLock;
+                            if (progress is ProfilerNode)
+                                ((ProfilerNode)progress).Locked = doLock;
                         }
                     }
                 }
@@ -249,13 +249,13 @@ namespace cymetix.talviza.ViewModel.Project
                     var ns = splitToNameAndNumber(nname);
                     if (ns.Count > 1)
                     {
-                        var nsn = ns[0];
-                        if (searchedName.ToLowerInvariant() == nsn.ToLowerInvariant())
+                        var baseName = ns[0];
+                        if (searchedName.ToLowerInvariant() == baseName.ToLowerInvariant())
                         {
                             result = true;
-                            if (int.TryParse(ns[1], out var test))
-                                if (test > maxSuffix)
-                                    maxSuffix = test;
+                            if (int.TryParse(ns[1], out var number))
+                                if (number > maxSuffix)
+                                    maxSuffix = number;
                         }
                     }
                 }
@@ -399,14 +399,14 @@ namespace cymetix.talviza.ViewModel.Project
                     }
                 case AddressNode _:
                     {
-                        var ds = node as AddressNode;
-                        ds.StatusType = AddressNode.StatusTypes.Loading;
+                        var addressNode = node as AddressNode;
+                        addressNode.StatusType = AddressNode.StatusTypes.Loading;
 
                         var settings = new cymetix.talviza.ViewModel.ApplicationSettings.ApplicationSettingsViewModel();
-                        cymetix.talviza.ServiceClient.ServiceDispatcher.DefaultApi.TransformationLoadAddressParserPost(ds.JobInitPostalName, ProjectViewModel.ProjectName, settings.LibpostalPath);
+                        cymetix.talviza.ServiceClient.ServiceDispatcher.DefaultApi.TransformationLoadAddressParserPost(addressNode.JobInitPostalName, ProjectViewModel.ProjectName, settings.LibpostalPath);
                         // The address parser load request is counted as an active job on the node,
                         // which starts in the Loading state.
-                        ds.ActiveJobsCount++;
+                        addressNode.ActiveJobsCount++;
                         break;
                     }
             }
@@ -635,13 +635,11 @@ namespace cymetix.talviza.ViewModel.Project
                 else if (link.Target is ProfilerNode)
                 {
                     var profilerNode = link.Target as ProfilerNode;
-                    var source = link.Source;
                     profilerNode.RemoveData();
                 }
                 else if (link.Target is TransformationContainerItem && !(link.Source is TransformationItem))
                 {
                     var transItem = link.Target as TransformationContainerItem;
-                    var source = link.Source;
                     transItem.RemoveData();
 
                     // Once a container's input is gone, its links into match nodes are removed
@@ -808,8 +806,8 @@ namespace cymetix.talviza.ViewModel.Project
 
                     // Only one profiler per data source: a second profiler on the same source
                     // makes the new link invalid.
-                    var profilerConflit = getProfilerConnectedToDataNode(datasourceNode, profilerNode); 
-                    if (profilerConflit != null)
+                    var profilerConflict = getProfilerConnectedToDataNode(datasourceNode, profilerNode); 
+                    if (profilerConflict != null)
                         link.Valid = false;
                     else
                     {

@@ -140,9 +140,7 @@ namespace cymetix.talviza.ViewModel.Project
 				// hang the caller.
 				newValue.ConnectTimeout = 15;
 
-				string toReturn = newValue.ToString();
-
-				return toReturn;
+				return newValue.ToString();
 			}
 
 			set
@@ -458,15 +456,15 @@ namespace cymetix.talviza.ViewModel.Project
 				this.sqlInstancesTimer.Stop();
 			}
 
-			bool foundAny = true;
+			bool searchForServers = true;
 			// When the list holds one real server name, for example one restored by SpecificLoad,
 			// the search results are not pulled into it.
 			if ((this.AvailableServers.Count == 1) && (this.AvailableServers[0] != @"Please wait, searching for servers..."))
 			{
-				foundAny = false;
+				searchForServers = false;
 			}
 
-			if (foundAny)
+			if (searchForServers)
 			{
 				SqlServerHelper.FindInstances(this.AvailableServers, false);
 			}
