@@ -143,7 +143,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.betweenCommand, (object)value))
+                if (object.Equals(this.betweenCommand, value))
                     return;
                 this.betweenCommand = value;
                 this.RaisePropertyChanged("BetweenCommand");
@@ -161,7 +161,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             {
                 foreach (MatchColumnLinkModel columnLink in inputData.MatchColumnLinks)
                 {
-                    if (object.ReferenceEquals((object)matchColumnLinkModel, (object)columnLink))
+                    if (object.ReferenceEquals(matchColumnLinkModel, columnLink))
                     {
                         resultInputData = inputData;
                         break;
@@ -267,7 +267,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.InputDataList, (object)value))
+                if (object.Equals(this.InputDataList, value))
                     return;
                 this.inputDataList = value;
                 this.RaisePropertyChanged("InputDataList");
@@ -282,7 +282,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.datasourceMatchLinksModel, (object)value))
+                if (object.Equals(this.datasourceMatchLinksModel, value))
                     return;
                 this.datasourceMatchLinksModel = value;
                 this.RaisePropertyChanged("DatasourceMatchLinksModel");
@@ -297,7 +297,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.matchingRuleSetList, (object)value))
+                if (object.Equals(this.matchingRuleSetList, value))
                     return;
                 this.matchingRuleSetList = value;
                 this.RaisePropertyChanged("MatchingRuleSetList");
@@ -312,7 +312,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.loadedMatchNodeSettings, (object)value))
+                if (object.Equals(this.loadedMatchNodeSettings, value))
                     return;
                 this.loadedMatchNodeSettings = value;
                 this.RaisePropertyChanged("LoadedMatchNodeSettings");
@@ -327,7 +327,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.matchedData, (object)value))
+                if (object.Equals(this.matchedData, value))
                     return;
                 this.matchedData = value;
                 this.RaisePropertyChanged("MatchedData");
@@ -343,7 +343,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.matchDetermineRecordRuleListModel, (object)value))
+                if (object.Equals(this.matchDetermineRecordRuleListModel, value))
                     return;
                 this.matchDetermineRecordRuleListModel = value;
                 this.RaisePropertyChanged("MatchDetermineRecordRuleListModel");
@@ -358,7 +358,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.matchReplaceRuleListModel, (object)value))
+                if (object.Equals(this.matchReplaceRuleListModel, value))
                     return;
                 this.matchReplaceRuleListModel = value;
                 this.RaisePropertyChanged("MatchReplaceRuleListModel");
@@ -373,7 +373,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             private set
             {
-                if (object.Equals((object)this.finalResultsModel, (object)value))
+                if (object.Equals(this.finalResultsModel, value))
                     return;
                 this.finalResultsModel = value;
                 this.RaisePropertyChanged("FinalResultsModel");
@@ -388,7 +388,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.mappedColumnsGridView, (object)value))
+                if (object.Equals(this.mappedColumnsGridView, value))
                     return;
                 this.mappedColumnsGridView = value;
                 this.RaisePropertyChanged("MappedColumnsGridView");
@@ -403,7 +403,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.matchingRulesGridView, (object)value))
+                if (object.Equals(this.matchingRulesGridView, value))
                     return;
                 this.matchingRulesGridView = value;
                 this.RaisePropertyChanged("MatchingRulesGridView");
@@ -705,7 +705,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.onInputDataChanged, (object)value))
+                if (object.Equals(this.onInputDataChanged, value))
                     return;
                 this.onInputDataChanged = value;
                 this.RaisePropertyChanged("OnInputDataChanged");
@@ -732,7 +732,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.addSingleRuleCommand, (object)value))
+                if (object.Equals(this.addSingleRuleCommand, value))
                     return;
                 this.addSingleRuleCommand = value;
                 this.RaisePropertyChanged("AddSingleRuleCommand");
@@ -812,7 +812,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.removeSingleRuleCommand, (object)value))
+                if (object.Equals(this.removeSingleRuleCommand, value))
                     return;
                 this.removeSingleRuleCommand = value;
                 this.RaisePropertyChanged("RemoveSingleRuleCommand");
@@ -852,7 +852,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.runMatchingCommand, (object)value))
+                if (object.Equals(this.runMatchingCommand, value))
                     return;
                 this.runMatchingCommand = value;
                 this.RaisePropertyChanged("RunMatchingCommand");
@@ -938,7 +938,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.addRulesSetCommand, (object)value))
+                if (object.Equals(this.addRulesSetCommand, value))
                     return;
                 this.addRulesSetCommand = value;
                 this.RaisePropertyChanged("AddRulesSetCommand");
@@ -970,7 +970,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.removeRulesSetCommand, (object)value))
+                if (object.Equals(this.removeRulesSetCommand, value))
                     return;
                 this.removeRulesSetCommand = value;
                 this.RaisePropertyChanged("RemoveRulesSetCommand");
@@ -1001,7 +1001,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.runDeterminingGoldenRecordsCommand, (object)value))
+                if (object.Equals(this.runDeterminingGoldenRecordsCommand, value))
                     return;
                 this.runDeterminingGoldenRecordsCommand = value;
                 this.RaisePropertyChanged("RunDeterminingGoldenRecordsCommand");
@@ -1053,7 +1053,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.buildFinalResultsCommand, (object)value))
+                if (object.Equals(this.buildFinalResultsCommand, value))
                     return;
                 this.buildFinalResultsCommand = value;
                 this.RaisePropertyChanged("BuildFinalResultsCommand");
@@ -1104,7 +1104,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             set
             {
-                if (object.Equals((object)this.mapCommand, (object)value))
+                if (object.Equals(this.mapCommand, value))
                     return;
                 this.mapCommand = value;
                 this.RaisePropertyChanged("MapCommand");
