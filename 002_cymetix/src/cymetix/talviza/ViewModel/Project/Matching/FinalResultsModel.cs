@@ -137,8 +137,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 if (dataSource.ToUse)
                     datasources.Add(dataSource.Name);
             }
-            FinalResultsKind _kind = new FinalResultsKind(FinalResultsKindEnum);
-            return new MatchFinalResultsSettings(datasources, _kind);
+            return new MatchFinalResultsSettings(datasources, new FinalResultsKind(FinalResultsKindEnum));
         }
     }
 }

@@ -143,7 +143,6 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
         public MatchDetermineRecordRuleModel(List<IInputData> inputDataList) : base(inputDataList)
         {
-            int AllDataSourcesCount = inputDataList.Count;
         }
 
         public MatchDetermineRecordRuleModel(List<IInputData> inputDataList, MatchDetermineRecordRule matchDetermineRecordRule) : this(inputDataList)
@@ -205,8 +204,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 PossibleDataSource pds = new PossibleDataSource(title, newValue);
                 determineRecordList.Add(pds);
             }
-            MatchDetermineRecordRule matchDetermineRecordRule = new MatchDetermineRecordRule(ColumnName, determineRecordList, valueChooser);
-            return matchDetermineRecordRule;
+            return new MatchDetermineRecordRule(ColumnName, determineRecordList, valueChooser);
         }
 
         /// <summary>

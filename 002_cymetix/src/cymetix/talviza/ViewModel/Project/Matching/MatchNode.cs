@@ -529,8 +529,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
             MatchFinalResultsSettings matchFinalResultsSettings = FinalResultsModel.GetSettings();
 
-            MatchingParameters parameters = new MatchingParameters(this.Name, inputNodes, matchingLinks, nodeMatchColumnsLinkInfo, matchingRules, multipleOverwriteRecords, determineRecordRules, replaceRules, matchFinalResultsSettings, allRecordsInGroupMustBeSimilar);
-            return parameters;
+            return new MatchingParameters(this.Name, inputNodes, matchingLinks, nodeMatchColumnsLinkInfo, matchingRules, multipleOverwriteRecords, determineRecordRules, replaceRules, matchFinalResultsSettings, allRecordsInGroupMustBeSimilar);
         }
 
         /// <summary>

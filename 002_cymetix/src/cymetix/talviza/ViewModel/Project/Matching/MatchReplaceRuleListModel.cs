@@ -32,7 +32,6 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             List<string> columnNameList = MatchDetermineRecordRuleListModel.GetOutputColumnNames(nodeMatchColumnsLinkInfo);
             if(inputDataList.Count > 0)
             {
-                IInputData firstInputData = InputDataList[0];
                 // A renamed column with an unchanged total has no row of its own name.
                 if (ReplaceRules.Count != columnNameList.Count || columnNameList.Any(name => !ReplaceRules.Any(row => row[GoldenRecordCommon.COLUMN_NAME] as string == name)))
                 {

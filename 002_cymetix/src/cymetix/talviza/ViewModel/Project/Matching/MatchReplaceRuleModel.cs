@@ -201,8 +201,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
             
 
-            MatchReplaceRule result = new MatchReplaceRule(ColumnName, possibleDataSources, ValueChooser, ReplaceValueRule, NotReplaceValueRule, useOtherColumnName);
-            return result;
+            return new MatchReplaceRule(ColumnName, possibleDataSources, ValueChooser, ReplaceValueRule, NotReplaceValueRule, useOtherColumnName);
         }
         /// <summary>
         /// Enum cells hold ints rather than enum values; the constructor above casts them back.

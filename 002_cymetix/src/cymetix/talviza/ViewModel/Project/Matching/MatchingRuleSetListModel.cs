@@ -150,9 +150,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                     ColumnMatchingRule swaggerRule = cmr.Convert2Swagger();
                     swaggerRules.Add(swaggerRule);
                 }
-                // Levels are cast to decimal for the service model; the order of arguments here
-                // must match the MatchingRules constructor.
-                MatchingRules matchingRule = new MatchingRules((decimal)m.BlockingLevel, (decimal)m.FinalLevel, m.MaxZeroScores, m.MaxEmptyColCount, m.EmptyScoreWeight, swaggerRules);
+                // The order of arguments here must match the MatchingRules constructor.
+                MatchingRules matchingRule = new MatchingRules(m.BlockingLevel, m.FinalLevel, m.MaxZeroScores, m.MaxEmptyColCount, m.EmptyScoreWeight, swaggerRules);
                 swaggerMatchingRulesList.Add(matchingRule);
             }
             return swaggerMatchingRulesList;

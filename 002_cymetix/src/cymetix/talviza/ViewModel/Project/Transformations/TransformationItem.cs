@@ -43,8 +43,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 includedOutputs.Add(includedOutput);
             }
 
-            IO.Swagger.Model.TransformationOutputs transformationOutputs = new IO.Swagger.Model.TransformationOutputs(includedOutputs);
-            return transformationOutputs;
+            return new IO.Swagger.Model.TransformationOutputs(includedOutputs);
         }
 
         public void IncludeOutputs(IO.Swagger.Model.TransformationOutputs includedOutputs)
