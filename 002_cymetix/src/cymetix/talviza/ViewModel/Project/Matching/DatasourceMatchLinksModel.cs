@@ -218,7 +218,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 return;
             inputData.MatchColumnLinks.Clear();
             int cnt = 0;
-            foreach (ImportedColumnsPostSelector importedColumnPostComboBoxVm in inputData.OutputColumns)
+            foreach (ImportedColumnsPostSelector column in inputData.OutputColumns)
             {
                 MatchColumnLinkModel model = new MatchColumnLinkModel(cnt, cnt, inputData, true, matchNode);
                 cnt++;
@@ -243,13 +243,13 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 DataLinks.Add(dynamicDataRow);
                 for (int j = 0; j < inputDataList.Count; j++)
                 {
-                    IInputData ind = inputDataList[j];
+                    IInputData columnInputData = inputDataList[j];
                     bool isIncluded = i >= j;
-                    dynamicDataRow[ind.ImportTableName] = isIncluded;
+                    dynamicDataRow[columnInputData.ImportTableName] = isIncluded;
                 }
 
-                IInputData keyInd = inputDataList[i];
-                dynamicDataRow[DATA_SOURCE_NAME_HEADER] = keyInd.ImportTableName;
+                IInputData rowInputData = inputDataList[i];
+                dynamicDataRow[DATA_SOURCE_NAME_HEADER] = rowInputData.ImportTableName;
             }
         }
 

@@ -53,8 +53,8 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             }
 
             {
-                object membership = this["cross id"];
-                if (membership is string str)
+                object crossId = this["cross id"];
+                if (crossId is string str)
                 {
                     if (Int32.TryParse(str, out var i))
                     {

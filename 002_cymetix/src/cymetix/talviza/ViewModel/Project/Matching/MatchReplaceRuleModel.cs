@@ -358,10 +358,10 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             if (determineRecordLookupList == null)
             {
                 determineRecordLookupList = new List<ValueChooserLookup>();
-                foreach (var mrrChoose in MatchReplaceRule.ValueChooserEnum.GetValues(typeof(MatchReplaceRule.ValueChooserEnum)))
+                foreach (var enumValue in MatchReplaceRule.ValueChooserEnum.GetValues(typeof(MatchReplaceRule.ValueChooserEnum)))
                 {
 
-                    ValueChooserLookup lookupListElem = new ValueChooserLookup { Id = (int)mrrChoose, Name = mrrChoose.ToString() };
+                    ValueChooserLookup lookupListElem = new ValueChooserLookup { Id = (int)enumValue, Name = enumValue.ToString() };
    
                     determineRecordLookupList.Add(lookupListElem);
                 }

@@ -589,9 +589,9 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 // is returned, and totalCount is 0.
                 if (!string.IsNullOrEmpty(MatchNode.ProjectName))
                 {
-                    RecordsRange rrange = ServiceDispatcher.DefaultApi.MatchingMatchResultsGet(MatchNode.ProjectName, MatchNode.Name, kind, fromRecord, count);
-                    totalCount = rrange.TotalRecordCount.GetValueOrDefault();
-                    return rrange;
+                    RecordsRange recordsRange = ServiceDispatcher.DefaultApi.MatchingMatchResultsGet(MatchNode.ProjectName, MatchNode.Name, kind, fromRecord, count);
+                    totalCount = recordsRange.TotalRecordCount.GetValueOrDefault();
+                    return recordsRange;
                 }
                 totalCount = 0;
                 return new RecordsRange(null, null, null);

@@ -434,18 +434,18 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             
             // Column indexes and names are rebuilt in InputDataList order; a missing value gives
             // index -1 and an empty name.
-            foreach (IInputData bp in this.MatchNode.InputDataList)
+            foreach (IInputData inputData in this.MatchNode.InputDataList)
             {
                 int columnIx = -1;
-                if (dynamicDataRow[bp.ImportTableName] != null)
+                if (dynamicDataRow[inputData.ImportTableName] != null)
                 {
-                    columnIx = (int)(dynamicDataRow[bp.ImportTableName]);
+                    columnIx = (int)(dynamicDataRow[inputData.ImportTableName]);
                 }
 
                 string columnName = "";
                 if (columnIx >= 0)
                 {
-                    columnName = bp.OutputColumns[columnIx].Name;
+                    columnName = inputData.OutputColumns[columnIx].Name;
                 }
 
                 columnMatchingRuleModel.ColumnIndexList.Add(columnIx);

@@ -633,19 +633,19 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// </summary>
         public bool GetMetaDataReady()
         {
-            bool familiarHeadersLoaded = true;
+            bool metaDataReady = true;
             foreach (object node in InternalItems)
             {
                 if (node is AddressNode)
                 {
                     if (((AddressNode)node).StatusType == AddressNode.StatusTypes.Loading)
                     {
-                        familiarHeadersLoaded = false;
+                        metaDataReady = false;
                         break;
                     }
                 }
             }
-            return familiarHeadersLoaded;
+            return metaDataReady;
         }
 
         /// <summary>
@@ -896,7 +896,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// </summary>
         public void RemoveData()
         {
-            bool tmp = Owner.DiagramSource.SilentRemoval;
+            bool silentRemoval = Owner.DiagramSource.SilentRemoval;
             Owner.DiagramSource.SilentRemoval = true;
             TransformationsFieldSelectorNode.Columns?.Clear();
             EntryNode.Inputs.Clear();
@@ -914,10 +914,10 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             }
             finally
             {
-                Owner.DiagramSource.SilentRemoval = tmp;
+                Owner.DiagramSource.SilentRemoval = silentRemoval;
             }
             SaveWithDelay();
-            Owner.DiagramSource.SilentRemoval = tmp;
+            Owner.DiagramSource.SilentRemoval = silentRemoval;
         }
 
         #region Save and Load
@@ -982,9 +982,9 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     CaseNode basicTransformationNode = output.CaseNode;
                     if (!basicTransformationNode.AreAllSettingsDefault())
                     {
-                        ConnectionPoint connectionPoint = new ConnectionPoint(transformationItem.Name, output.Name);
-                        ConnectionPoint connectionPoint2 = new ConnectionPoint(basicTransformationNode.Name, basicTransformationNode.Inputs[0].Name);
-                        Connection newConnection = new Connection(connectionPoint, connectionPoint2);
+                        ConnectionPoint sourcePoint = new ConnectionPoint(transformationItem.Name, output.Name);
+                        ConnectionPoint targetPoint = new ConnectionPoint(basicTransformationNode.Name, basicTransformationNode.Inputs[0].Name);
+                        Connection newConnection = new Connection(sourcePoint, targetPoint);
                         connections.Add(newConnection);
 
                         // The case node takes its parent's position because it has no position of
@@ -1060,8 +1060,8 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     }
                     else if (node is PersonNode)
                     {
-                        PersonNode humanNameeNode = node as PersonNode;
-                        HumanNameNodeSettings nodeSettings = new HumanNameNodeSettings(humanNameeNode.Name, (decimal)humanNameeNode.Position.X, (decimal)humanNameeNode.Position.Y, humanNameeNode.GetOutputs());
+                        PersonNode personNode = node as PersonNode;
+                        HumanNameNodeSettings nodeSettings = new HumanNameNodeSettings(personNode.Name, (decimal)personNode.Position.X, (decimal)personNode.Position.Y, personNode.GetOutputs());
                         HumanNameNodeSettingsList.Add(nodeSettings);
                     }
                     else if (node is NomenclatorNode)
@@ -1091,9 +1091,9 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                         // touching the entry or selector nodes are not sent.
                         if (sourceItem != null && targetItem != null)
                         {
-                            ConnectionPoint connectionPoint = new ConnectionPoint(sourceItem.Name, link.SourceConnectorPosition);
-                            ConnectionPoint connectionPoint2 = new ConnectionPoint(targetItem.Name, link.TargetConnectorPosition);
-                            Connection newConnection = new Connection(connectionPoint, connectionPoint2);
+                            ConnectionPoint sourcePoint = new ConnectionPoint(sourceItem.Name, link.SourceConnectorPosition);
+                            ConnectionPoint targetPoint = new ConnectionPoint(targetItem.Name, link.TargetConnectorPosition);
+                            Connection newConnection = new Connection(sourcePoint, targetPoint);
                             connections.Add(newConnection);
                         }
                     }

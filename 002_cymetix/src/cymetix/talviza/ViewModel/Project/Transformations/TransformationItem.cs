@@ -8,7 +8,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
     /// </summary>
     public abstract class TransformationItem : ProgressNode
     {
-        private Output.ColumnNameChangedDelegate onColumnNameChangedChangedDelegate;
+        private Output.ColumnNameChangedDelegate onColumnNameChanged;
 
   
         public ObservableCollection<ConnectorProxy> Connectors { get; } = new ObservableCollection<ConnectorProxy>();
@@ -266,13 +266,13 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
 
         public virtual Output.ColumnNameChangedDelegate OnColumnNameChanged
         {
-            get { return onColumnNameChangedChangedDelegate; }
+            get { return onColumnNameChanged; }
             set
             {
-                if (Equals(onColumnNameChangedChangedDelegate, value))
+                if (Equals(onColumnNameChanged, value))
                     return;
 
-                onColumnNameChangedChangedDelegate = value;
+                onColumnNameChanged = value;
                 OnPropertyChanged("OnColumnNameChanged");
             }
         }
