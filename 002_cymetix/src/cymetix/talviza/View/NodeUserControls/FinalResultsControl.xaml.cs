@@ -27,7 +27,7 @@ namespace cymetix.talviza.View.NodeUserControls
         {
             // Resets the shared column counter after each load so the next column generation
             // starts again from index zero.
-            MatchedResultsViewControl.TmpColumnIndex = 0;
+            MatchedResultsViewControl.NextResultColumnIndex = 0;
         }
 
         private void FinalResultsGridView_AutoGeneratingColumn(object sender, GridViewAutoGeneratingColumnEventArgs e)
@@ -38,8 +38,8 @@ namespace cymetix.talviza.View.NodeUserControls
             {
                 // The count comes from the view, so it reflects the rows after filtering rather
                 // than the source collection.
-                string odataCount = $"Count: {((QueryableCollectionView)MatchedData.FinalResults.View).Count.ToString("N0")}";
-                MatchedResultsViewControl.AutogenerateColumns(sender, e, MatchedData.FinalResultsColumnList, odataCount);
+                string footerStr = $"Count: {((QueryableCollectionView)MatchedData.FinalResults.View).Count.ToString("N0")}";
+                MatchedResultsViewControl.AutogenerateColumns(sender, e, MatchedData.FinalResultsColumnList, footerStr);
             }
         }
 
@@ -57,16 +57,16 @@ namespace cymetix.talviza.View.NodeUserControls
         private void datasetsGridView_AutoGeneratingColumn(object sender, GridViewAutoGeneratingColumnEventArgs e)
         {
             string header = e.Column.Header.ToString().ToLowerInvariant();
-            var rad = sender as RadGridView;
-            if (rad != null)
+            var grid = sender as RadGridView;
+            if (grid != null)
             {
                 // Column position decides the role: the first column is the dataset name, the
                 // second becomes a one-click checkbox for choosing datasets.
-                if (rad.Columns.Count == 0)
+                if (grid.Columns.Count == 0)
                 {// Transitions
                     e.Column.Header = Translations.Name;
                 }
-                else if (rad.Columns.Count == 1)
+                else if (grid.Columns.Count == 1)
                 {// ToUse
                     var checkColumn = new GridViewCheckBoxColumn();
                     checkColumn.Header = Translations.ToUse;

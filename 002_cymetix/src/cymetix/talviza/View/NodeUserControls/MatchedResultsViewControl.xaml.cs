@@ -21,7 +21,7 @@ namespace cymetix.talviza.View.NodeUserControls
 	/// </summary>
     public partial class MatchedResultsViewControl : UserControl
     {
-        public static int TmpColumnIndex = 0;
+        public static int NextResultColumnIndex = 0;
 
         public MatchedResultsViewControl()
         {
@@ -52,7 +52,7 @@ namespace cymetix.talviza.View.NodeUserControls
         {
             // Reset before reordering so the next auto-generation pass starts pairing columns from
             // index 0.
-            TmpColumnIndex = 0;
+            NextResultColumnIndex = 0;
             ReorderColumns(sender, MatchedData.GroupsMatchingResultColumnList);
         }
 
@@ -70,7 +70,7 @@ namespace cymetix.talviza.View.NodeUserControls
 
         private void exactGroupsGridView_DataLoaded(object sender, EventArgs e)
         {
-            TmpColumnIndex = 0;
+            NextResultColumnIndex = 0;
             ReorderColumns(sender, MatchedData.ExactGroupsMatchingResultColumnList);
         }
 
@@ -85,7 +85,7 @@ namespace cymetix.talviza.View.NodeUserControls
 
         private void pairsGridView_DataLoaded(object sender, EventArgs e)
         {
-            TmpColumnIndex = 0;
+            NextResultColumnIndex = 0;
             ReorderColumns(sender, MatchedData.PairsMatchingResultColumnList);
         }
 
@@ -102,7 +102,7 @@ namespace cymetix.talviza.View.NodeUserControls
 
         private void pairsCompactGridView_DataLoaded(object sender, EventArgs e)
         {
-            TmpColumnIndex = 0;
+            NextResultColumnIndex = 0;
             // Compact pairs hold _a and _b data columns per field, so they use their own reorder
             // instead of ReorderColumns.
             reorderCompactColumns(sender);
@@ -134,26 +134,26 @@ namespace cymetix.talviza.View.NodeUserControls
             {
                 var resultColDisplayIndex = grid.Columns[resultColumn.Name].DisplayIndex;
 
-                var tmpDataColName = dataColName;
+                var suffixedColName = dataColName;
                 bool foundCol = false;
                 // Data columns whose names clash get "_" suffixes, so up to 32 variants are tried:
                 // "name", then "name_", then "name__", and so on. The shortest one that exists
                 // wins.
                 for (int cnt = 0; cnt < 32; cnt++)
                 {
-                    if (grid.Columns[tmpDataColName] != null) // break when the first found => in case of A_ and B_ nearby but only need the shortest ot move in this case
+                    if (grid.Columns[suffixedColName] != null) // break when the first found => in case of A_ and B_ nearby but only need the shortest ot move in this case
                     {
                         foundCol = true;
                         break;
                     }
-                    tmpDataColName += "_";
+                    suffixedColName += "_";
                 }
 
                 if (foundCol)
                 {
-                    // When the loop finds nothing, tmpDataColName is left with 32 underscores,
+                    // When the loop finds nothing, suffixedColName is left with 32 underscores,
                     // which is why the move depends on foundCol.
-                    grid.Columns[tmpDataColName].DisplayIndex = resultColDisplayIndex + 1; // +1 because need to be next to the result column
+                    grid.Columns[suffixedColName].DisplayIndex = resultColDisplayIndex + 1; // +1 because need to be next to the result column
                 }
             }
         }
@@ -256,11 +256,11 @@ namespace cymetix.talviza.View.NodeUserControls
             ((RadGridView)sender).ShowColumnFooters = true;
 
             // The index is read before the increment, so this column pairs with list entry
-            // TmpColumnIndex while the counter moves on to the next entry.
-            int resultColsIndex = TmpColumnIndex;
+            // NextResultColumnIndex while the counter moves on to the next entry.
+            int resultColsIndex = NextResultColumnIndex;
 
             if (e.Column.DisplayIndex == -1) // only in this case increment the index - otherwise in the move it will increment more
-                TmpColumnIndex++;
+                NextResultColumnIndex++;
 
             // Generated columns beyond the end of the result list are plain data columns and get
             // the else branch.
@@ -295,10 +295,10 @@ namespace cymetix.talviza.View.NodeUserControls
                         {
                             var visibility = Visibility.Visible;
 
-                            // Only the fallback branch sets alpha to 0. The Confidencescore branch
+                            // Only the fallback branch sets decimals to 0. The Confidencescore branch
                             // can never be reached here, because that kind is cancelled in the
                             // case above.
-                            int alpha = 4;
+                            int decimals = 4;
                             Brush paintColor;
                             if (matchingResultColumn.Kind == MatchingResultColumn.KindEnum.Score)
                                 paintColor = new SolidColorBrush(Color.FromArgb(128, 0, 255, 255));
@@ -321,11 +321,11 @@ namespace cymetix.talviza.View.NodeUserControls
                             else
                             {
                                 paintColor = new SolidColorBrush(Color.FromArgb(64, 0, 0, 0));
-                                alpha = 0;
+                                decimals = 0;
                             }
 
                             // now create column for matching columns (score column)
-                            var column = new View.Controls.GridViewPercentageColumn(alpha, visibility);
+                            var column = new View.Controls.GridViewPercentageColumn(decimals, visibility);
 
                             // hack: radgridview tooltip does not appear to support multiline
                             // thats why the header has to be reduced in length - but it is done only for col scores which have the data column names in the end  
@@ -345,7 +345,7 @@ namespace cymetix.talviza.View.NodeUserControls
                             // From this assignment on, e.Column refers to the new percentage
                             // column instead of the generated one.
                             e.Column = column;
-                            ((View.Controls.GridViewPercentageColumn)column).ValueBrush = paintColor;
+                            column.ValueBrush = paintColor;
                         }
                         break;
 
@@ -389,7 +389,7 @@ namespace cymetix.talviza.View.NodeUserControls
         /// <returns></returns>
         private static string reducedScoreColumnHeader(string fullHeader)
         {
-            var headerV = "";
+            var shortHeader = "";
             // The header is split on single spaces, so repeated spaces produce empty words.
             var head = fullHeader.Split(' ');
             if (head.Length >= 2)
@@ -397,22 +397,22 @@ namespace cymetix.talviza.View.NodeUserControls
                 int i = head.Length;
                 string lastWord = head[i - 1];
 
-                int tmp;
-                // A failed parse leaves tmp at 0, and 0 or negative numbers are treated as
+                int number;
+                // A failed parse leaves number at 0, and 0 or negative numbers are treated as
                 // non-numeric. "Address 2" stays "Address 2", while "B City" becomes "City".
-                int.TryParse(lastWord, out tmp);
-                if (tmp > 0) //if the last word is all numeric then use last two words
+                int.TryParse(lastWord, out number);
+                if (number > 0) //if the last word is all numeric then use last two words
                 {
-                    headerV = head[i - 2] + " " + lastWord;
+                    shortHeader = head[i - 2] + " " + lastWord;
                 }
                 else // ignore second last and comine last word in hope that the preceding one is makes clear the context
                 {
-                    headerV = lastWord;
+                    shortHeader = lastWord;
                 }
             }
 
             // Headers with fewer than two words give an empty string.
-            return headerV;
+            return shortHeader;
         }
 
         private void matchedResultsViewControl_Loaded(object sender, RoutedEventArgs e)
