@@ -3,6 +3,7 @@ using cymetix.talviza.ViewModel.Project;
 using System.Windows;
 using System.Windows.Controls;
 using cymetix.talviza.Localization;
+using cymetix.talviza.ServiceClient.GridHelpers;
 using static cymetix.talviza.View.NodeUserControls.EntryNodeEditorControl;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
@@ -42,7 +43,7 @@ namespace cymetix.talviza.View.NodeUserControls
                         // visible rows, e.g. "Visible: 1,048,576" below the full count.
                         if (ds.VirtualData.IsTelerikLimitReached)
                         {
-                            e.Column.Footer += $"\n{Translations.Visible}: {1048576.ToString("N0")}";
+                            e.Column.Footer += $"\n{Translations.Visible}: {VirtualData.TELERIK_LIMITATIONS_ROWS_COUNT.ToString("N0")}";
                         }
                     }
                 }
@@ -62,7 +63,6 @@ namespace cymetix.talviza.View.NodeUserControls
         protected override void OnRenderSizeChanged(SizeChangedInfo sizeInfo)
         {
             base.OnRenderSizeChanged(sizeInfo);
-            var kids = this.ChildrenOfType<RadDocumentPaneWithDataGrid>();
         }
     }
 }
