@@ -28,7 +28,6 @@ namespace cymetix.talviza.View
     /// </summary>
     public partial class Project : UserControl
     {
-        static int hackCounter = 0;
         public Project()
         {
             InitializeComponent();
@@ -325,13 +324,13 @@ namespace cymetix.talviza.View
         private void Diagram_PreviewDrop(object sender, System.Windows.DragEventArgs e)
         {
             e.Handled = true;
-            RadDiagramToolboxItem dataObject = (e.Data as DataObject).GetData(typeof(RadDiagramToolboxItem)) as RadDiagramToolboxItem;
+            RadDiagramToolboxItem toolboxItem = (e.Data as DataObject).GetData(typeof(RadDiagramToolboxItem)) as RadDiagramToolboxItem;
 
-            if (dataObject == null)
+            if (toolboxItem == null)
             {
                 return;
             }
-            GalleryItem item = dataObject.Content as GalleryItem;
+            GalleryItem item = toolboxItem.Content as GalleryItem;
 
             var pos = e.GetPosition(diagram);
             // The mouse position is in screen space of the control; it is turned into diagram
@@ -379,11 +378,11 @@ namespace cymetix.talviza.View
             {
                 // Transformation steps exist only inside a transformation block; dropped anywhere
                 // else they are silently discarded.
-                ContainerNodeViewModelBase<object> plugin = tryFindContainer(e, transformedPos);
-                if (plugin != null)
+                ContainerNodeViewModelBase<object> container = tryFindContainer(e, transformedPos);
+                if (container != null)
                 {
-                    var node = new CaseNode(Localization.Translations.Basic, plugin as TransformationContainerItem) { Position = transformedPos };
-                    plugin.AddItem(node);
+                    var node = new CaseNode(Localization.Translations.Basic, container as TransformationContainerItem) { Position = transformedPos };
+                    container.AddItem(node);
                 }
             }
             else if (item.Header == SvgHelpers.GetSvgName(SvgImageKind.Merge))
@@ -476,12 +475,7 @@ namespace cymetix.talviza.View
         ContainerNodeViewModelBase<object> tryFindContainer(DragEventArgs e, Point position)
         {
             ProjectViewModel viewModel = this.diagram.DataContext as ProjectViewModel;
-            var plugin = viewModel.GetContainerAtPoint<TransformationContainerItem>(position);
-            if (plugin == null)
-            {
-                return null;
-            }
-            return plugin;
+            return viewModel.GetContainerAtPoint<TransformationContainerItem>(position);
         }
 
         /// <summary>
@@ -555,10 +549,10 @@ namespace cymetix.talviza.View
                 Project project = cymetix.talviza.Helpers.WpfHelper.FindAncestorOrSelf<Project>(btn);
                 if (project != null)
                 {
-                    RadTabControl regionPartPreview = cymetix.talviza.Helpers.WpfHelper.FindChild<RadTabControl>(project, "dataTabControl");
-                    if (regionPartPreview != null)
+                    RadTabControl tabControl = cymetix.talviza.Helpers.WpfHelper.FindChild<RadTabControl>(project, "dataTabControl");
+                    if (tabControl != null)
                     {
-                        var radGrids = cymetix.talviza.Helpers.WpfHelper.FindChildren<RadGridView>(regionPartPreview);
+                        var radGrids = cymetix.talviza.Helpers.WpfHelper.FindChildren<RadGridView>(tabControl);
 
                         if (radGrids != null)
                         {
