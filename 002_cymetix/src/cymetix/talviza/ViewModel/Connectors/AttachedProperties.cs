@@ -276,7 +276,7 @@ namespace cymetix.talviza.ViewModel.Connectors
                                     graphSource.RemoveUnallowedConnectionsAndCheckLockOnProfilers();
                                 }
 
-                                graphSource.MakeTransformationOutputNamesUique();
+                                graphSource.MakeTransformationOutputNamesUnique();
                                 graphSource.SyncInternalConnectors();
                             }
                         }

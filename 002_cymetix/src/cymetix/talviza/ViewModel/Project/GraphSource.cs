@@ -140,11 +140,11 @@ namespace cymetix.talviza.ViewModel.Project
                 ActiveDataIndex = index;
         }
 
-        public void MakeTransformationOutputNamesUique()
+        public void MakeTransformationOutputNamesUnique()
         {
             foreach (var n in InternalItems)
                 if (n is TransformationContainerItem transformItem)
-                    transformItem.MakeTransformationOutputNamesUique();
+                    transformItem.MakeTransformationOutputNamesUnique();
         }
 
         public void SyncInternalConnectors()

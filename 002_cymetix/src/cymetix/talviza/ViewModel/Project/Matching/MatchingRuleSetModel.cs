@@ -372,12 +372,12 @@ namespace cymetix.talviza.ViewModel.Project.Matching
             {
                 DynamicColumnsMatchingRule dynamicDataRow = this.RulesForGui[i];
                 ColumnMatchingRuleModel columnMatchingRule = this.ColumnMatchingRulesModelList[i];
-                dynamicDataRow2ColumnMatchungRule(dynamicDataRow, columnMatchingRule);
+                dynamicDataRow2ColumnMatchingRule(dynamicDataRow, columnMatchingRule);
             }
         }
 
         // synchronize changes in RulesForGui with ColumnMatchingRulesModelList
-        private void dynamicDataRow2ColumnMatchungRule(DynamicColumnsMatchingRule dynamicDataRow, ColumnMatchingRuleModel columnMatchingRuleModel)
+        private void dynamicDataRow2ColumnMatchingRule(DynamicColumnsMatchingRule dynamicDataRow, ColumnMatchingRuleModel columnMatchingRuleModel)
         {
             columnMatchingRuleModel.Mandatory = (bool)dynamicDataRow[MANDATORY];
             columnMatchingRuleModel.Numeric = (bool)dynamicDataRow[NUMERIC];
@@ -455,7 +455,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
 
         // update datarow from matching rule
         // this method is used when we add/update all rules from matching rule set
-        private void columnMatchungRule2DynamicDataRow(ColumnMatchingRuleModel columnMatchingRuleModel, DynamicColumnsMatchingRule dynamicDataRow)
+        private void columnMatchingRule2DynamicDataRow(ColumnMatchingRuleModel columnMatchingRuleModel, DynamicColumnsMatchingRule dynamicDataRow)
         {
             // we ignore columnIndices
             dynamicDataRow[MANDATORY] = columnMatchingRuleModel.Mandatory;
@@ -500,7 +500,7 @@ namespace cymetix.talviza.ViewModel.Project.Matching
                 IInputData inputData = this.MatchNode.InputDataList[i];
                 dynamicDataRow[inputData.ImportTableName] = columnMatchingRule.ColumnIndexList[i];
             }
-            columnMatchungRule2DynamicDataRow(columnMatchingRule, dynamicDataRow);
+            columnMatchingRule2DynamicDataRow(columnMatchingRule, dynamicDataRow);
             // Adding the row fires rulesForGui_CollectionChanged, which recomputes the defaults
             // and schedules a save.
             this.RulesForGui.Add(dynamicDataRow);

@@ -32,7 +32,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         {
             this.columnName = columnName;
             this.container = container;
-            this.onColumnNameChanged = onColumnNameChanged ?? container.MakeTransformationOutputNamesUique;
+            this.onColumnNameChanged = onColumnNameChanged ?? container.MakeTransformationOutputNamesUnique;
             if (outputId != null)
             {
                 this.CaseNode = new CaseNode("case_" + Guid.NewGuid().ToString("N"), container);

@@ -663,7 +663,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// Renames all outputs across the items against one shared set of names, so names stay
         /// unique across the whole container.
         /// </summary>
-        public void MakeTransformationOutputNamesUique()
+        public void MakeTransformationOutputNamesUnique()
         {
             HashSet<string> names = new HashSet<string>();
 
@@ -672,7 +672,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 if (node is TransformationItem)
                 {
                     TransformationItem transformationItem = node as TransformationItem;
-                    this.lastNewName = transformationItem.MakeTransformationOutputNamesUique(names);
+                    this.lastNewName = transformationItem.MakeTransformationOutputNamesUnique(names);
                 }
             }
         }
@@ -703,7 +703,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// case-insensitively with another output, a number suffix starting at 2 is appended. For
         /// example, "City" with "City" and "City2" already taken becomes "City3".
         /// </summary>
-        public void MakeTransformationOutputNamesUique(string oldName, string newName)
+        public void MakeTransformationOutputNamesUnique(string oldName, string newName)
         {
             // Setting ColumnName below raises this callback again with the adjusted name.
             // lastNewName swallows that echo once so the rename does not loop.
@@ -823,12 +823,12 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 {
                     ReadyVisibility = Visibility.Hidden;
                 }
-                ((TransformationItem)item).OnColumnNameChanged = this.MakeTransformationOutputNamesUique;
+                ((TransformationItem)item).OnColumnNameChanged = this.MakeTransformationOutputNamesUnique;
                 foreach (Output o in (item as TransformationItem).Outputs)
                 {
                     if (o.CaseNode != null)
                     {
-                        o.CaseNode.OnColumnNameChanged = this.MakeTransformationOutputNamesUique;
+                        o.CaseNode.OnColumnNameChanged = this.MakeTransformationOutputNamesUnique;
                     }
                 }
 
@@ -1371,7 +1371,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                 });
                 return;
             }
-            MakeTransformationOutputNamesUique();
+            MakeTransformationOutputNamesUnique();
             // SendSettings returns an empty list when nothing is connected or a call failed.
             // Either way no job is started and the preview table is cleared.
             List<Connection> connections = SendSettings();
@@ -1498,7 +1498,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
             if (this.RadGridView != null)
                 GridHelpers.RebindGrid(this.RadGridView);
 
-            MakeTransformationOutputNamesUique();
+            MakeTransformationOutputNamesUnique();
             SaveSettings();
             // Settings are sent again here, and their connection count decides whether a preview
             // exists. With zero connections the table is dropped.

@@ -194,7 +194,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
         /// appending 2, 3, ... so "Name" becomes "Name2", then "Name3". Adds every final name to
         /// the caller's set, so later outputs and nodes see it.
         /// </summary>
-        public string MakeTransformationOutputNamesUique(HashSet<string> names)
+        public string MakeTransformationOutputNamesUnique(HashSet<string> names)
         {
             string lastUsedName = "";
 
@@ -229,7 +229,7 @@ namespace cymetix.talviza.ViewModel.Project.Transformations
                     // renamed name replaces ours even when it made no rename and returns an empty
                     // string.
                     if(!output.CaseNode.AreAllSettingsDefault())
-                    lastUsedName = output.CaseNode.MakeTransformationOutputNamesUique(names);
+                    lastUsedName = output.CaseNode.MakeTransformationOutputNamesUnique(names);
                 }
             }
 
