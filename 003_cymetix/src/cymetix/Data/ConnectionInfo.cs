@@ -12,10 +12,10 @@ namespace cymetix.Data
         {
             DbProviderFactory = dbProviderFactory;
             DbKind = dbKind;
-            ConnecionString = connectionString;
+            ConnectionString = connectionString;
         }
         public DbProviderFactory DbProviderFactory { get; }
         public global::IO.Swagger.Model.DbKind DbKind { get; }
-        public string ConnecionString { get; }
+        public string ConnectionString { get; }
     }
 }

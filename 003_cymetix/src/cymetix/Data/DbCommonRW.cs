@@ -11,7 +11,7 @@ namespace cymetix.Data
 			this.ConnectionInfo = connectionInfo;
 			this.Executer = executer;
 			Executer.Conn = this.ConnectionInfo.DbProviderFactory.CreateConnection();
-			Executer.Conn.ConnectionString = this.ConnectionInfo.ConnecionString;
+			Executer.Conn.ConnectionString = this.ConnectionInfo.ConnectionString;
 		}
 		public ConnectionInfo ConnectionInfo { get; }
 		public ICmdExecuter Executer { get; }

@@ -75,7 +75,7 @@ namespace cymetix.Data
                     data_type.Append(metaRow.DbTypeName);
                     bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") || metaRow.DbTypeName.Contains("binary");
                     bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2") || metaRow.DbTypeName.Contains("datetimeoffset");
-                    bool needPrecsionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
+                    bool needPrecisionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
 
                     if (needCharOrBinarySize)
                     {
@@ -92,7 +92,7 @@ namespace cymetix.Data
                         data_type.Append(metaRow.NumericScale.ToString());
                         data_type.Append(")");
                     }
-                    else if (needPrecsionAndScale)
+                    else if (needPrecisionAndScale)
                     {
                         data_type.Append("(");
                         data_type.Append(metaRow.NumericPrecision.ToString());

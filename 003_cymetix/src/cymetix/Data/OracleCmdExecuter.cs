@@ -80,7 +80,7 @@ namespace cymetix.Data
                     data_type.Append(oracleTypeNames.TryGetValue(metaRow.DbTypeName, out string oracleTypeName) ? oracleTypeName : metaRow.DbTypeName);
                     bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") || metaRow.DbTypeName.Contains("binary");
                     bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2");
-                    bool needPrecsionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
+                    bool needPrecisionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
 
                     if (needCharOrBinarySize)
                     {
@@ -94,7 +94,7 @@ namespace cymetix.Data
                         data_type.Append(metaRow.NumericScale.ToString());
                         data_type.Append(")");
                     }
-                    else if (needPrecsionAndScale)
+                    else if (needPrecisionAndScale)
                     {
                         data_type.Append("(");
                         data_type.Append(metaRow.NumericPrecision.ToString());

@@ -99,7 +99,7 @@ namespace cymetix.Data
                     // a size has no limit.
                     bool needCharOrBinarySize = metaRow.DbTypeName.Contains("char") && int.MaxValue != metaRow.ColumnSize;
                     bool needScaleOnly = metaRow.DbTypeName.Contains("datetime2") || metaRow.DbTypeName.Contains("datetimeoffset");
-                    bool needPrecsionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
+                    bool needPrecisionAndScale = metaRow.DbTypeName == "decimal" || metaRow.DbTypeName == "numeric";
 
                     if (needCharOrBinarySize)
                     {
@@ -113,7 +113,7 @@ namespace cymetix.Data
                         data_type.Append(metaRow.NumericScale.ToString());
                         data_type.Append(")");
                     }
-                    else if (needPrecsionAndScale)
+                    else if (needPrecisionAndScale)
                     {
                         data_type.Append("(");
                         data_type.Append(metaRow.NumericPrecision.ToString());

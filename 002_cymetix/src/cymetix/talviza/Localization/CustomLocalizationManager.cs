@@ -8,7 +8,7 @@ namespace cymetix.talviza.Localization
         {
             // Only this caption is overridden. Every other key keeps the Telerik default.
             if (key == "Toolbox_ViewGalleries")
-                return Translations.VievGalleries;
+                return Translations.ViewGalleries;
             return base.GetStringOverride(key);
         }
     }

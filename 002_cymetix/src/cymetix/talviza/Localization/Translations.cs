@@ -675,7 +675,7 @@ namespace cymetix.talviza.Localization {
             }
         }
 
-        public static string VievGalleries {
+        public static string ViewGalleries {
             get {
                 switch (Language) {
                     case Languages.Spanish:
@@ -688,7 +688,7 @@ namespace cymetix.talviza.Localization {
             }
         }
 
-        public static string VievGalleriesDefault {
+        public static string ViewGalleriesDefault {
             get {
                 return "Viev Galleries";
             }
@@ -4290,7 +4290,7 @@ namespace cymetix.talviza.Localization {
                 StaticPropertyChanged?.Invoke(null, ActivePropertyEventArgs);
                 StaticPropertyChanged?.Invoke(null, CreatedPropertyEventArgs);
                 StaticPropertyChanged?.Invoke(null, ModifiedPropertyEventArgs);
-                StaticPropertyChanged?.Invoke(null, VievGalleriesPropertyEventArgs);
+                StaticPropertyChanged?.Invoke(null, ViewGalleriesPropertyEventArgs);
                 StaticPropertyChanged?.Invoke(null, SettingsPropertyEventArgs);
                 StaticPropertyChanged?.Invoke(null, HasHeadersPropertyEventArgs);
                 StaticPropertyChanged?.Invoke(null, ImportPropertyEventArgs);
@@ -4524,9 +4524,9 @@ namespace cymetix.talviza.Localization {
         private static readonly PropertyChangedEventArgs CreatedPropertyEventArgs = new PropertyChangedEventArgs("Created");
         private static readonly PropertyChangedEventArgs ModifiedPropertyEventArgs = new PropertyChangedEventArgs("Modified");
         /// <summary>
-        /// Must stay "VievGalleries" to match the property of that name.
+        /// Must stay "ViewGalleries" to match the property of that name.
         /// </summary>
-        private static readonly PropertyChangedEventArgs VievGalleriesPropertyEventArgs = new PropertyChangedEventArgs("VievGalleries");
+        private static readonly PropertyChangedEventArgs ViewGalleriesPropertyEventArgs = new PropertyChangedEventArgs("ViewGalleries");
         private static readonly PropertyChangedEventArgs SettingsPropertyEventArgs = new PropertyChangedEventArgs("Settings");
         private static readonly PropertyChangedEventArgs HasHeadersPropertyEventArgs = new PropertyChangedEventArgs("HasHeaders");
         private static readonly PropertyChangedEventArgs ImportPropertyEventArgs = new PropertyChangedEventArgs("Import");
